@@ -1,0 +1,165 @@
+using System.Collections.Generic;
+using System.Xml;
+using daldaDex.Resources;
+using Newtonsoft.Json.Linq;
+
+namespace daldaDex.Shared {
+	static class GUIGlobal {
+		#region Constructor
+		static GUIGlobal() {
+			FrameRate = 24.0f;
+			Notes = "";
+			RelativeTime = 43200;
+			ShowCloseTabInfo = true;
+			ShowKSLXFileInfo = true;
+		}
+		#endregion
+
+		#region GUI Values
+		public static float FrameRate { get; set; }
+
+		public static int FrameRateIndex {
+			get {
+				for (var i = 0; i < kFrameRates.Count; i++) {
+					if (Global.FEqual(FrameRate, kFrameRates[i])) {
+						return i;
+					}
+				}
+				return -1;
+			}
+		}
+
+		private static bool showFrames;
+
+		public static bool ShowFrames {
+			get { return showFrames; }
+			set {
+				showFrames = value;
+				if (value) {
+					RelativeTimeEnabled = false;
+				}
+			}
+		}
+		#endregion
+
+		#region Settings
+		private const string kCalibrationPIN = "CalibrationPIN";
+		private const string kDisplayEncoderCounts = "DisplayEncoderCounts";
+		private const string kFrameRate = "FrameRate";
+		private const string kGUISection = "GUI";
+		private const string kInitTime = "InitTime";
+		private const string kInitTimeOn = "InitTimeOn";
+		private const string kNotes = "Notes";
+		private const string kShowCloseTabInfo = "ShowCloseTabInfo";
+		private const string kShowFrames = "ShowFrames";
+		private const string kShowKSLXFileInfo = "ShowKSLXFileInfo";
+		private const string kRapidReverseSpeed = "RapidReverseSpeed";
+		private const string kUserPassword = "UserPassword";
+
+		public static int CalibrationPIN { get; set; }
+		public static bool DisplayEncoderCounts { get; set; }
+		public const int kTrackbarUpdateInterval = 100;
+		public const int kSSTrackbarUpdateInterval = 50;
+		public static readonly List<float> kFrameRates = new List<float> {23.976f, 24.0f, 25.0f, 29.98f, 30.0f, 48.0f, 50.0f, 59.94f, 60.0f, 72.0f, 120.0f, 240.0f, 300.0f};
+		public static string Notes { get; set; }
+		public static int RelativeTime { get; set; }
+		public static bool RelativeTimeEnabled { get; set; }
+		public static bool ScrubEnabled { get; set; }
+		public static bool ShowCloseTabInfo { get; set; }
+		public static bool ShowKSLXFileInfo { get; set; }
+
+		private const string kDisplayMotorCurrent = "DisplayMotorCurrent";
+		private const string kErrorInterfaceStatus = "ErrorInterfaceStatus";
+
+		public static string AppModeToolTip(string featureName) {
+			return LicenseManager.Manager.PremiumMode ? null : string.Format(Strings.kPremiumFeature, featureName);
+		}
+
+		public static void ReadSettings() {
+			DisplayEncoderCounts = SettingsStore.ReadValue(kDisplayEncoderCounts, DisplayEncoderCounts);
+			ShowCloseTabInfo = SettingsStore.ReadValue(kShowCloseTabInfo, ShowCloseTabInfo);
+			ShowKSLXFileInfo = SettingsStore.ReadValue(kShowKSLXFileInfo, ShowKSLXFileInfo);
+			if (Brain.IsDorvaNia) {
+				Brain.DisplayMotorCurrent = SettingsStore.ReadValue(kDisplayMotorCurrent, false);
+				Brain.ErrorInterfaceStatus = SettingsStore.ReadValue(kErrorInterfaceStatus, (byte) 0);
+			}
+			else {
+				SettingsStore.DeleteValue(kDisplayMotorCurrent);
+			}
+		}
+
+		public static void WriteSettings() {
+			try {
+				SettingsStore.WriteValue(kDisplayEncoderCounts, DisplayEncoderCounts);
+				SettingsStore.WriteValue(kShowCloseTabInfo, ShowCloseTabInfo);
+				SettingsStore.WriteValue(kShowKSLXFileInfo, ShowKSLXFileInfo);
+				if (Brain.IsDorvaNia) {
+					SettingsStore.WriteValue(kDisplayMotorCurrent, Brain.DisplayMotorCurrent);
+					SettingsStore.WriteValue(kErrorInterfaceStatus, Brain.ErrorInterfaceStatus);
+				}
+				SettingsStore.CommitValues();
+			}
+			catch (System.Exception e) {
+				LogHelper.SendError("WriteDefaultSettings", e);
+			}
+		}
+		#endregion
+
+		#region Load/Save
+		public static void FromXML(XmlNode rootNode) {
+			var gui = rootNode.SelectSingleNode(kGUISection);
+			if (gui != null) {
+				CalibrationPIN = XMLHelper.ReadXMLInt(gui, kCalibrationPIN, CalibrationPIN);
+				RelativeTimeEnabled = XMLHelper.ReadXMLBool(gui, kInitTimeOn, RelativeTimeEnabled);
+				RelativeTime = XMLHelper.ReadXMLInt(gui, kInitTime, RelativeTime);
+				RelativeTime = Global.ConstrainValue(RelativeTime, 0, 24*60*60);
+				Notes = XMLHelper.ReadXMLString(gui, kNotes, Notes);
+				FrameRate = XMLHelper.ReadXMLFloat(gui, kFrameRate, FrameRate);
+				ShowFrames = XMLHelper.ReadXMLBool(gui, kShowFrames, ShowFrames);
+				Brain.RapidReverseSpeed = (byte) XMLHelper.ReadXMLInt(gui, kRapidReverseSpeed, Brain.RapidReverseSpeed);
+				Brain.UserPassword = XMLHelper.ReadXMLString(gui, kUserPassword, Brain.UserPassword);
+			}
+		}
+
+		public static void ToXML(XmlNode rootNode) {
+			var xmlDoc = rootNode.OwnerDocument;
+			if (xmlDoc == null) {
+				return;
+			}
+			var gui = (XmlElement) rootNode.AppendChild(xmlDoc.CreateElement(kGUISection));
+			XMLHelper.AppendInt(gui, kCalibrationPIN, CalibrationPIN);
+			XMLHelper.AppendBool(gui, kInitTimeOn, RelativeTimeEnabled);
+			XMLHelper.AppendInt(gui, kInitTime, RelativeTime);
+			XMLHelper.AppendBool(gui, kShowFrames, ShowFrames);
+			XMLHelper.AppendFloatUS(gui, kFrameRate, FrameRate, "F3");
+			XMLHelper.AppendString(gui, kNotes, Notes.Trim());
+			XMLHelper.AppendInt(gui, kRapidReverseSpeed, Brain.RapidReverseSpeed);
+			XMLHelper.AppendString(gui, kUserPassword, Brain.UserPassword);
+		}
+
+		public static void FromJson(JObject obj) {
+			CalibrationPIN = Global.DecodeJson(obj, kCalibrationPIN, CalibrationPIN);
+			RelativeTimeEnabled = Global.DecodeJson(obj, kInitTimeOn, RelativeTimeEnabled);
+			RelativeTime = Global.DecodeJson(obj, kInitTime, RelativeTime);
+			ShowFrames = Global.DecodeJson(obj, kShowFrames, ShowFrames);
+			FrameRate = Global.DecodeJson(obj, kFrameRate, FrameRate);
+			Notes = Global.DecodeJson(obj, kNotes, Notes.Trim());
+			Brain.RapidReverseSpeed = Global.DecodeJson(obj, kRapidReverseSpeed, Brain.RapidReverseSpeed);
+			Brain.UserPassword = Global.DecodeJson(obj, kUserPassword, Brain.UserPassword);
+		}
+
+		public static JObject ToJson() {
+			var obj = new JObject();
+			obj.Add(new JProperty(kCalibrationPIN, CalibrationPIN));
+			obj.Add(new JProperty(kInitTimeOn, RelativeTimeEnabled));
+			obj.Add(new JProperty(kInitTime, RelativeTime));
+			obj.Add(new JProperty(kShowFrames, ShowFrames));
+			obj.Add(new JProperty(kFrameRate, FrameRate));
+			obj.Add(new JProperty(kNotes, Notes.Trim()));
+			obj.Add(new JProperty(kRapidReverseSpeed, Brain.RapidReverseSpeed));
+			obj.Add(new JProperty(kUserPassword, Brain.UserPassword));
+			return obj;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace daldaDex.Shared
+{
+    /// <summary>
+    /// Flags with no zero member; all five set gives 0x1F.
+    /// </summary>
+    [Flags]
+    public enum KCFlashMarkType
+	{
+        DeviceLed1 = 0x01,
+        DeviceLed2 = 0x02,
+        BrainTone = 0x04,
+        ScreenFlash = 0x08,
+        SoftwareClap = 0x10
+    }
+}
