@@ -6,6 +6,7 @@ using System.Text;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
+using daldaDex.Shared;
 
 
 namespace daldaDex

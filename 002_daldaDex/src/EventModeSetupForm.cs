@@ -1,7 +1,5 @@
 using DevExpress.XtraEditors;
 using daldaDex.Model;
-using Aldeno.Cloud;
-using Aldeno.Licensing;
 using System;
 using System.Linq;
 using System.Windows.Forms;

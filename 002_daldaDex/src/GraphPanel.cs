@@ -120,7 +120,7 @@ namespace daldaDex
         int CurrentAxisIndex { get { return axisList.IndexOf(axisList.SelectedAxis); } }
         public int CurrentXPos { get { return (int)Math.Round(timeLinePos); } }
 
-        bool inDesignMode { get { return LicenseManager.UsageMode == LicenseUsageMode.Designtime; } }
+        bool inDesignMode { get { return System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime; } }
 
         GraphGlobal graphGlobal { get { return GraphGlobal.Instance; } }
 

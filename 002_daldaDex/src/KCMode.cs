@@ -7,5 +7,6 @@ namespace daldaDex
     {
         Speed = 0x00,
         Position = 0x01,
+        Range = 0x02,
     }
 }

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraTab;
 using DevExpress.XtraTab.ViewInfo;
-using daldaDex.Forms;
 using daldaDex.Resources;
 using daldaDex.Shared;
 

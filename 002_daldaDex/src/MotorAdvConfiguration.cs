@@ -25,7 +25,7 @@ namespace daldaDex
 
         private MotorList motorList { get { return MotorList.Inst; } }
         private AxisList axisList { get { return MoveManager.CurrentMove.AxisList; } }
-        private bool isDorvaNia { get { return LicenseManager.Manager.IsDorvaNia; } }
+        private bool isDorvaNia { get { return Shared.LicenseManager.Manager.IsDorvaNia; } }
 
         public MotorAdvConfiguration()
         {

@@ -41,7 +41,7 @@ namespace daldaDex
 			set { currentAxis.IPosAuxState = (IPosAuxState)value; }
 		}
 
-		public MotorConfiguration(Axis axis)
+		public MotorConfiguration(Axis axis = null)
 		{
 			InitializeComponent();
 			DevExpressHelper.UpdateStyleSettings(this);

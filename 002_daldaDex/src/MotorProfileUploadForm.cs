@@ -28,7 +28,7 @@ namespace daldaDex
         private DevExpress.XtraEditors.LabelControl lblPleaseWait1;
         private DevExpress.XtraEditors.LabelControl lblPleaseWait2;
 
-        public MotorProfileUploadForm(bool autoMode, bool deleteMode)
+        public MotorProfileUploadForm(bool autoMode, bool deleteMode = false)
         {
             InitializeComponent();
             DevExpressHelper.UpdateStyleSettings(this);

@@ -188,8 +188,8 @@ namespace daldaDex
         {
             
             base.FTPClientPutFileCompleted(client, directory);
-            // An uploader that is closing must not start another transfer.
-            if (UploaderState == UploaderStates.Closing)
+            // An uploader that has failed or stopped (state back to None) must not start another transfer.
+            if (UploaderState == FileUploaderState.None)
             {
                 return;
             }

@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Management;
 using System.Net;
+using daldaDex.Shared;
 using Raize.CodeSiteLogging;
 
 namespace daldaDex
@@ -12,13 +13,13 @@ namespace daldaDex
 	/// </summary>
 	public class NetworkInfo
 	{
-		private string AdapterName { [UsedImplicitly] get; set; }
-		private string Description { [UsedImplicitly] get; set; }
-		public bool DHCPEnabled { get; private set; }
-		public string MacAddress { get; private set; }
-		public string IPAddress { get; private set; }
-		public string SubnetMask { get; private set; }
-		public string Gateway { get; private set; }
+		public string AdapterName { [UsedImplicitly] get; set; }
+		public string Description { [UsedImplicitly] get; set; }
+		public bool DHCPEnabled { get; set; }
+		public string MacAddress { get; set; }
+		public string IPAddress { get; set; }
+		public string SubnetMask { get; set; }
+		public string Gateway { get; set; }
 
 		/// <summary>
 		/// The next AdapterList read queries WMI again, e.g. after adapters change.

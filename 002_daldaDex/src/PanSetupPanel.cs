@@ -489,7 +489,7 @@ namespace daldaDex
 			{
 				if (warningImage == null)
 				{
-					warningImage = new Bitmap(Resources.Warning);
+					warningImage = new Bitmap(Properties.Resources.Warning);
 				}
 
 				var warningPoint = new Point(((halfWidth - warningImage.Size.Width) / 2), (Height - warningImage.Size.Height) / 2);
@@ -552,7 +552,7 @@ namespace daldaDex
 				// Sixth step, display done graphic
 				if (doneImage == null)
 				{
-					doneImage = new Bitmap(Resources.Done);
+					doneImage = new Bitmap(Properties.Resources.Done);
 				}
 
 				// The done image is drawn at 256 by 256, centred in the left half.

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using daldaDex.Shared;
 using RestSharp;
 using RestSharp.Extensions;
-using Resources = daldaDex.Resources.Strings;
 
 namespace daldaDex
 {
@@ -134,7 +133,7 @@ namespace daldaDex
 
             var browser = new DropboxLogin
             {
-                Text = Resources.kPayPalPurchaseTitle,
+                Text = Resources.Strings.kPayPalPurchaseTitle,
                 webBrowser = {ScriptErrorsSuppressed = true}
             };
 
@@ -214,7 +213,7 @@ namespace daldaDex
             
             // HTML entities are decoded before splitting, so an encoded "&amp;" becomes a real '&'
             // and is then treated as a pair separator.
-            response = response.HtmlDecode();
+            response = WebUtility.HtmlDecode(response);
             var pairs = response.Split('&');
             
             foreach (var pair in pairs)

@@ -78,7 +78,7 @@ namespace daldaDex
             btnBumpForwardSmall.Enabled = enabled;
             trackBarPosition.Enabled = enabled;
             // Units, range and Go To also need position mode and the premium licence.
-            enabled &= !axisList.SelectedAxis.AnalogMode && LicenseManager.Manager.PremiumMode;
+            enabled &= !axisList.SelectedAxis.AnalogMode && Shared.LicenseManager.Manager.PremiumMode;
             teGoTo.Enabled = enabled;
             cbUnits.Enabled = enabled;
             teRangeMin.Enabled = enabled;
@@ -217,7 +217,7 @@ namespace daldaDex
             // margins), centred.
             trackBarPosition.Width = axisList.SelectedAxis.AnalogMode ? (Width - 28) / 3 : Width - 28;
             trackBarPosition.Left = (Width - trackBarPosition.Width) / 2;
-            Color color = LicenseManager.Manager.PremiumMode ? KCColors.DefaultTextColor : KCColors.LiteTextColor;
+            Color color = Shared.LicenseManager.Manager.PremiumMode ? KCColors.DefaultTextColor : KCColors.LiteTextColor;
             lblUnits.ForeColor = color;
             lblRangeMin.ForeColor = color;
             lblRangeMax.ForeColor = color;
@@ -233,10 +233,10 @@ namespace daldaDex
             teGoTo.ToolTip = GUIGlobal.AppModeToolTip(kPositionFeatureName);
             // Without premium these editors are read-only, and a mouse-down on them shows the
             // lite-mode message instead (teRangeMinMaxMouseDown).
-            cbUnits.ReadOnly = !LicenseManager.Manager.PremiumMode;
-            teRangeMin.ReadOnly = !LicenseManager.Manager.PremiumMode;
-            teRangeMax.ReadOnly = !LicenseManager.Manager.PremiumMode;
-            teGoTo.ReadOnly = !LicenseManager.Manager.PremiumMode;
+            cbUnits.ReadOnly = !Shared.LicenseManager.Manager.PremiumMode;
+            teRangeMin.ReadOnly = !Shared.LicenseManager.Manager.PremiumMode;
+            teRangeMax.ReadOnly = !Shared.LicenseManager.Manager.PremiumMode;
+            teGoTo.ReadOnly = !Shared.LicenseManager.Manager.PremiumMode;
         }
         private void btnMarkBeginClick(object sender, EventArgs e)
         {
@@ -355,7 +355,7 @@ namespace daldaDex
         #region RangeMinMax
         private void teRangeMinMaxMouseDown(object sender, MouseEventArgs e)
         {
-            if (!LicenseManager.Manager.PremiumMode)
+            if (!Shared.LicenseManager.Manager.PremiumMode)
             {
                 ZaldaTix.DisplayLiteModeMessage(kPositionFeatureName);
                 return;

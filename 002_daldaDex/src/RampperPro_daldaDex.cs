@@ -1,6 +1,6 @@
 namespace daldaDex
 {
-    using daldaDex.App.Network;
+    using daldaDex.Shared;
 	using Newtonsoft.Json;
 	using Newtonsoft.Json.Linq;
 	using RestSharp;
@@ -56,6 +56,9 @@ namespace daldaDex
         {
             get
             {
+                // A RamperProAddress setting (host or host:port) replaces the fixed addresses, e.g. 127.0.0.1.
+                var address = SettingsStore.ReadValue("RamperProAddress", string.Empty);
+                if (!string.IsNullOrEmpty(address)) return address;
                 // The access point mode wins over every other mode, so it is tested first.
                 if (UseSSAccessPoint)
                 {

@@ -15,7 +15,7 @@ namespace daldaDex
     {
         private string selectedFilename;
         private readonly Timer closeFormTimer;
-        private bool IsDorvaNia { get { return LicenseManager.Manager.IsDorvaNia; } }
+        private bool IsDorvaNia { get { return Shared.LicenseManager.Manager.IsDorvaNia; } }
         private readonly FirmwareUploader firmwareUploader;
         private bool successfulUpdate;
 

@@ -1644,7 +1644,7 @@ namespace daldaDex.Shared
                 {
                     if (CurrentPlaybackDirection == KCPlaybackDirection.Reverse)
                     {
-                        if (singleReverseMode == KCReverseMode.None && currentMove.LoopAfterRapidReverse != KCLoopAfterRapidReverse.Off)
+                        if (singleReverseMode == KCReverseMode.None && currentMove.LoopAfterRapidReverse != KCLoopMode.None)
                         {
                             return currentMove.RapidReverseDuration;
                         }

@@ -16,5 +16,6 @@ namespace daldaDex.Shared
         // low level accessories: Device type above 127 Indicate low level accessories, with no system setup and no sleep function.
         daldaDex = 0x80,
         RamperPro = 0x81,
+        None = Unknown,
     }
 }

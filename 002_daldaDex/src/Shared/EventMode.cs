@@ -181,7 +181,7 @@ namespace daldaDex.Shared
 		/// </summary>
 		private bool isDorvaNia
 		{
-			get { return daldaDex.Licensing.LicenseManager.Manager.IsDorvaNia; }
+			get { return LicenseManager.Manager.IsDorvaNia; }
 		}
 
 		/// <summary>
@@ -391,7 +391,7 @@ namespace daldaDex.Shared
 		/// </summary>
 		private bool IsDorvaNia
 		{
-			get { return daldaDex.Licensing.LicenseManager.Manager.IsDorvaNia; }
+			get { return LicenseManager.Manager.IsDorvaNia; }
 		}
 
 		/// <summary>

@@ -38,7 +38,7 @@ namespace daldaDex.Shared {
 			return Math.Abs(a - b) < FLT_EPSILON;
 		}
 
-		public static bool FEqualZero(float a) {
+		public static bool FEqualZero(this float a) {
 			return Math.Abs(a) < FLT_EPSILON;
 		}
 
@@ -111,7 +111,7 @@ namespace daldaDex.Shared {
 			return value > ceiling ? ceiling : value;
 		}
 
-		public static float ConstrainValue(float value, float floor, float ceiling) {
+		public static float ConstrainValue(this float value, float floor, float ceiling) {
 			if (value < floor) {
 				return floor;
 			}
@@ -147,7 +147,7 @@ namespace daldaDex.Shared {
 			return string.Format("{0:D2}:{1:D2}:{2:D2} {3}", hrs, min, sec, amPm);
 		}
 
-		public static string TimeIntervalString(TimeSpan interval, int places = 0) {
+		public static string TimeIntervalString(this TimeSpan interval, int places = 0) {
 			if (interval < TimeSpan.Zero) {
 				interval = TimeSpan.Zero;
 			}

@@ -10,6 +10,8 @@ namespace daldaDex.Shared
     {
         NoneEnabled = 0x00,
         Input1Enabled = 0x01,
-        Input2Enabled = 0x02
+        Input2Enabled = 0x02,
+        Aux1Ready = Input1Enabled,
+        Aux2Ready = Input2Enabled
     }
 }

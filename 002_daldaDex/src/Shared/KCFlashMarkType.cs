@@ -3,11 +3,12 @@ using System;
 namespace daldaDex.Shared
 {
     /// <summary>
-    /// Flags with no zero member; all five set gives 0x1F.
+    /// Flags; NoFlashMark is zero and all five set gives 0x1F.
     /// </summary>
     [Flags]
     public enum KCFlashMarkType
 	{
+        NoFlashMark = 0x00,
         DeviceLed1 = 0x01,
         DeviceLed2 = 0x02,
         BrainTone = 0x04,

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
-using daldaDex.Service.SkyshotDrive.DevStrategy;
-using daldaDex.Shared.Properties;
 
 namespace daldaDex.Shared
 {
@@ -1111,27 +1109,27 @@ namespace daldaDex.Shared
         {
             switch (blockID)
             {
-                case (byte)KCBlockID.Playback:
+                case (byte)BrainDataBlockID.Playback:
                     HandlePlaybackBlock (block);
                     break;
 
-                case (byte)KCBlockID.TimeLapse:
+                case (byte)BrainDataBlockID.TimeLapse:
                     HandleTimeLapseBlock (block);
                     break;
 
-                case (byte)KCBlockID.StopMotion:
+                case (byte)BrainDataBlockID.StopMotion:
                     HandleStopMotionBlock (block);
                     break;
 
-                case (byte)KCBlockID.Axis:
+                case (byte)BrainDataBlockID.Axis:
                     HandleAxisBlock (block);
                     break;
 
-                case (byte)KCBlockID.USBAxis:
+                case (byte)BrainDataBlockID.AxisUSB:
                     HandleUSBAxisBlock (block);
                     break;
                 
-                case (byte)KCBlockID.USBSegment:
+                case (byte)BrainDataBlockID.Segment:
                     HandleUSBSegmentBlock (block);
                     break;
             }
@@ -1156,7 +1154,7 @@ namespace daldaDex.Shared
             byte[] block = new byte[blockSize + 1];
             ushort pos = 0;
 
-            pos = Network.AddUInt8ToBuffer((byte)KCBlockID.Playback, block, pos);
+            pos = Network.AddUInt8ToBuffer((byte)BrainDataBlockID.Playback, block, pos);
             // In event mode, LiveMotion playback with no delay and no flash mark is sent, whatever
             // the saved settings are.
             pos = Network.AddUInt8ToBuffer((byte)(EventMode.InEventMode ? KCPlaybackMode.LiveMotion : Brain.PlaybackMode), block, pos);
@@ -1198,7 +1196,7 @@ namespace daldaDex.Shared
             byte[] block = new byte[blockSize + 1];
             ushort pos = 0;
 
-            pos = Network.AddUInt8ToBuffer((byte)KCBlockID.TimeLapse, block, pos);
+            pos = Network.AddUInt8ToBuffer((byte)BrainDataBlockID.TimeLapse, block, pos);
 
             pos = Network.AddFloatToBuffer((float)TimeLapseDelayForTrajectoryData.TotalSeconds, block, pos);
             pos = Network.AddFloatToBuffer((float)TimeLapseExposureForTrajectoryData.TotalSeconds, block, pos);
@@ -1219,7 +1217,7 @@ namespace daldaDex.Shared
             byte[] block = new byte[kStopMotionBlockSize+1];
             ushort pos = 0;
 
-            pos = Network.AddUInt8ToBuffer((byte)KCBlockID.StopMotion, block, pos);
+            pos = Network.AddUInt8ToBuffer((byte)BrainDataBlockID.StopMotion, block, pos);
 
             pos = Network.AddFloatToBuffer((float)stopMotionExposure.TotalSeconds, block, pos);
             pos = Network.AddUInt32ToBuffer(stopMotionPhotos, block, pos);
@@ -1268,7 +1266,7 @@ namespace daldaDex.Shared
             var flashMarkEnabled = !EventMode.InEventMode && FlashMarkEnabled;
 
 
-            list.Add(string.Format ("BlockID (UInt8) = {0}", (byte) KCBlockID.Playback));
+            list.Add(string.Format ("BlockID (UInt8) = {0}", (byte) BrainDataBlockID.Playback));
             // The printed size is always the base constant, even when the sent block is the longer
             // 33-byte or 22-byte layout.
             list.Add(string.Format ("BlockSize (UInt16) = {0}", kPlaybackBlockSize));
@@ -1298,7 +1296,7 @@ namespace daldaDex.Shared
 
         void CreateTimeLapseBlockText(List<string> list)
         {
-            list.Add(string.Format ("BlockID (UInt8) = {0}", (byte) KCBlockID.TimeLapse));
+            list.Add(string.Format ("BlockID (UInt8) = {0}", (byte) BrainDataBlockID.TimeLapse));
             list.Add(string.Format("BlockSize (UInt16) = {0}", kTimeLapseBlockSize));
 
             list.Add(string.Format("Delay (Float32) = {0:F1}", TimeLapseDelayForTrajectoryData.TotalSeconds));
@@ -1313,7 +1311,7 @@ namespace daldaDex.Shared
 
         void CreateStopMotionBlockText(List<string> list)
         {
-            list.Add(string.Format ("BlockID (UInt8) = {0}", (byte) KCBlockID.StopMotion));
+            list.Add(string.Format ("BlockID (UInt8) = {0}", (byte) BrainDataBlockID.StopMotion));
             list.Add(string.Format("BlockSize (UInt16) = {0}", kStopMotionBlockSize));
 
             list.Add(string.Format("Exposure (Float32) = {0:F1}", StopMotionExposure.TotalSeconds));
@@ -1351,22 +1349,22 @@ namespace daldaDex.Shared
         {
             switch (blockID)
             {
-                case (byte)KCBlockID.Playback:
+                case (byte)BrainDataBlockID.Playback:
                     return "Playback";
 
-                case (byte)KCBlockID.TimeLapse:
+                case (byte)BrainDataBlockID.TimeLapse:
                     return "Time Lapse";
 
-                case (byte)KCBlockID.StopMotion:
+                case (byte)BrainDataBlockID.StopMotion:
                     return "Stop Motion";
 
-                case (byte)KCBlockID.Axis:
+                case (byte)BrainDataBlockID.Axis:
                     return "Axis";
 
-                case (byte)KCBlockID.USBAxis:
+                case (byte)BrainDataBlockID.AxisUSB:
                     return "Axis";
                 
-                case (byte)KCBlockID.USBSegment:
+                case (byte)BrainDataBlockID.Segment:
                     return "Segment";
 
                 default:

@@ -12,5 +12,6 @@ namespace daldaDex.Shared
         Panorama = 0x04,
         EventMode = 0x05,
         MultiLapse = 0x06,
+        Live = LiveMotion,
     }
 }

@@ -4,6 +4,7 @@ namespace daldaDex.Shared
     {
         None = 0x00,
         Normal = 0x01,
-        Rapid = 0x02
+        Rapid = 0x02,
+        Reverse = Normal
     }
 }

@@ -9,5 +9,6 @@ namespace daldaDex.Shared
 		MoveKeyFrame = 0x01,
         DeleteKeyFrame = 0x02,
         DeleteAllKeyFrames = 0x03,
+        KeyFrames = 0x04,
 	}
 }

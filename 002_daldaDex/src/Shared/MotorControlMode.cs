@@ -10,5 +10,7 @@ namespace daldaDex.Shared
         GigaPixel = 0x02,
         EventMode = 0x03,
         Scrub = 0x04,
+        Disabled = Off,
+        LiveMode = EventMode,
     }
 }

@@ -9,5 +9,6 @@ namespace daldaDex.Shared
         PIM2401 = 0x01,
         IPOS3602 = 0x02,
         IPOS4808 = 0x04,
+        Invalid = Unknown,
     }
 }

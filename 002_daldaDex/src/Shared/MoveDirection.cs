@@ -7,6 +7,10 @@ namespace daldaDex.Shared
     {
         None = 0x00,
         Left = -0x01,
-        Right = +0x01
+        Right = +0x01,
+        Negative = Left,
+        Positive = Right,
+        Decrease = Left,
+        Increase = Right
     }
 }

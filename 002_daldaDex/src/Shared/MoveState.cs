@@ -8,5 +8,6 @@ namespace daldaDex.Shared
         Stopped = 0x00,
         Loaded = 0x01,
         Running = 0x02,
+        Idle = 0x03,
     }
 }

@@ -16,7 +16,7 @@ namespace daldaDex.Shared
   {
     // ReSharper disable InconsistentNaming
 
-    private const int kDorvaNiaPort = 5520;
+    public static int kDorvaNiaPort = 5520; // setting DevicePort
     private const int kBufferLength = 75000;
     private const int kKeepAliveSendInterval = 10;
     private const int kKeepAliveReceiveInterval = 30;
@@ -482,7 +482,7 @@ namespace daldaDex.Shared
       return new IPAddress(result).ToString();
     }
 
-    private static bool IsInSameSubnet(string address2, string address, string subnetMask)
+    internal static bool IsInSameSubnet(string address2, string address, string subnetMask)
     {
       var network1 = GetNetworkAddress(address, subnetMask);
       var network2 = GetNetworkAddress(address2, subnetMask);
@@ -2183,7 +2183,7 @@ namespace daldaDex.Shared
       SendData(MotorActionPayload(daldaDexActions.DisableAxis, motorAddr));
     }
 
-    public static void SendDeleteBrainFiles(BrainFileType fileType, byte fileVersion)
+    public static void SendDeleteBrainFiles(BrainFileType fileType, byte fileVersion = 0)
     {
       LogHelper.SendMsg(String.Format("Send DeleteBrainFiles: fileType={0} fileVersion={1}", fileType, fileVersion));
       var bufferIndex = ActionPayload(daldaDexActions.DeleteBrainFiles);
@@ -2679,6 +2679,8 @@ namespace daldaDex.Shared
     private static List<NetworkInfo> GetAdapterList()
     {
       var result = new List<NetworkInfo>();
+      if (!String.IsNullOrEmpty(DeviceLocalAddress)) // "ip/mask": use this address alone, e.g. loopback for a device stand-in
+        return new List<NetworkInfo> { new NetworkInfo { IPAddress = DeviceLocalAddress.Split('/')[0], SubnetMask = DeviceLocalAddress.Split('/')[1] } };
       foreach (var ni in NetworkInterface.GetAllNetworkInterfaces())
       {
         if (ni.NetworkInterfaceType == NetworkInterfaceType.Loopback)
@@ -2736,12 +2738,15 @@ namespace daldaDex.Shared
     public static bool DisableNagle { get; set; }
     public static bool LogKeepAlive { get; set; }
     public static bool LogSendRecv { get; set; }
+    public static string DeviceLocalAddress { get; set; }
 
     public static void ReadSettings()
     {
       DisableNagle = SettingsStore.ReadValue(kDisableNagle, DisableNagle);
       LogKeepAlive = SettingsStore.ReadValue(kLogKeepAlive, LogKeepAlive);
       LogSendRecv = SettingsStore.ReadValue(kLogSendRecv, LogSendRecv);
+      DeviceLocalAddress = SettingsStore.ReadValue("DeviceLocalAddress", DeviceLocalAddress);
+      kDorvaNiaPort = SettingsStore.ReadValue("DevicePort", kDorvaNiaPort);
     }
 
     public static void WriteSettings()

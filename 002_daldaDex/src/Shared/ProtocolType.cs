@@ -9,5 +9,6 @@ namespace daldaDex.Shared
         DorvaNia = 0x02,
         SecondShooter = 0x03,
         Universal = 0x04,
+        None = Unknown,
     }
 }

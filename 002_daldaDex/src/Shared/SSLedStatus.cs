@@ -8,6 +8,7 @@ namespace daldaDex.Shared
         Off = 0x00,
         On = 0x01,
         SlowBlink = 0x02,
-        FastBlink = 0x03
+        FastBlink = 0x03,
+        Blink = SlowBlink
     }
 }

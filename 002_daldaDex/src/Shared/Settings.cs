@@ -1,4 +1,3 @@
-using daldaDex.Application.Timelines;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -192,7 +191,7 @@ namespace daldaDex.Shared
           // time even if the content is the same.
           if (XMLHelper.SaveXmlDoc(xmlDoc, fileName))
           {
-            Dropbox.SendFileToDropbox(fileName); // App settings should go to Dropbox
+            Dropbox.SendFileToDropbox(fileName, null); // App settings should go to Dropbox
             lastSettingsSaved = newXML;
           }
         }

@@ -8,6 +8,7 @@ namespace daldaDex.Shared
         AccessMode = 0x00,
         FileWrite = 0x01,
         FileRead  = 0x02,
-        FileSize  = 0x03  // only Win phone app, filesize too big for brain
+        FileSize  = 0x03,  // only Win phone app, filesize too big for brain
+        AccessModeError = AccessMode
     }
 }

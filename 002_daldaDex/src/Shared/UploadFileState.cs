@@ -8,5 +8,6 @@ namespace daldaDex.Shared
         Start   = 0x00,
         Abort   = 0x01,
         Completed = 0x02,
+        Request = Start,
     }
 }

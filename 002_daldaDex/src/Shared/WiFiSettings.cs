@@ -1,5 +1,4 @@
 using System.Xml;
-using AxePlatform;
 
 namespace daldaDex.Shared
 {

@@ -28,7 +28,7 @@ namespace daldaDex.Shared
 			return (attrib != null) ? attrib.InnerText : def;
 		}
 
-		public static bool ReadXMLBool(XmlNode parentNode, string nodeName, bool def)
+		public static bool ReadXMLBool(this XmlNode parentNode, string nodeName, bool def)
 		{
 			var node = parentNode.SelectSingleNode(nodeName);
 			// Accepts "true" or "false" in any case; "1" throws FormatException.
@@ -48,7 +48,7 @@ namespace daldaDex.Shared
             return (node != null) ? Convert.ToUInt32(node.InnerText) : def;
         }
 
-		public static float ReadXMLFloat(XmlNode parentNode, string nodeName, float def)
+		public static float ReadXMLFloat(this XmlNode parentNode, string nodeName, float def)
 		{
 			var node = parentNode.SelectSingleNode(nodeName);
 			return (node != null) ? Convert.ToSingle(node.InnerText.Replace(",", "."), new System.Globalization.CultureInfo("en-US")) : def;
@@ -58,7 +58,7 @@ namespace daldaDex.Shared
 		/// The value is in seconds, e.g. "1,5" gives 1.5 s. This is the only reader that catches
 		/// parse errors: it logs them and returns def.
 		/// </summary>
-		public static TimeSpan ReadXMLTimeSpan(XmlNode parentNode, string nodeName, TimeSpan def)
+		public static TimeSpan ReadXMLTimeSpan(this XmlNode parentNode, string nodeName, TimeSpan def)
 		{
 			try
 			{
@@ -74,7 +74,7 @@ namespace daldaDex.Shared
 			return def;
 		}
 
-		public static string ReadXMLString(XmlNode parentNode, string nodeName, string def)
+		public static string ReadXMLString(this XmlNode parentNode, string nodeName, string def)
 		{
 			var node = parentNode.SelectSingleNode(nodeName);
 			return (node != null) ? node.InnerText : def;

@@ -1,0 +1,56 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace daldaDex.Tests
+{
+    /// <summary>
+    /// Runs test code on one UI thread with a message loop, as the program runs its forms;
+    /// Answer() acts on the next modal form the code under test opens.
+    /// </summary>
+    static class Ui
+    {
+        private static Control marshal;
+
+        public static void Run(Action action)
+        {
+            lock (typeof(Ui))
+            {
+                if (marshal == null)
+                {
+                    var ready = new ManualResetEvent(false);
+                    var thread = new Thread(() =>
+                    {
+                        marshal = new Control();
+                        marshal.CreateControl();
+                        var handle = marshal.Handle;
+                        ready.Set();
+                        Application.Run();
+                    }) { IsBackground = true };
+                    thread.SetApartmentState(ApartmentState.STA);
+                    thread.Start();
+                    ready.WaitOne();
+                }
+            }
+            Exception error = null;
+            marshal.Invoke((MethodInvoker)(() => { try { action(); } catch (Exception e) { error = e; } }));
+            if (error != null) throw new Exception(error.Message, error);
+        }
+
+        /// <summary>When a form of type T shows, hands it to answer (on the UI thread).</summary>
+        public static void Answer<T>(Action<T> answer) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form == null) return;
+                timer.Stop();
+                timer.Dispose();
+                answer(form);
+            };
+            timer.Start();
+        }
+    }
+}
