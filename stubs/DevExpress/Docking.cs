@@ -75,6 +75,7 @@ namespace DevExpress.XtraBars.Docking
 
     public class DockManager : Component, ISupportInitialize
     {
+        private ContainerControl form;
         private readonly Dictionary<string, Dictionary<DockPanel, DockVisibility>> layouts = new Dictionary<string, Dictionary<DockPanel, DockVisibility>>();
 
         public DockManager(IContainer container) { container?.Add(this); AutoHideContainers = new AutoHideContainerCollection(this); }
@@ -83,7 +84,12 @@ namespace DevExpress.XtraBars.Docking
         public AutoHideContainerCollection AutoHideContainers { get; }
         public DockingOptions DockingOptions { get; } = new DockingOptions();
         public DockMode DockMode { get; set; }
-        public ContainerControl Form { get; set; }
+
+        public ContainerControl Form
+        {
+            get { return form; }
+            set { form = value; if (value != null) value.ControlAdded += (s, e) => Arrange(); }
+        }
         public BarManager MenuManager { get; set; }
         public TopZIndexControlCollection TopZIndexControls { get; } = new TopZIndexControlCollection();
 
@@ -93,6 +99,13 @@ namespace DevExpress.XtraBars.Docking
         public event DockPanelCancelEventHandler Expanding;
 
         private IEnumerable<DockPanel> Panels => AutoHideContainers.Items.SelectMany(c => c.Panels);
+
+        /// <summary>Keeps the auto-hide strips, then the TopZIndexControls (bar dock controls), outermost on the form.</summary>
+        private void Arrange()
+        {
+            foreach (var container in AutoHideContainers.Items.Where(c => c.Parent == form)) container.SendToBack();
+            foreach (var control in form.Controls.Cast<Control>().Where(c => TopZIndexControls.Contains(c.GetType().FullName)).ToList()) control.SendToBack();
+        }
 
         public void SaveLayoutToRegistry(string path)
         {
@@ -152,17 +165,21 @@ namespace DevExpress.XtraBars.Docking
             {
                 string text = string.IsNullOrEmpty(panel.TabText) ? panel.Text : panel.TabText;
                 var size = TextRenderer.MeasureText(text, Font);
-                var rect = new Rectangle(1, y, Width - 2, size.Width + 12);
+                var rect = new Rectangle(1, y, Width - 2, size.Width + 8);
                 tabs.Add(new KeyValuePair<Rectangle, DockPanel>(rect, panel));
-                using (var back = new SolidBrush(panel == Manager?.ActivePanel ? SystemColors.ControlLight : SystemColors.ControlDark))
-                    e.Graphics.FillRectangle(back, rect);
-                var state = e.Graphics.Save();
-                e.Graphics.TranslateTransform(rect.Right - (rect.Width - size.Height) / 2, rect.Top + 6);
-                e.Graphics.RotateTransform(90);
-                using (var fore = new SolidBrush(Enabled && panel.Enabled ? ForeColor : SystemColors.GrayText))
-                    e.Graphics.DrawString(text, Font, fore, 0, 0);
-                e.Graphics.Restore(state);
-                y = rect.Bottom + 4;
+                var back = panel == Manager?.ActivePanel ? SystemColors.ControlLight : SystemColors.ControlDark;
+                using (var brush = new SolidBrush(back)) e.Graphics.FillRectangle(brush, rect);
+                using (var image = new Bitmap(size.Width, size.Height))
+                {
+                    using (var g = Graphics.FromImage(image))
+                    {
+                        g.Clear(back);
+                        TextRenderer.DrawText(g, text, Font, Point.Empty, Enabled && panel.Enabled ? ForeColor : SystemColors.GrayText, back);
+                    }
+                    image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    e.Graphics.DrawImage(image, rect.Left + (rect.Width - size.Height) / 2, rect.Top + 4);
+                }
+                y = rect.Bottom + 2;
             }
         }
 

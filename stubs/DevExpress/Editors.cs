@@ -200,16 +200,17 @@ namespace DevExpress.XtraEditors
         {
             TextBox = new TextBox();
             TextBox.TextChanged += (s, e) => { if (!Updating) OnInputTextChanged(); };
-            TextBox.Leave += (s, e) => UpdateInput();
+            TextBox.Leave += (s, e) => OnInputLeave();
             return TextBox;
         }
         internal virtual void OnInputTextChanged() { SetEditValue(TextBox.Text); }
+        internal virtual void OnInputLeave() { UpdateInput(); }
 
         internal override void SyncInput()
         {
             if (TextBox == null) return;
             var text = TextBox.Focused ? FormatValue(EditValue) : GetDisplayText(EditValue);
-            if (TextBox.Text != text) TextBox.Text = text;
+            if (TextBox.Text != text) { TextBox.Text = text; TextBox.SelectionStart = text.Length; }
             var item = Properties as RepositoryItemButtonEdit;
             TextBox.ReadOnly = Properties.ReadOnly || (item != null && item.TextEditStyle != TextEditStyles.Standard);
             TextBox.MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : 32767;
@@ -345,13 +346,10 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemTimeSpanEdit Properties { get { return (RepositoryItemTimeSpanEdit)base.Properties; } }
         public event CloseUpEventHandler CloseUp;
 
-        public TimeSpanEdit()
-        {
-            TextBox.Leave += (s, e) => Commit();
-            TextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Commit(); };
-        }
+        public TimeSpanEdit() { TextBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) Commit(); }; }
 
         internal override void OnInputTextChanged() { }
+        internal override void OnInputLeave() { Commit(); }
 
         /// <summary>Takes the typed time when the user leaves the box or presses Enter; CloseUp may refuse it.</summary>
         void Commit()

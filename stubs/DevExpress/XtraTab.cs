@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTab.Buttons;
 using DevExpress.XtraTab.ViewInfo;
@@ -110,7 +111,7 @@ namespace DevExpress.XtraTab
                 if (e.Index < 0 || e.Index >= TabPages.Count) return;
                 var header = TabPages[e.Index].Appearance.Header;
                 var color = header.Options.UseForeColor && !header.ForeColor.IsEmpty ? header.ForeColor : ForeColor;
-                e.DrawBackground();
+                using (var back = new SolidBrush(BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
                 TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, e.Bounds, color, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
             };
             tabs.MouseDown += (s, e) => OnMouseDown(e);
