@@ -40,6 +40,7 @@ namespace daldaDex
 				try
 				{
 					port.Open();
+					port.DiscardInBuffer();
 					var buffer = new byte[] { 0x88, 0x30, 0x01, 0xFF };
 					LogHelper.SendMsg(string.Format("VISCA({0}) send: {1}", portName, ByteStr(buffer)));
 					port.Write(buffer, 0, buffer.Length);

@@ -226,13 +226,13 @@ namespace DevExpress.XtraBars
             if (Appearance.RawFont != null) view.Font = Appearance.RawFont;
         }
 
-        /// <summary>Replaces the entries of a menu or strip with views of the given links.</summary>
+        /// <summary>Replaces the entries of a menu or strip with views of the given links (a group's separator shows with its item).</summary>
         internal static void Fill(ToolStripItemCollection target, IEnumerable<LinkPersistInfo> links, bool status)
         {
             Clear(target);
             foreach (var link in links)
             {
-                if (link.BeginGroup && target.Count > 0) target.Add(new ToolStripSeparator());
+                if (link.BeginGroup && target.Count > 0) target.Add(link.Item.Register(new ToolStripSeparator()));
                 target.Add(link.Item.CreateView(status));
             }
         }

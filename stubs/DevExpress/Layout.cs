@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraLayout (+ .Utils) and DevExpress.XtraDataLayout, written from the program's calls.
-// The hosted controls stay where the designer placed them. The layout paints each item's caption beside (or above)
-// its control, a frame with a caption around bordered groups and tab headers for tabbed groups, and hides or
-// disables an item's control when its Visibility/Enabled (or that of a group holding it) changes. Hiding an item
+// The hosted controls stay where the designer placed them. The layout paints, at the items' designer locations,
+// each item's caption, a frame with a caption for bordered groups and the tab headers of tabbed groups, and hides
+// or disables an item's control when its Visibility/Enabled (or that of a group holding it) changes. Hiding an item
 // that fills its group's height (width) moves the items to its right (below) into the freed space.
 using System;
 using System.Collections.Generic;
@@ -201,11 +201,14 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControl : ContainerControl, IStyleController, ISupportInitialize
     {
-        private const int Indent = 10, GroupCaption = 28, TabHeader = 24;
         private LayoutControlGroup root;
         private readonly List<KeyValuePair<Rectangle, Action>> hotSpots = new List<KeyValuePair<Rectangle, Action>>();
 
-        public LayoutControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true); }
+        public LayoutControl()
+        {
+            SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            AutoScroll = true;
+        }
 
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
 
@@ -266,41 +269,34 @@ namespace DevExpress.XtraLayout
             item.Layout?.Invalidate();
         }
 
-        /// <summary>Where an item's caption goes, beside or above its control.</summary>
-        private Rectangle CaptionBounds(BaseLayoutItem item, Rectangle control)
+        /// <summary>Where a group's items start, from the group's top-left corner (the designer's layout metrics).</summary>
+        private static Size ContentOffset(BaseLayoutItem group)
         {
-            if (!item.TextVisible || string.IsNullOrEmpty(item.Text)) return Rectangle.Empty;
-            var size = item.TextSize.Width > 0 && item.TextSize.Height > 0 ? item.TextSize : TextRenderer.MeasureText(item.Text, CaptionFont(item));
-            if (item.TextLocation == Locations.Top) return new Rectangle(control.Left, control.Top - size.Height - 2, Math.Max(size.Width, control.Width), size.Height);
-            return new Rectangle(control.Left - item.TextToControlDistance - size.Width, control.Top + (control.Height - size.Height) / 2, size.Width, size.Height);
+            if (group is TabbedGroup) return new Size(10, 32);
+            if (group.Parent is TabbedGroup) return new Size(10, 10);
+            if ((group as LayoutControlGroup)?.GroupBordersVisible == true) return new Size(12, group.TextVisible ? 30 : 12);
+            return Size.Empty;
         }
 
-        /// <summary>A control-less item (a label) is placed from a sibling whose control shows where the group's items start.</summary>
-        private Rectangle OwnBounds(BaseLayoutItem item)
+        /// <summary>Where the root's items start: found from a captionless control, which sits 2 pixels into its item.</summary>
+        private Point RootOrigin()
         {
-            var sibling = item.Parent?.Children.OfType<LayoutControlItem>().FirstOrDefault(s => s.Control != null);
-            if (sibling == null) return Rectangle.Empty;
-            var inner = CaptionBounds(sibling, sibling.Control.Bounds);
-            int left = Math.Min(sibling.Control.Left, inner.IsEmpty ? int.MaxValue : inner.Left), top = Math.Min(sibling.Control.Top, inner.IsEmpty ? int.MaxValue : inner.Top);
-            return new Rectangle(left - sibling.Location.X + item.Location.X, top - sibling.Location.Y + item.Location.Y, item.Size.Width - 4, item.Size.Height - 4);
+            var leaf = Tree(root).OfType<LayoutControlItem>().FirstOrDefault(i => i.Control != null && !i.TextVisible && i.ControlAlignment == 0);
+            if (leaf == null) return new Point(AutoScrollPosition.X + 10, AutoScrollPosition.Y + 10);
+            var origin = leaf.Control.Location - new Size(2, 2) - (Size)leaf.Location;
+            for (var group = leaf.Parent; group != null && group.Parent != null; group = group.Parent)
+                origin = origin - (Size)group.Location - ContentOffset(group);
+            return origin;
         }
 
-        /// <summary>The area an item takes on screen (its control and caption, or the frame of a group).</summary>
-        private Rectangle Area(BaseLayoutItem item, bool all)
+        /// <summary>An item's rectangle on the control: its designer location inside its group's content.</summary>
+        private Rectangle Frame(BaseLayoutItem item, Point rootOrigin)
         {
-            if (!all && !item.IsVisible) return Rectangle.Empty;
-            var leaf = item as LayoutControlItem;
-            if (leaf?.Control != null) return Union(leaf.Control.Bounds, CaptionBounds(item, leaf.Control.Bounds));
-            if (item is SimpleLabelItem) return OwnBounds(item);
-            var inner = item.Children.Select(c => Area(c, all || item is TabbedGroup)).Where(r => !r.IsEmpty).DefaultIfEmpty().Aggregate(Union);
-            if (inner.IsEmpty || item.Parent == null || item.Parent is TabbedGroup) return inner;
-            if (item is TabbedGroup) return Rectangle.FromLTRB(inner.Left - Indent, inner.Top - Indent - TabHeader, inner.Right + Indent, inner.Bottom + Indent);
-            var group = item as LayoutControlGroup;
-            if (group == null || !group.GroupBordersVisible) return inner;
-            return Rectangle.FromLTRB(inner.Left - Indent, inner.Top - (item.TextVisible ? GroupCaption : Indent), inner.Right + Indent, inner.Bottom + Indent);
+            if (item.Parent == null) return new Rectangle(rootOrigin, item.Size);
+            var parent = Frame(item.Parent, rootOrigin);
+            var content = item.Parent.Parent == null ? rootOrigin : parent.Location + ContentOffset(item.Parent);
+            return new Rectangle(content + (Size)item.Location, item.Size);
         }
-
-        private static Rectangle Union(Rectangle a, Rectangle b) => a.IsEmpty ? b : b.IsEmpty ? a : Rectangle.Union(a, b);
 
         private Font CaptionFont(BaseLayoutItem item) => item.AppearanceItemCaption.RawFont ?? Font;
 
@@ -316,48 +312,45 @@ namespace DevExpress.XtraLayout
             hotSpots.Clear();
             if (root == null) return;
             var g = e.Graphics;
-            foreach (var item in Tree(root).Where(i => i.IsVisible))
+            var origin = RootOrigin();
+            var flags = TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
+            foreach (var item in Tree(root).Where(i => i.IsVisible && i.Parent != null))
             {
-                var leaf = item as LayoutControlItem;
-                var flags = TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis;
-                if (leaf?.Control != null)
+                var frame = Frame(item, origin);
+                var group = item as LayoutControlGroup;
+                if (item is TabbedGroup)
                 {
-                    var caption = CaptionBounds(item, leaf.Control.Bounds);
-                    if (!caption.IsEmpty) TextRenderer.DrawText(g, item.Text, CaptionFont(item), caption, CaptionColor(item), flags);
-                    if (!caption.IsEmpty) hotSpots.Add(new KeyValuePair<Rectangle, Action>(caption, item.OnClick));
+                    PaintTabs(g, (TabbedGroup)item, frame);
                 }
-                else if (item is SimpleLabelItem)
+                else if (group != null)
                 {
-                    TextRenderer.DrawText(g, item.Text, CaptionFont(item), OwnBounds(item), CaptionColor(item), flags);
-                }
-                else if (item is TabbedGroup)
-                {
-                    PaintTabs(g, (TabbedGroup)item);
-                }
-                else if (item.Parent != null && !(item.Parent is TabbedGroup) && (item as LayoutControlGroup)?.GroupBordersVisible == true)
-                {
-                    var frame = Area(item, false);
-                    if (frame.IsEmpty) continue;
+                    if (!group.GroupBordersVisible || item.Parent is TabbedGroup) continue;
                     using (var pen = new Pen(SystemColors.ControlDark)) g.DrawRectangle(pen, frame.X, frame.Y, frame.Width - 1, frame.Height - 1);
                     if (!item.TextVisible) continue;
-                    var band = new Rectangle(frame.X + 1, frame.Y + 1, frame.Width - 2, GroupCaption - Indent - 2);
+                    var band = new Rectangle(frame.X + 1, frame.Y + 1, frame.Width - 2, 20);
                     g.FillRectangle(SystemBrushes.ControlLight, band);
                     TextRenderer.DrawText(g, item.Text, CaptionFont(item), Rectangle.Inflate(band, -4, 0), CaptionColor(item), flags);
+                }
+                else if (item is SimpleLabelItem || item is LayoutControlItem && item.TextVisible)
+                {
+                    var text = Rectangle.Inflate(frame, -2, -2);
+                    if (item.TextLocation == Locations.Top) text.Height = item.TextSize.Height > 0 ? item.TextSize.Height : Font.Height;
+                    else if (item is LayoutControlItem && item.TextSize.Width > 0) text.Width = item.TextSize.Width;
+                    TextRenderer.DrawText(g, item.Text, CaptionFont(item), text, CaptionColor(item), flags);
+                    hotSpots.Add(new KeyValuePair<Rectangle, Action>(text, item.OnClick));
                 }
             }
         }
 
-        private void PaintTabs(Graphics g, TabbedGroup group)
+        private void PaintTabs(Graphics g, TabbedGroup group, Rectangle frame)
         {
-            var frame = Area(group, false);
-            if (frame.IsEmpty) return;
-            using (var pen = new Pen(SystemColors.ControlDark)) g.DrawRectangle(pen, frame.X, frame.Y + TabHeader - 1, frame.Width - 1, frame.Height - TabHeader);
+            using (var pen = new Pen(SystemColors.ControlDark)) g.DrawRectangle(pen, frame.X, frame.Y + 22, frame.Width - 1, frame.Height - 23);
             int x = frame.X;
             for (int i = 0; i < group.TabPages.Count; i++)
             {
                 var page = group.TabPages[i];
                 if (page.Visibility != LayoutVisibility.Always) continue;
-                var tab = new Rectangle(x, frame.Y, TextRenderer.MeasureText(page.Text ?? "", Font).Width + 16, TabHeader - 2);
+                var tab = new Rectangle(x, frame.Y, TextRenderer.MeasureText(page.Text ?? "", Font).Width + 16, 22);
                 g.FillRectangle(i == group.SelectedTabPageIndex ? SystemBrushes.ControlLightLight : SystemBrushes.Control, tab);
                 using (var pen = new Pen(SystemColors.ControlDark)) g.DrawRectangle(pen, tab);
                 TextRenderer.DrawText(g, page.Text, Font, tab, CaptionColor(page), TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);

@@ -36,11 +36,20 @@ namespace daldaDex.Shared
             public int cyContact;
         }
 
-        [DllImport("user32.dll")]
-        public static extern short GetAsyncKeyState(int vKey);
+        /// <summary>
+        /// The callers only ask for the Shift and Control keys, so the state comes from
+        /// Control.ModifierKeys (negative while the key is down), which works on every platform.
+        /// </summary>
+        public static short GetAsyncKeyState(int vKey)
+        {
+            return GetAsyncKeyState((Keys) vKey);
+        }
 
-        [DllImport("user32.dll")]
-        public static extern short GetAsyncKeyState(Keys vKey);
+        public static short GetAsyncKeyState(Keys vKey)
+        {
+            var modifier = vKey == Keys.ShiftKey ? Keys.Shift : vKey == Keys.ControlKey ? Keys.Control : vKey == Keys.Menu ? Keys.Alt : Keys.None;
+            return (short) (modifier != Keys.None && (Control.ModifierKeys & modifier) == modifier ? -32768 : 0);
+        }
 
         [DllImport("user32.dll")]
         [return: MarshalAs(UnmanagedType.Bool)]
@@ -53,8 +62,27 @@ namespace daldaDex.Shared
         [DllImport("user32.dll")]
         public static extern void CloseTouchInputHandle(IntPtr lParam);
 
-        [DllImport("kernel32.dll")]
-        public static extern uint SetThreadExecutionState(uint esFlags);
+        [DllImport("kernel32.dll", EntryPoint = "SetThreadExecutionState")]
+        private static extern uint SetThreadExecutionStateWin(uint esFlags);
+
+        /// <summary>
+        /// Returns 0 (failure, as the callers expect it) where kernel32 has no such call.
+        /// </summary>
+        public static uint SetThreadExecutionState(uint esFlags)
+        {
+            try
+            {
+                return SetThreadExecutionStateWin(esFlags);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                return 0;
+            }
+            catch (DllNotFoundException)
+            {
+                return 0;
+            }
+        }
 
         public static int LoWord(int number)
         {
