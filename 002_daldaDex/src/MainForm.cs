@@ -50,6 +50,7 @@ namespace daldaDex
         private readonly AudioSyncPanel audioSyncPanel;
         private readonly DeveloperPanel developerPanel;
         private readonly SelectedAxisPanel selectedAxisPanel;
+        private readonly EventModePanel eventModePanel;
         private DockPanel dockPanelToClose;
         private DelayCountdownPanel delayCountdownPanel;
 
@@ -133,6 +134,11 @@ namespace daldaDex
             selectedAxisPanel = new SelectedAxisPanel {Dock = DockStyle.Fill};
             dockPanelSelectedAxis.ControlContainer.Controls.Add(selectedAxisPanel);
 
+            // Event mode's tiles take the graph's place while it is the playback mode.
+            eventModePanel = new EventModePanel {Dock = DockStyle.Fill, Visible = false};
+            graphContainer.Controls.Add(eventModePanel);
+            eventModePanel.BringToFront();
+
             // Allow restore to AutoHide Container
             dockManager.DockingOptions.AllowRestoreToAutoHideContainer = true;
 
@@ -165,7 +171,8 @@ namespace daldaDex
 
             // set up NewVersionCheck
             daldaDex.Win.Shared.NewVersionCheck.SyncObject = this;
-            daldaDex.Win.Shared.NewVersionCheck.CheckLocation = kCheckVersionCheckLocation;
+            // The setting NewVersionCheckLocation (e.g. a file:// or loopback URL ending in "/") replaces the vendor's location.
+            daldaDex.Win.Shared.NewVersionCheck.CheckLocation = SettingsStore.ReadValue("NewVersionCheckLocation", kCheckVersionCheckLocation);
             // The version file checked depends on the license: DorvaNia uses one file and every
             // other license uses the other.
             daldaDex.Win.Shared.NewVersionCheck.CheckFileName = licenseManager.IsDorvaNia ? kCheckVersionCheckFileNameCD : kCheckVersionCheckFileNameSS;

@@ -405,7 +405,7 @@ namespace daldaDex
 			{
 				if (cloudImage == null)
 				{
-					cloudImage = Image.FromFile(@"Resources\W682-weather-partly-cloudy.png");
+					cloudImage = Image.FromFile(System.IO.Path.Combine("Resources", "W682-weather-partly-cloudy.png"));
 				}
 
 				g.DrawImage(cloudImage, new Point(cloudHouseLeft, topMargin + 20));
@@ -416,7 +416,7 @@ namespace daldaDex
 			{
 				if (houseImage == null)
 				{
-					houseImage = Image.FromFile(@"Resources\W502-house.png");
+					houseImage = Image.FromFile(System.IO.Path.Combine("Resources", "W502-house.png"));
 				}
 
 				// The scenery is positioned from redLinePos, so the switch above must set it
@@ -425,7 +425,7 @@ namespace daldaDex
 
 				if (mountainImage == null)
 				{
-					mountainImage = Image.FromFile(@"Resources\385-mountain.png");
+					mountainImage = Image.FromFile(System.IO.Path.Combine("Resources", "385-mountain.png"));
 				}
 
 				g.DrawImage(mountainImage, new Point(cloudHouseLeft, redLinePos - 4));

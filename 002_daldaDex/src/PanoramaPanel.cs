@@ -31,6 +31,7 @@ namespace daldaDex
             // The main form is read here instead of in the constructor; sizing the overlays
             // depends on it, so they cannot be opened before load.
             mainForm = (MainForm)Platform.MainForm;
+            Panorama.Instance.SynchronizingObject = mainForm;
         }
 
         protected override void OnResize(EventArgs e)

@@ -75,7 +75,8 @@ namespace daldaDex.Shared
 
 		public static string AppDataPath => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), kCompanyName, kProgramName);
 
-		public static string DesktopFolder => Environment.GetFolderPath(Environment.SpecialFolder.Desktop);
+		// Windows always has a Desktop folder; an account under Mono may not, so it is made.
+		public static string DesktopFolder => Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop)).FullName;
 
 		public static void InitializeFlashMarks()
 		{

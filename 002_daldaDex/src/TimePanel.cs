@@ -63,6 +63,7 @@ namespace daldaDex
             if (Brain.MultiLapseSupported)
                 AddPlaybackMode(KCPlaybackMode.MultiLapse, "MultiLapse");
             AddPlaybackMode(KCPlaybackMode.Panorama, "GigaPixel");
+            AddPlaybackMode(KCPlaybackMode.EventMode, "Event Mode");
             cbPlaybackMode.SelectedIndex = playbackModes.IndexOf(Brain.PlaybackIsTimeLapse ? KCPlaybackMode.TimeLapseContinuous : Brain.PlaybackMode);
             btnSettings.Visible = Brain.PlaybackIsStopMotion || Brain.PlaybackIsTimeOrMultiLapse;
 

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using daldaDex.Shared;
 
 namespace daldaDex
@@ -40,7 +42,6 @@ namespace daldaDex
 				try
 				{
 					port.Open();
-					port.DiscardInBuffer();
 					var buffer = new byte[] { 0x88, 0x30, 0x01, 0xFF };
 					LogHelper.SendMsg(string.Format("VISCA({0}) send: {1}", portName, ByteStr(buffer)));
 					port.Write(buffer, 0, buffer.Length);
@@ -54,6 +55,7 @@ namespace daldaDex
 					{
 						LogHelper.SendMsg(LogMsgType.Blue, string.Format("VISCA({0}): {1} camera(s) found", portName, reply[2] - 1));
 						var camera = new Camera(port, 1);
+						RaiseDataReceivedOnMono(port);
 						CameraList.Add(camera);
 						if (CameraFound != null) CameraFound(camera);
 						continue;
@@ -65,6 +67,31 @@ namespace daldaDex
 				}
 				port.Dispose();
 			}
+		}
+
+		/// <summary>
+		/// Mono's SerialPort never raises DataReceived, which Camera reads its replies in. On Mono a
+		/// thread raises it, through Mono's own OnDataReceived, whenever bytes wait, until the port closes.
+		/// </summary>
+		private static void RaiseDataReceivedOnMono(SerialPort port)
+		{
+			var onDataReceived = typeof(SerialPort).GetMethod("OnDataReceived", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(SerialDataReceivedEventArgs) }, null);
+			if (Type.GetType("Mono.Runtime") == null || onDataReceived == null) return;
+			new Thread(() =>
+			{
+				try
+				{
+					while (port.IsOpen)
+					{
+						if (port.BytesToRead > 0) onDataReceived.Invoke(port, new object[] { null });
+						else Thread.Sleep(10);
+					}
+				}
+				catch (Exception ex)
+				{
+					if (port.IsOpen) LogHelper.SendException("VISCA: error reading serial port", ex);
+				}
+			}) { IsBackground = true }.Start();
 		}
 
 		public static void CloseSerialPorts()

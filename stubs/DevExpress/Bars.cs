@@ -360,7 +360,7 @@ namespace DevExpress.XtraBars
 
         private bool IsCheck => Edit is RepositoryItemCheckEdit;
 
-        /// <summary>A check edit becomes a checkable entry; a text edit a sub-entry holding a box that commits on Enter.</summary>
+        /// <summary>A check edit becomes a checkable entry; a text edit a sub-entry holding a box that commits when it closes (Enter closes it).</summary>
         internal override ToolStripItem CreateView(bool status)
         {
             var view = new ToolStripMenuItem();
@@ -380,6 +380,7 @@ namespace DevExpress.XtraBars
                 };
                 view.DropDownItems.Add(box);
                 view.DropDownOpening += (s, e) => box.Text = Convert.ToString(editValue);
+                view.DropDown.Closed += (s, e) => EditValue = box.Text;
             }
             return Register(view);
         }

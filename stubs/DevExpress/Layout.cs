@@ -19,7 +19,9 @@ namespace DevExpress.XtraLayout.Utils
 
     public struct Padding
     {
-        public Padding(int left, int right, int top, int bottom) { }
+        internal readonly int Left, Right, Top, Bottom;
+        public Padding(int left, int right, int top, int bottom) { Left = left; Right = right; Top = top; Bottom = bottom; }
+        internal bool IsSet => Left != 0 || Right != 0 || Top != 0 || Bottom != 0;
     }
 }
 
@@ -180,7 +182,17 @@ namespace DevExpress.XtraLayout
 
         public LayoutGroupItemCollection TabPages { get; }
         internal override IEnumerable<BaseLayoutItem> Children => TabPages;
-        internal override bool Shows(BaseLayoutItem child) => TabPages.IndexOf(child) == selectedIndex;
+        internal override bool Shows(BaseLayoutItem child) => TabPages.IndexOf(child) == ShownIndex;
+
+        /// <summary>The selected page, or the first visible one when the selected page is hidden.</summary>
+        internal int ShownIndex
+        {
+            get
+            {
+                if (selectedIndex >= 0 && selectedIndex < TabPages.Count && TabPages[selectedIndex].Visibility == LayoutVisibility.Always) return selectedIndex;
+                return TabPages.FindIndex(p => p.Visibility == LayoutVisibility.Always);
+            }
+        }
 
         public int SelectedTabPageIndex
         {
@@ -202,6 +214,7 @@ namespace DevExpress.XtraLayout
     public class LayoutControl : ContainerControl, IStyleController, ISupportInitialize
     {
         private LayoutControlGroup root;
+        private SizeF scale = new SizeF(1, 1);
         private readonly List<KeyValuePair<Rectangle, Action>> hotSpots = new List<KeyValuePair<Rectangle, Action>>();
 
         public LayoutControl()
@@ -269,33 +282,51 @@ namespace DevExpress.XtraLayout
             item.Layout?.Invalidate();
         }
 
-        /// <summary>Where a group's items start, from the group's top-left corner (the designer's layout metrics).</summary>
-        private static Size ContentOffset(BaseLayoutItem group)
+        /// <summary>Keeps the factor the form's automatic scaling applied, so designer coordinates scale like the controls.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
-            if (group is TabbedGroup) return new Size(10, 32);
-            if (group.Parent is TabbedGroup) return new Size(10, 10);
-            if ((group as LayoutControlGroup)?.GroupBordersVisible == true) return new Size(12, group.TextVisible ? 30 : 12);
-            return Size.Empty;
+            if ((specified & BoundsSpecified.Location) != 0) scale = new SizeF(scale.Width * factor.Width, scale.Height * factor.Height);
+            base.ScaleControl(factor, specified);
         }
 
-        /// <summary>Where the root's items start: found from a captionless control, which sits 2 pixels into its item.</summary>
+        private Size Scaled(Size size) => new Size((int)Math.Round(size.Width * scale.Width), (int)Math.Round(size.Height * scale.Height));
+        private Size Scaled(Point point) => Scaled(new Size(point));
+
+        /// <summary>Where a group's items start, from the group's top-left corner (the designer's layout metrics).</summary>
+        private Size ContentOffset(BaseLayoutItem group)
+        {
+            var spacing = group.Spacing.IsSet ? new Size(group.Spacing.Left - 2, group.Spacing.Top - 2) : Size.Empty;
+            if (group is TabbedGroup) return Scaled(new Size(10, 32) + spacing);
+            if (group.Parent is TabbedGroup) return Scaled(new Size(10, 10) + spacing);
+            if ((group as LayoutControlGroup)?.GroupBordersVisible == true) return Scaled(new Size(12, group.TextVisible ? 30 : 12) + spacing);
+            return Scaled(spacing);
+        }
+
+        /// <summary>Where an item's caption or control starts inside the item: its padding (2 by default) and spacing.</summary>
+        private Size Inner(BaseLayoutItem item)
+        {
+            var padding = item.Padding.IsSet ? item.Padding : new Utils.Padding(2, 2, 2, 2);
+            return Scaled(new Size(padding.Left + item.Spacing.Left, padding.Top + item.Spacing.Top));
+        }
+
+        /// <summary>Where the root's items start: found from a captionless control, which sits at its item's padding.</summary>
         private Point RootOrigin()
         {
             var leaf = Tree(root).OfType<LayoutControlItem>().FirstOrDefault(i => i.Control != null && !i.TextVisible && i.ControlAlignment == 0);
             if (leaf == null) return new Point(AutoScrollPosition.X + 10, AutoScrollPosition.Y + 10);
-            var origin = leaf.Control.Location - new Size(2, 2) - (Size)leaf.Location;
+            var origin = leaf.Control.Location - Inner(leaf) - Scaled(leaf.Location);
             for (var group = leaf.Parent; group != null && group.Parent != null; group = group.Parent)
-                origin = origin - (Size)group.Location - ContentOffset(group);
+                origin = origin - Scaled(group.Location) - ContentOffset(group);
             return origin;
         }
 
         /// <summary>An item's rectangle on the control: its designer location inside its group's content.</summary>
         private Rectangle Frame(BaseLayoutItem item, Point rootOrigin)
         {
-            if (item.Parent == null) return new Rectangle(rootOrigin, item.Size);
+            if (item.Parent == null) return new Rectangle(rootOrigin, Scaled(item.Size));
             var parent = Frame(item.Parent, rootOrigin);
             var content = item.Parent.Parent == null ? rootOrigin : parent.Location + ContentOffset(item.Parent);
-            return new Rectangle(content + (Size)item.Location, item.Size);
+            return new Rectangle(content + Scaled(item.Location), Scaled(item.Size));
         }
 
         private Font CaptionFont(BaseLayoutItem item) => item.AppearanceItemCaption.RawFont ?? Font;
@@ -333,9 +364,10 @@ namespace DevExpress.XtraLayout
                 }
                 else if (item is SimpleLabelItem || item is LayoutControlItem && item.TextVisible)
                 {
-                    var text = Rectangle.Inflate(frame, -2, -2);
-                    if (item.TextLocation == Locations.Top) text.Height = item.TextSize.Height > 0 ? item.TextSize.Height : Font.Height;
-                    else if (item is LayoutControlItem && item.TextSize.Width > 0) text.Width = item.TextSize.Width;
+                    var inner = Inner(item);
+                    var text = new Rectangle(frame.Location + inner, frame.Size - inner - inner);
+                    if (item.TextLocation == Locations.Top) text.Height = Font.Height;
+                    else if (item is LayoutControlItem && item.TextSize.Width > 0) text.Width = Scaled(item.TextSize).Width;
                     TextRenderer.DrawText(g, item.Text, CaptionFont(item), text, CaptionColor(item), flags);
                     hotSpots.Add(new KeyValuePair<Rectangle, Action>(text, item.OnClick));
                 }
@@ -351,7 +383,7 @@ namespace DevExpress.XtraLayout
                 var page = group.TabPages[i];
                 if (page.Visibility != LayoutVisibility.Always) continue;
                 var tab = new Rectangle(x, frame.Y, TextRenderer.MeasureText(page.Text ?? "", Font).Width + 16, 22);
-                g.FillRectangle(i == group.SelectedTabPageIndex ? SystemBrushes.ControlLightLight : SystemBrushes.Control, tab);
+                g.FillRectangle(i == group.ShownIndex ? SystemBrushes.ControlLightLight : SystemBrushes.Control, tab);
                 using (var pen = new Pen(SystemColors.ControlDark)) g.DrawRectangle(pen, tab);
                 TextRenderer.DrawText(g, page.Text, Font, tab, CaptionColor(page), TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 int index = i;

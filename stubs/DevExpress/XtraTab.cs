@@ -1,6 +1,6 @@
 // Stand-in for DevExpress (namespaces DevExpress.XtraTab, DevExpress.XtraTab.Buttons, DevExpress.XtraTab.ViewInfo), written from
 // the program's calls. XtraTabControl hosts a WinForms TabControl (one wrapper TabPage per XtraTabPage) plus a strip of header
-// buttons (the custom header buttons and the close button of the selected page).
+// buttons (the custom header buttons and the close button of the selected page). A right click on a page header selects it, after MouseDown.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -111,10 +111,15 @@ namespace DevExpress.XtraTab
                 if (e.Index < 0 || e.Index >= TabPages.Count) return;
                 var header = TabPages[e.Index].Appearance.Header;
                 var color = header.Options.UseForeColor && !header.ForeColor.IsEmpty ? header.ForeColor : ForeColor;
-                using (var back = new SolidBrush(BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
+                using (var back = new SolidBrush((e.State & DrawItemState.Selected) != 0 ? SystemColors.Window : BackColor)) e.Graphics.FillRectangle(back, e.Bounds);
                 TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, e.Bounds, color, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
             };
-            tabs.MouseDown += (s, e) => OnMouseDown(e);
+            tabs.MouseDown += (s, e) =>
+            {
+                OnMouseDown(e);
+                var hit = CalcHitInfo(e.Location);
+                if (e.Button == MouseButtons.Right && hit.Page != null) SelectedTabPage = hit.Page;
+            };
             tabs.MouseUp += (s, e) => OnMouseUp(e);
             tabs.MouseClick += (s, e) => OnMouseClick(e);
             closeButton.Click += (s, e) => CloseButtonClick?.Invoke(this, EventArgs.Empty);
@@ -167,7 +172,7 @@ namespace DevExpress.XtraTab
             if (prev != page) SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(prev, page));
         }
 
-        /// <summary>Puts the wrapper tab pages in the collection's order; a removed selected page hands the selection on.</summary>
+        /// <summary>Puts the wrapper tab pages in the collection's order; a removed selected page hands the selection on, raising both selection events.</summary>
         void SyncPages()
         {
             var index = selected == null ? 0 : tabs.TabPages.IndexOf(selected.Host);
@@ -179,8 +184,10 @@ namespace DevExpress.XtraTab
                 if (selected != null && TabPages.Contains(selected)) tabs.SelectedIndex = TabPages.IndexOf(selected);
             }
             finally { syncing = false; }
-            if (selected == null || !TabPages.Contains(selected))
-                SetSelected(TabPages.Count == 0 ? null : TabPages[Math.Max(0, Math.Min(index, TabPages.Count - 1))]);
+            if (selected != null && TabPages.Contains(selected)) return;
+            var next = TabPages.Count == 0 ? null : TabPages[Math.Max(0, Math.Min(index, TabPages.Count - 1))];
+            SelectedPageChanging?.Invoke(this, new TabPageChangingEventArgs(selected, next));
+            SetSelected(next);
         }
 
         internal void UpdateHeaderButtons()
