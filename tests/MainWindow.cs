@@ -1,8 +1,14 @@
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
+using daldaDex.Shared;
 
 namespace daldaDex.Tests
 {
-    /// <summary>The program's main window, opened once as Program.Main opens it; use inside Ui.Run.</summary>
+    /// <summary>
+    /// The program's main window, opened once as Program.Main opens it; use inside Ui.Run.
+    /// Its network uses this machine only (the DeviceLocalAddress setting) on a free port of its own.
+    /// </summary>
     static class MainWindow
     {
         private static MainForm form;
@@ -12,6 +18,10 @@ namespace daldaDex.Tests
             if (form == null)
             {
                 form = new MainForm();
+                var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
+                Network.kDorvaNiaPort = ((IPEndPoint) probe.Client.LocalEndPoint).Port;
+                probe.Close();
+                Network.DeviceLocalAddress = "127.0.0.1/255.0.0.0";
                 form.Show();
                 Application.DoEvents();
             }

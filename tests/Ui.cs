@@ -38,6 +38,20 @@ namespace daldaDex.Tests
             if (error != null) throw new Exception(error.Message, error);
         }
 
+        /// <summary>Polls condition on the UI thread until it holds or the time is up; true if it held.</summary>
+        public static bool WaitFor(Func<bool> condition, double seconds = 20)
+        {
+            var end = DateTime.Now.AddSeconds(seconds);
+            while (true)
+            {
+                var held = false;
+                Run(() => held = condition());
+                if (held) return true;
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(100);
+            }
+        }
+
         /// <summary>When a form of type T shows, hands it to answer (on the UI thread).</summary>
         public static void Answer<T>(Action<T> answer) where T : Form
         {
