@@ -175,6 +175,7 @@ namespace daldaDex
         private ImageComboBoxEdit cbZoomMode;
         private LayoutControlItem layoutControlItem18;
         public NavigationFrame NavigationFrame;
+        private readonly Action<Camera> cameraFound;
 
         public RovoCamUI()
         {
@@ -184,8 +185,8 @@ namespace daldaDex
             InitFeaturePage();
             InitSystemPage();
             // Each handler is attached before InitializeCamera runs, so a completion or position
-            // event raised during initialisation still reaches it.
-            VISCAHelper.CameraFound += camera =>
+            // event raised during initialisation still reaches it. Close detaches it again.
+            VISCAHelper.CameraFound += cameraFound = camera =>
             {
                 camera.InitializationCompleted += camera1 =>
                 {
@@ -235,6 +236,7 @@ namespace daldaDex
         {
             // The serial ports belong to the static VISCAHelper, so this affects every user of it,
             // not just this control.
+            VISCAHelper.CameraFound -= cameraFound;
             VISCAHelper.CloseSerialPorts();
         }
 

@@ -14,7 +14,7 @@ namespace daldaDex
 	public static class VISCAHelper
 	{
 		/// <summary>
-		/// An extra port path to scan, e.g. a pseudo-terminal made by socat, which GetPortNames does not list.
+		/// An extra port path to scan, e.g. the camera stand-in's pseudo-terminal, which GetPortNames does not list.
 		/// </summary>
 		public const string kVISCASerialPort = "VISCASerialPort";
 
