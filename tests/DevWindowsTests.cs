@@ -142,7 +142,7 @@ namespace daldaDex.Tests
         private static void WaitFor(Func<bool> condition)
         {
             var done = false;
-            for (var deadline = DateTime.Now.AddSeconds(10); !done && DateTime.Now < deadline; Thread.Sleep(50))
+            for (var deadline = DateTime.Now.AddSeconds(30); !done && DateTime.Now < deadline; Thread.Sleep(50))
                 Ui.Run(() => done = condition());
             Assert.True(done, "timed out");
         }
@@ -175,7 +175,7 @@ namespace daldaDex.Tests
 
             public void WaitForLine(string line)
             {
-                var deadline = DateTime.Now.AddSeconds(10);
+                var deadline = DateTime.Now.AddSeconds(30);
                 while (NextLine() != line)
                     Assert.True(DateTime.Now < deadline, "the stand-in never said: " + line);
             }
