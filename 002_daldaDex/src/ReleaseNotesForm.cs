@@ -29,7 +29,7 @@ namespace daldaDex
             string markdown;
             try
             {
-                markdown = File.ReadAllText(Path.Combine(Application.StartupPath, AppGlobal.ReleaseNotesFileName));
+                markdown = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ReleaseNotesForm).Assembly.Location), AppGlobal.ReleaseNotesFileName));
             }
             catch (Exception e)
             {

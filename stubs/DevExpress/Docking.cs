@@ -286,6 +286,8 @@ namespace DevExpress.XtraBars.Docking
 
         protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Invalidate(); Owner?.Invalidate(); }
 
+        protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); Owner?.Invalidate(); }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

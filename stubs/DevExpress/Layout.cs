@@ -94,13 +94,8 @@ namespace DevExpress.XtraLayout
             get { return Size.Width; }
             set
             {
-                int delta = value - Size.Width;
-                if (delta == 0) return;
-                LayoutControl.ShiftNeighbours(this, delta, 0);
+                Layout?.ResizeItem(this, value - Size.Width);
                 Size = new Size(value, Size.Height);
-                var control = (this as LayoutControlItem)?.Control;
-                if (control != null) control.Width += delta;
-                Layout?.Invalidate();
             }
         }
 
@@ -130,7 +125,7 @@ namespace DevExpress.XtraLayout
                 if (visibility == value) return;
                 visibility = value;
                 bool shown = value == LayoutVisibility.Always;
-                LayoutControl.ShiftNeighbours(this, shown ? Size.Width : -Size.Width, shown ? Size.Height : -Size.Height, true);
+                Layout?.ShiftNeighbours(this, shown ? Size.Width : -Size.Width, shown ? Size.Height : -Size.Height, true);
                 Layout?.Apply(this, true);
             }
         }
@@ -215,6 +210,7 @@ namespace DevExpress.XtraLayout
     {
         private LayoutControlGroup root;
         private SizeF scale = new SizeF(1, 1);
+        private bool initialized;
         private readonly List<KeyValuePair<Rectangle, Action>> hotSpots = new List<KeyValuePair<Rectangle, Action>>();
 
         public LayoutControl()
@@ -233,9 +229,20 @@ namespace DevExpress.XtraLayout
 
         public void BeginInit() { }
 
-        public void EndInit()
+        public void EndInit() { Initialize(); }
+
+        protected override void OnHandleCreated(EventArgs e)
         {
-            if (root != null) Apply(root, false);
+            base.OnHandleCreated(e);
+            Initialize();
+        }
+
+        /// <summary>Once the designer code is done: hides/disables what the layout says, and from then on follows changes.</summary>
+        private void Initialize()
+        {
+            if (initialized || root == null) return;
+            Apply(root, false);
+            initialized = true;
         }
 
         private static IEnumerable<BaseLayoutItem> Tree(BaseLayoutItem item) => new[] { item }.Concat(item.Children.SelectMany(Tree));
@@ -252,45 +259,60 @@ namespace DevExpress.XtraLayout
             Invalidate();
         }
 
+        /// <summary>Widens an item's control (and moves the items to its right) when code sets the item's Width.</summary>
+        internal void ResizeItem(BaseLayoutItem item, int delta)
+        {
+            if (!initialized || delta == 0) return;
+            ShiftNeighbours(item, delta, 0);
+            var control = (item as LayoutControlItem)?.Control;
+            if (control != null) control.Width += delta;
+        }
+
         /// <summary>
         /// Moves the siblings beside an item that spans its group's height (or below one that spans its width) by the
-        /// given amount, as when the item is resized, hidden or shown.
+        /// given amount, as when the item is resized, hidden or shown at run time.
         /// </summary>
-        internal static void ShiftNeighbours(BaseLayoutItem item, int dx, int dy, bool spanOnly = false)
+        internal void ShiftNeighbours(BaseLayoutItem item, int dx, int dy, bool spanOnly = false)
         {
             var siblings = item.Parent?.Children.Where(s => s != item).ToList();
-            if (siblings == null || siblings.Count == 0) return;
+            if (!initialized || siblings == null || siblings.Count == 0) return;
             var r = new Rectangle(item.Location, item.Size);
             int bottom = siblings.Max(s => s.Location.Y + s.Size.Height), right = siblings.Max(s => s.Location.X + s.Size.Width);
             bool column = r.Top == 0 && r.Bottom >= bottom, row = r.Left == 0 && r.Right >= right;
             foreach (var s in siblings)
             {
                 var sr = new Rectangle(s.Location, s.Size);
-                if (sr.Left >= r.Right && (column || !spanOnly && sr.Top < r.Bottom && sr.Bottom > r.Top)) Move(s, dx, 0);
-                else if (spanOnly && row && !column && sr.Top >= r.Bottom) Move(s, 0, dy);
+                if (sr.Left >= r.Right && (column || !spanOnly && sr.Top < r.Bottom && sr.Bottom > r.Top)) MoveItem(s, dx, 0);
+                else if (spanOnly && row && !column && sr.Top >= r.Bottom) MoveItem(s, 0, dy);
             }
+            Invalidate();
         }
 
-        private static void Move(BaseLayoutItem item, int dx, int dy)
+        private static void MoveItem(BaseLayoutItem item, int dx, int dy)
         {
-            foreach (var i in Tree(item))
-            {
-                i.Location = new Point(i.Location.X + (i == item ? dx : 0), i.Location.Y + (i == item ? dy : 0));
-                var control = (i as LayoutControlItem)?.Control;
-                if (control != null) control.Location = new Point(control.Left + dx, control.Top + dy);
-            }
-            item.Layout?.Invalidate();
+            item.Location = new Point(item.Location.X + dx, item.Location.Y + dy);
+            foreach (var control in Tree(item).OfType<LayoutControlItem>().Select(i => i.Control).Where(c => c != null))
+                control.Location += new Size(dx, dy);
         }
 
-        /// <summary>Keeps the factor the form's automatic scaling applied, so designer coordinates scale like the controls.</summary>
+        /// <summary>Scales the items' designer geometry with the form's automatic scaling, as it scales the controls.</summary>
         protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
         {
-            if ((specified & BoundsSpecified.Location) != 0) scale = new SizeF(scale.Width * factor.Width, scale.Height * factor.Height);
+            if ((specified & BoundsSpecified.Location) != 0 && root != null)
+            {
+                scale = new SizeF(scale.Width * factor.Width, scale.Height * factor.Height);
+                Func<Size, Size> by = size => new Size((int)Math.Round(size.Width * factor.Width), (int)Math.Round(size.Height * factor.Height));
+                foreach (var item in Tree(root))
+                {
+                    item.Location = (Point)by((Size)item.Location);
+                    item.Size = by(item.Size);
+                    item.TextSize = by(item.TextSize);
+                }
+            }
             base.ScaleControl(factor, specified);
         }
 
         private Size Scaled(Size size) => new Size((int)Math.Round(size.Width * scale.Width), (int)Math.Round(size.Height * scale.Height));
-        private Size Scaled(Point point) => Scaled(new Size(point));
 
         /// <summary>Where a group's items start, from the group's top-left corner (the designer's layout metrics).</summary>
         private Size ContentOffset(BaseLayoutItem group)
@@ -314,19 +336,19 @@ namespace DevExpress.XtraLayout
         {
             var leaf = Tree(root).OfType<LayoutControlItem>().FirstOrDefault(i => i.Control != null && !i.TextVisible && i.ControlAlignment == 0);
             if (leaf == null) return new Point(AutoScrollPosition.X + 10, AutoScrollPosition.Y + 10);
-            var origin = leaf.Control.Location - Inner(leaf) - Scaled(leaf.Location);
+            var origin = leaf.Control.Location - Inner(leaf) - (Size)leaf.Location;
             for (var group = leaf.Parent; group != null && group.Parent != null; group = group.Parent)
-                origin = origin - Scaled(group.Location) - ContentOffset(group);
+                origin = origin - (Size)group.Location - ContentOffset(group);
             return origin;
         }
 
         /// <summary>An item's rectangle on the control: its designer location inside its group's content.</summary>
         private Rectangle Frame(BaseLayoutItem item, Point rootOrigin)
         {
-            if (item.Parent == null) return new Rectangle(rootOrigin, Scaled(item.Size));
+            if (item.Parent == null) return new Rectangle(rootOrigin, item.Size);
             var parent = Frame(item.Parent, rootOrigin);
             var content = item.Parent.Parent == null ? rootOrigin : parent.Location + ContentOffset(item.Parent);
-            return new Rectangle(content + Scaled(item.Location), Scaled(item.Size));
+            return new Rectangle(content + (Size)item.Location, item.Size);
         }
 
         private Font CaptionFont(BaseLayoutItem item) => item.AppearanceItemCaption.RawFont ?? Font;
@@ -367,7 +389,7 @@ namespace DevExpress.XtraLayout
                     var inner = Inner(item);
                     var text = new Rectangle(frame.Location + inner, frame.Size - inner - inner);
                     if (item.TextLocation == Locations.Top) text.Height = Font.Height;
-                    else if (item is LayoutControlItem && item.TextSize.Width > 0) text.Width = Scaled(item.TextSize).Width;
+                    else if (item is LayoutControlItem && item.TextSize.Width > 0) text.Width = item.TextSize.Width;
                     TextRenderer.DrawText(g, item.Text, CaptionFont(item), text, CaptionColor(item), flags);
                     hotSpots.Add(new KeyValuePair<Rectangle, Action>(text, item.OnClick));
                 }

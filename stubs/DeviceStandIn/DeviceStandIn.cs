@@ -52,7 +52,7 @@ namespace StandIns
     private static readonly IPAddress DeviceIp = IPAddress.Parse("127.0.0.2"), ProgramIp = IPAddress.Parse("127.0.0.1");
     private static readonly Dictionary<int, string> kMsgNames = Names("02 NetworkInfo 03 MotorPosition 07 LedStatus 08 RealTimeClock 0B MotorInfo 0C WiFiConfig 0D FirmwareVersion 0F DeviceInfo 10 UserPassword 11 DevicePassword 12 TrajectoryData 13 MotorCurrentUpdates 14 ErrorInterfaceStatus 15 TMLEnabled 16 MotorControlMode 1B IPosAuxState 1C IPosLedState 1D EncLossProtection 1E AccessoryInfo 1F DeviceGUID 20 UISetting 21 AutoCalibration 22 LimitSwitchConfig 25 SlaveInfo 80 Action 81 Notification");
     private static readonly Dictionary<int, string> kActionNames = Names("01 ResetDevice 02 ResetAxis 03 MarkBegin 04 MarkEnd 05 StartPlayback 06 StopPlayback 07 RapidToFirstKeyFrame 09 TakePicture 0A StartWriteFlash 0B RapidReverseToFirstKeyFrame 0C ConfigureMotor 0E BackupCalibration 0F SetupPlayback 10 EnableAxis 11 DisableAxis 13 DeleteBrainFiles 14 CheckMotorMotionStatus 16 OpenShutterFocus 17 CloseShutterFocus 18 RefreshMotorProfiles 1A StartFlashMarks 1B SetSpeedAccel 1C SetPosSpeedAccel 20 TriggerPlayback 21 UploadFileState 22 UploadFileData");
-    private static readonly Dictionary<int, string> kNoteNames = Names("01 MotorStatus 02 PlaybackStatus 03 ErrorStatus 05 WriteFlashCompleted 07 MotorPosition 08 MotorConfigured 0A CalibrationBackup 0E BrainFilesDeleted 0F MotorMotionStatus 10 MotorProfilesRefreshed 11 MotorCalibrated 14 UploadFileStatus FF Unsupported");
+    private static readonly Dictionary<int, string> kNoteNames = Names("01 MotorStatus 02 PlaybackStatus 03 ErrorStatus 05 WriteFlashCompleted 07 MotorPosition 08 MotorConfigured 0A CalibrationBackup 0E BrainFilesDeleted 09 CurrentInfo 0F MotorMotionStatus 10 MotorProfilesRefreshed 11 MotorCalibrated 14 UploadFileStatus FF Unsupported");
 
     private readonly object sync = new object();
     private readonly List<DeviceAxis> axes = new List<DeviceAxis>();
@@ -66,7 +66,8 @@ namespace StandIns
     private TcpClient client;
     private volatile bool running;
     private int runGen; // a playback run stops when this changes
-    private bool rebooted, prepared, firmwareNext;
+    private bool rebooted, prepared, firmwareNext, moreMoves;
+    private int moveCount; // moves in the loaded trajectory: MultiLapse uploads several
     private byte setupDir;
     private float setupStart;
     private DateTime quietUntil, delayEnd;
@@ -75,7 +76,7 @@ namespace StandIns
     private byte[] pbBlock, tlBlock, flashImage;
     private long clockOffset;
 
-    private class Track { public DeviceAxis Axis; public int Begin, End; public double Rpm; public float[] Seg; }
+    private class Track { public DeviceAxis Axis; public int Begin, End, Move; public double Rpm; public float[] Seg; }
 
     public DeviceStandIn(int port = 5520, int axisCount = 3, bool calibrated = false, string firmware = "4.9.2.8", string password = "", bool untypedMotor = false)
     {
@@ -110,6 +111,7 @@ namespace StandIns
     public float PlaybackElapsed { get; private set; }
     public uint Photos { get; private set; }
     public uint PicturesTaken { get; private set; }
+    public int FlashMarks { get; private set; }
     public byte WiFiChannel { get; private set; }
     public string WiFiSsid { get; private set; }
     public string WiFiPassword { get; private set; }
@@ -361,8 +363,10 @@ namespace StandIns
               }
               else
               {
-                blocks.Clear();
+                // MultiLapse uploads its moves one after another before an action sets up playback: they add up.
+                if (!moreMoves) blocks.Clear();
                 for (int i = 0, n = r.U8(); i < n; i++) blocks.Add(new KeyValuePair<byte, byte[]>(r.U8(), r.Block()));
+                moreMoves = blocks.Any(b => b.Key == 1 && b.Value[0] == 6);
               }
               break;
             case 0x13: case 0x14: case 0x15: case 0x16:
@@ -394,6 +398,7 @@ namespace StandIns
     private void HandleAction(Reader r)
     {
       var action = r.U8();
+      moreMoves = false;
       DeviceAxis a = null;
       byte addr = 0;
       if (action == 0x02 || action == 0x03 || action == 0x04 || action == 0x10 || action == 0x11 || action == 0x14 || action == 0x1B || action == 0x1C)
@@ -424,7 +429,8 @@ namespace StandIns
           break;
         case 0x04:
           r.I32(); // backlash compensation
-          a.EndPosition = r.I32();
+          var end = r.I32();
+          a.EndPosition = end != 0 ? end : a.Position; // the program sends 0 online: the end is where the motor stands
           a.Enabled = true;
           Send(Note(0x11).U8(addr).I32(a.EndPosition));
           break;
@@ -481,7 +487,8 @@ namespace StandIns
         case 0x20: if (PlaybackStatus == 7) StartPlayback(setupDir, setupStart); break;
         case 0x21: UploadState(r); break;
         case 0x22: UploadData(r.U16(), r.Block()); break;
-        case 0x0A: case 0x16: case 0x17: case 0x1A: break; // flash write over FTP, shutter/focus, flash marks: nothing to simulate
+        case 0x1A: FlashMarks++; break;
+        case 0x0A: case 0x16: case 0x17: break; // flash write over FTP, shutter/focus: nothing to simulate
         default: Send(Note(0xFF).U8(0).U16(3).U16(0x80).U8(0)); break;
       }
     }
@@ -621,7 +628,7 @@ namespace StandIns
 
     private void MotionLoop()
     {
-      var last = DateTime.Now;
+      DateTime last = DateTime.Now, lastCurrent = last;
       while (running)
       {
         Thread.Sleep(20);
@@ -642,6 +649,13 @@ namespace StandIns
             a.Moving = false;
             if (a.Notify) Send(Note(0x07).U8(a.Address).I32(a.Position));
           }
+          if (MotorCurrentUpdates && now.Second != lastCurrent.Second) // once a second: % of rated current, more while moving
+          {
+            var m = Note(0x09).U8(axes.Count);
+            foreach (var a in axes) m.U8(a.Address).F32((float)(a.Moving ? 20 + a.Speed * 60 / kCountsPerRev / 100 : 5));
+            Send(m);
+          }
+          lastCurrent = now;
         }
       }
     }
@@ -652,15 +666,20 @@ namespace StandIns
     {
       tracks.Clear();
       pbBlock = tlBlock = null;
+      moveCount = 0;
       foreach (var b in blocks)
       {
-        if (b.Key == 1) pbBlock = b.Value;
+        if (b.Key == 1)
+        {
+          pbBlock = b.Value;
+          moveCount++;
+        }
         if (b.Key == 2) tlBlock = b.Value;
         if (b.Key != 4) continue;
         var r = new Reader(b.Value, 0);
         var addr = r.U8();
         r.U8(); // enabled
-        var t = new Track { Axis = AxisAt(addr), Rpm = r.F32() };
+        var t = new Track { Axis = AxisAt(addr), Rpm = r.F32(), Move = moveCount - 1 };
         r.F32(); // max acceleration
         t.Begin = r.I32();
         t.End = r.I32();
@@ -713,16 +732,19 @@ namespace StandIns
       if (FwAtLeast("4.9.2.1")) m.U32(Photos);
       if (status != 6 && status != 7)
       {
-        m.U8(tracks.Count);
-        foreach (var t in tracks) m.U8(t.Axis.Address).I32(t.Axis.Position);
+        m.U8(FirstMove.Count());
+        foreach (var t in FirstMove) m.U8(t.Axis.Address).I32(t.Axis.Position);
       }
       Send(m);
     }
 
-    private void SetElapsed(double e)
+    private IEnumerable<Track> FirstMove { get { return tracks.Where(t => t.Move == 0); } }
+
+    // Puts the axes of one move (of several under MultiLapse) at elapsed fraction e.
+    private void SetElapsed(double e, int move = 0)
     {
       PlaybackElapsed = (float)e;
-      foreach (var t in tracks)
+      foreach (var t in tracks.Where(x => x.Move == move))
       {
         t.Axis.Moving = false;
         t.Axis.Pos = t.Axis.Target = Math.Round(TrackPos(t, e));
@@ -737,7 +759,7 @@ namespace StandIns
       if (!LoadMove()) return;
       var duration = new Reader(pbBlock, 1).F32();
       Photos = 0;
-      Spawn(() => Run(g, dir, start, duration > 0 ? 1 / duration : 1e9, PlaybackMode == 2, ready));
+      Spawn(() => Run(g, dir, start, duration > 0 ? 1 / duration : 1e9, PlaybackMode == 2 || PlaybackMode == 6, ready));
     }
 
     private void StopPlayback()
@@ -774,7 +796,7 @@ namespace StandIns
 
     private bool MoveToMove(int g, double e)
     {
-      if (!Step(g, () => { foreach (var t in tracks) MoveAxis(t.Axis, Math.Round(TrackPos(t, e)), t.Rpm > 0 ? t.Rpm : 1000, false); }))
+      if (!Step(g, () => { foreach (var t in FirstMove) MoveAxis(t.Axis, Math.Round(TrackPos(t, e)), t.Rpm > 0 ? t.Rpm : 1000, false); }))
         return false;
       var moving = true;
       while (moving)
@@ -808,34 +830,47 @@ namespace StandIns
         delayEnd = DateTime.Now.AddSeconds(delay);
         if (sms && tlBlock != null && tlBlock.Length >= 21)
         {
-          interval = new Reader(tlBlock, 0).F32();
+          interval = new Reader(tlBlock, 0).F32() + new Reader(tlBlock, 4).F32(); // each photo: exposure, then the delay
           move = new Reader(tlBlock, 8).U32();
-          pre = new Reader(tlBlock, 13).U32();
-          post = new Reader(tlBlock, 17).U32();
+          pre = new Reader(tlBlock, 13).U32() * (uint)moveCount;
+          post = new Reader(tlBlock, 17).U32() * (uint)moveCount;
         }
       })) return;
       if (delay > 0 && !(Step(g, () => SendStatus(8)) && Wait(g, delay))) return;
       if (pre > 0 && !(Step(g, () => SendStatus(11)) && TakePhotos(g, pre, interval))) return;
-      if (!Step(g, () => { SetElapsed(start); SendStatus((byte)(dir == 0 ? 2 : 3)); })) return;
-      if (sms)
+      // After a forward run the move loops (reverse, rapidly after a rapid reverse setting, then forward) as often as
+      // the playback block says; 255 loops until stopped.
+      var loops = dir != 0 || sms ? 0 : pbBlock[9] != 0 ? pbBlock[9] : pbBlock[10];
+      double forwardRate = rate, reverseRate = pbBlock[9] != 0 ? 1 / Math.Max(new Reader(pbBlock, 5).F32(), 0.001f) : rate;
+      for (var leg = 0; ; leg++)
       {
-        for (var i = 0; i < move; i++)
+        if (!Step(g, () => { SetElapsed(start); SendStatus((byte)(dir == 0 ? 2 : 3)); })) return;
+        if (sms)
         {
-          var e = move > 1 ? (double)i / (move - 1) : 1;
-          if (!Step(g, () => { SetElapsed(Math.Max(e, start)); Photos++; SendStatus(6); }) || !Wait(g, interval)) return;
+          for (var i = 0; i < move; i++)
+            for (var k = 0; k < moveCount; k++) // MultiLapse: each move in turn
+            {
+              var e = move > 1 ? (double)i / (move - 1) : 1;
+              if (!Step(g, () => { SetElapsed(Math.Max(e, start), k); Photos++; SendStatus(6); }) || !Wait(g, interval)) return;
+            }
         }
-      }
-      else
-      {
-        var t0 = DateTime.Now;
-        var done = false;
-        while (!done)
+        else
         {
-          Thread.Sleep(20);
-          var e = start + (dir == 0 ? 1 : -1) * rate * (DateTime.Now - t0).TotalSeconds;
-          done = e <= 0 || e >= 1;
-          if (!Step(g, () => SetElapsed(Math.Max(0, Math.Min(1, e))))) return;
+          var t0 = DateTime.Now;
+          var done = false;
+          while (!done)
+          {
+            Thread.Sleep(20);
+            var e = start + (dir == 0 ? 1 : -1) * rate * (DateTime.Now - t0).TotalSeconds;
+            done = e <= 0 || e >= 1;
+            if (!Step(g, () => SetElapsed(Math.Max(0, Math.Min(1, e))))) return;
+          }
         }
+        if (leg >= 2 * loops && loops != 255) break;
+        if (!Step(g, () => SendStatus(4))) return;
+        dir = 1 - dir;
+        start = dir;
+        rate = dir == 0 ? forwardRate : reverseRate;
       }
       if (!Step(g, () => SendStatus(4))) return;
       if (post > 0 && !(TakePhotos(g, post, interval) && Step(g, () => SendStatus(12)))) return;

@@ -346,7 +346,8 @@ namespace daldaDex.Shared
         /// <summary>
         /// Second Shooter has no calibration backup, so initialization ends here. The query runs
         /// only when stopped with axes online, and only if calibration is missing or the device
-        /// rebooted. The query reply ends the chain through CalibrationBackupNotificationReceived.
+        /// rebooted; its reply is handled by CalibrationBackupNotificationReceived. Initialization
+        /// ends here in either case.
         /// </summary>
         private static void CheckForCalibrationBackup()
         {
@@ -362,6 +363,7 @@ namespace daldaDex.Shared
                 if (!(axisList.Calibrated) || deviceRebooted)
                     SendBackupCalibration(KCBackupAction.Query);
             }
+            DeviceInitializationCompleted();
         }
 
         public static void MotorProfilesCheckCompleted(bool success)

@@ -83,7 +83,7 @@ namespace daldaDex.Shared
                 if (UseFTP) {
                     ftpCompletionTimer = new Timer {
                         Enabled = false,
-                        Interval = 0.5,
+                        Interval = 500,
                         SynchronizingObject = (ISynchronizeInvoke)SyncObject
                     };
                     ftpCompletionTimer.Elapsed += FtpCompletionTimerTick;
@@ -91,7 +91,7 @@ namespace daldaDex.Shared
             }
             postUpdateTimer = new Timer {
                 Enabled = false,
-                Interval = 0.5,
+                Interval = 500,
                 SynchronizingObject = (ISynchronizeInvoke)SyncObject
             };
             postUpdateTimer.Elapsed += PostUpdateTimerTick;

@@ -50,6 +50,7 @@ namespace daldaDex.Shared
         {
 			Axis.KeyFrames = Axis.CopyKeyFrameList(keyFrames);
 			Axis.KeyMarks = Axis.CopyKeyMarkList(keyMarks);
+			Axis.CurveChanged = true;
         }
 
         private void ReadFromXML(XmlNode rootNode)
