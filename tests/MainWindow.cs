@@ -1,4 +1,7 @@
+using System;
+using System.IO;
 using System.Net;
+using System.Runtime.CompilerServices;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using daldaDex.Shared;
@@ -7,7 +10,9 @@ namespace daldaDex.Tests
 {
     /// <summary>
     /// The program's main window, opened once as Program.Main opens it; use inside Ui.Run.
-    /// Its network uses this machine only (the DeviceLocalAddress setting) on a free port of its own.
+    /// Its network uses this machine only (the DeviceLocalAddress setting) on a free port of its own;
+    /// the release notes count as seen and the version check reads the stand-in version file, so no
+    /// first-start dialog or outside host comes up while tests run.
     /// </summary>
     static class MainWindow
     {
@@ -18,6 +23,8 @@ namespace daldaDex.Tests
             if (form == null)
             {
                 form = new MainForm();
+                SettingsStore.WriteValue("ReleaseNotesVersion", Global.ProgramVersion());
+                daldaDex.Win.Shared.NewVersionCheck.CheckLocation = new Uri(Path.Combine(TestsFolder(), "..", "stubs", "VersionCheck") + "/").AbsoluteUri;
                 var probe = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
                 Network.kDorvaNiaPort = ((IPEndPoint) probe.Client.LocalEndPoint).Port;
                 probe.Close();
@@ -26,6 +33,11 @@ namespace daldaDex.Tests
                 Application.DoEvents();
             }
             return form;
+        }
+
+        private static string TestsFolder([CallerFilePath] string file = "")
+        {
+            return Path.GetDirectoryName(file);
         }
     }
 }

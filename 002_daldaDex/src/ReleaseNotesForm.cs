@@ -43,12 +43,12 @@ namespace daldaDex
         }
 
         /// <summary>
-        /// Shows the markdown as plain text.
+        /// Shows the markdown as plain text; HTML line breaks become new lines.
         /// </summary>
         public static void ShowContent(string title, string markdown)
         {
             var form = new ReleaseNotesForm { Text = title };
-            form.meContent.Text = markdown.Replace("\r\n", "\n").Replace("\n", "\r\n");
+            form.meContent.Text = markdown.Replace("<br>", "\n").Replace("\r\n", "\n").Replace("\n", "\r\n");
             form.ShowDialog();
         }
     }
