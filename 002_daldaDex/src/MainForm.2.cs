@@ -298,7 +298,7 @@ namespace daldaDex
                 InitializeTabControl("PlaybackModeChanged");
             }
             tabControl.Visible = Brain.PlaybackIsMove;
-            eventModePanel.Visible = Brain.PlaybackMode == KCPlaybackMode.EventMode;
+            eventModePanel.Visible = EventMode.InEventMode = Brain.PlaybackMode == KCPlaybackMode.EventMode;
             UpdateAllControls();
             // In gigapixel mode the pan axis is selected whenever one exists. Otherwise selection
             // falls back to the first discovered axis.
