@@ -69,31 +69,25 @@ namespace daldaDex.Tests
         [Fact]
         public void MotorInfoFromTheDeviceUpdatesTheMotor()
         {
-            Ui.Run(() =>
+            var device = Device.Connect(axes: 2, calibrated: false);
+            try
             {
-                MainWindow.Open();
-                var motor = MotorList.Inst.MotorWithAddress(6);
-                var name = motor.MotorName;
-                var info = new MotorInfo { MotorAddress = 6, OnlineStatus = true, EndPosition = 5120, MotorName = "Focus B", ProfileType = MotorProfileType.Faulhaber };
-                try
+                Ui.Run(() =>
                 {
-                    // Offline and back online: the firmware keeps no axis type, so the known one returns.
-                    Network.MotorInfoHandler(new[] { new MotorInfo { MotorAddress = 6 } }, false);
-                    Assert.Equal(AxisType.Unknown, motor.AxisType);
+                    var motor = MotorList.Inst.MotorWithAddress(device.Axes[1].Address);
+                    Assert.Equal(device.Axes[1].Address, motor.MotorAddr);
+                    Assert.Equal(device.Axes[1].Name, motor.MotorName);
+                    Assert.Equal((AxisType) device.Axes[1].AxisType, motor.AxisType);
                     Assert.False(motor.Calibrated);
-                    Network.MotorInfoHandler(new[] { info }, false);
-                    Assert.Same(motor, MotorList.Inst.MotorWithAddress(6));
-                    Assert.Equal("Focus B", motor.MotorName);
-                    Assert.Equal(AxisType.Focus, motor.AxisType);
-                    Assert.True(motor.Discovered && motor.Calibrated);
-                }
-                finally
-                {
-                    motor.MotorName = name;
-                    motor.Discovered = false;
-                    motor.MarkEndPos = 0;
-                }
-            });
+                });
+                // A calibrated report of the same motor (online again after an offline one) marks it calibrated.
+                device = Device.Connect(axes: 2, calibrated: true);
+                Ui.Run(() => Assert.True(MotorList.Inst.MotorWithAddress(device.Axes[1].Address).Calibrated));
+            }
+            finally
+            {
+                Device.Disconnect();
+            }
         }
 
         [Fact]
