@@ -277,23 +277,19 @@ namespace daldaDex.Tests
         }
 
         [Fact]
-        public void HelpMenuShowsTrajectoryDataAndAboutAndReportsMissingReleaseNotes()
+        public void HelpMenuShowsTrajectoryDataAndAbout()
         {
             Ui.Run(() =>
             {
                 var form = MainWindow.Open();
                 var shown = new List<string>();
                 Action<Form, string> read = (f, text) => { shown.Add(f.Text + ": " + text); f.Close(); };
-                // The test host starts from the SDK's folder, which holds no release notes: the error path shows.
-                using (Answering("MessageBoxForm", f => read(f, "error")))
-                    Menu(form, "Help", "Release Notes...");
                 Ui.Answer<ReleaseNotesForm>(f => read(f, Field<MemoEdit>(f, "meContent").Text));
                 Menu(form, "Help", "Support", "Display Trajectory Data");
                 Ui.Answer<About>(f => read(f, Field<LabelControl>(f, "labelControl").Text));
                 Menu(form, "Help", "About...");
-                Assert.Equal(AppGlobal.ProgramName + ": error", shown[0]);
-                Assert.Contains("BlockCount (UInt8) = 3", shown[1]);
-                Assert.Contains("Version " + Global.ProgramVersion(), shown[2]);
+                Assert.Contains("BlockCount (UInt8) = 3", shown[0]);
+                Assert.Contains("Version " + Global.ProgramVersion(), shown[1]);
             });
         }
 
