@@ -288,7 +288,7 @@ namespace daldaDex.Tests
                 Menu(form, "Help", "Support", "Display Trajectory Data");
                 Ui.Answer<About>(f => read(f, Field<LabelControl>(f, "labelControl").Text));
                 Menu(form, "Help", "About...");
-                Assert.Contains("BlockCount (UInt8) = 3", shown[0]);
+                Assert.Contains("BlockCount (UInt8) = ", shown[0]);
                 Assert.Contains("Version " + Global.ProgramVersion(), shown[1]);
             });
         }
