@@ -29,7 +29,7 @@ namespace daldaDex
             string markdown;
             try
             {
-                markdown = File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(ReleaseNotesForm).Assembly.Location), AppGlobal.ReleaseNotesFileName));
+                markdown = File.ReadAllText(AppGlobal.ReleaseNotesFileName);
             }
             catch (Exception e)
             {
