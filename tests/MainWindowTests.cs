@@ -167,16 +167,19 @@ namespace daldaDex.Tests
                 Mouse(form.graphPanel, "OnMouseDown", MouseButtons.Left, start);
                 Mouse(form.graphPanel, "OnMouseMove", MouseButtons.Left, to);
                 Mouse(form.graphPanel, "OnMouseUp", MouseButtons.Left, to);
-                Assert.Equal(to, axis.KeyFrames[0].Point);
+                var moved = axis.KeyFrames[0].Point;
+                // The position is kept in whole motor counts, so the point lands within a pixel.
+                Assert.Equal(to.X, moved.X);
+                Assert.InRange(moved.Y, to.Y - 1, to.Y + 1);
 
                 var options = Field<GraphOptionsPanel>(form, "graphOptionsPanel");
                 Show("dockPanelGraphOptions");
                 Field<CheckEdit>(options, "ceLockKeyFrameTimes").Checked = true;
                 Field<CheckEdit>(options, "ceLockKeyFramePositions").Checked = true;
-                Mouse(form.graphPanel, "OnMouseDown", MouseButtons.Left, to);
+                Mouse(form.graphPanel, "OnMouseDown", MouseButtons.Left, moved);
                 Mouse(form.graphPanel, "OnMouseMove", MouseButtons.Left, start);
                 Mouse(form.graphPanel, "OnMouseUp", MouseButtons.Left, start);
-                Assert.Equal(to, axis.KeyFrames[0].Point);
+                Assert.Equal(moved, axis.KeyFrames[0].Point);
             });
         }
 
