@@ -67,6 +67,12 @@ namespace DevExpress.XtraEditors
 
         public BaseEdit()
         {
+            // Mono keeps a binding taken out of DataBindings writing back to its old source on validation: it writes no more.
+            DataBindings.CollectionChanging += (s, e) =>
+            {
+                if (e.Action == CollectionChangeAction.Add) return;
+                foreach (var b in e.Element != null ? new[] { (Binding)e.Element } : DataBindings.Cast<Binding>().ToArray()) b.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            };
             Input = CreateInput();
             if (Input != null)
             {

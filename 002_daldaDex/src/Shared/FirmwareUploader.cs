@@ -249,6 +249,7 @@ namespace daldaDex.Shared
         //
         private void PostUpdateTimerTick(Object sender, EventArgs e)
         {
+            if (!postUpdateTimer.Enabled) return; // a tick queued to the form before the timer stopped
             PostUpdateElapsed = DateTime.Now.Subtract(postUpdateStart);
             var elapsed = (Single)PostUpdateElapsed.TotalSeconds;
             // Progress is the fraction of the timeout used; e.g. 105 s of the 210 s flash limit

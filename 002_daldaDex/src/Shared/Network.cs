@@ -1473,8 +1473,9 @@ namespace daldaDex.Shared
       {
         if (udpClient == null || udpClient.Client == null)
           return;
+        var client = (UdpClient)ar.AsyncState; // the socket this receive was started on; udpClient may be a newer one
         System.Net.IPEndPoint remoteEP = null;
-        var data = udpClient.EndReceive(ar, ref remoteEP);
+        var data = client.EndReceive(ar, ref remoteEP);
         LogSendReceive("UDP Recv", data);
         var remoteAddr = remoteEP.Address.ToString();
         if (data.Length == 6 || remoteAddr.Equals(LocalIpAddress))
@@ -1486,7 +1487,7 @@ namespace daldaDex.Shared
           if (!IsUSB)
             ProcessMessage(ConnectionType.Ethernet, data);
         }
-        udpClient.BeginReceive(UdpClientCallback, udpClient);
+        client.BeginReceive(UdpClientCallback, client);
       }
       catch (Exception ex)
       {
@@ -2501,6 +2502,7 @@ namespace daldaDex.Shared
         InitializeUDP();
     }
 
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // CloseTCP reopens UDP from a socket thread
     public static bool InitializeUDP(string ipAddress = null)
     {
       try
@@ -2527,6 +2529,7 @@ namespace daldaDex.Shared
       }
     }
 
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)] // CloseTCP reopens UDP from a socket thread
     private static void CloseUDP()
     {
       try
