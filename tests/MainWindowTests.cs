@@ -98,10 +98,10 @@ namespace daldaDex.Tests
             Call(graph, on, new MouseEventArgs(button, clicks, 12 + (int)Math.Round(at.X), graph.Height - 12 - (int)Math.Round(at.Y), 0));
         }
 
-        /// <summary>A graph height half the graph away from y, so a drag there always moves the key.</summary>
+        /// <summary>A whole-pixel graph height (the mouse's) half the graph away from y, so a drag there always moves the key.</summary>
         private static float Away(float y)
         {
-            return (y + GraphGlobal.Instance.GraphHeight / 2) % GraphGlobal.Instance.GraphHeight;
+            return (float)Math.Floor((y + GraphGlobal.Instance.GraphHeight / 2) % GraphGlobal.Instance.GraphHeight);
         }
 
         /// <summary>Moves the time slider as the user drags it: press, value, release.</summary>
@@ -242,6 +242,7 @@ namespace daldaDex.Tests
                 Slide(form.timePanel, 900);
                 Field<SimpleButton>(form.axisPanel, "btnRecordKeyFrame").PerformClick();
                 var end = axis.KeyFrames[1].Point;
+                var endN = axis.KeyFrames[1].PointN; // undo restores time and position; the point it draws is in whole pixels
                 var to = new PointF(end.X, Away(end.Y));
                 Mouse(form.graphPanel, "OnMouseDown", MouseButtons.Left, end);
                 Mouse(form.graphPanel, "OnMouseMove", MouseButtons.Left, to);
@@ -250,7 +251,7 @@ namespace daldaDex.Tests
                 Assert.True(Field<DevExpress.XtraBars.BarItem>(form, "miUndo").Enabled);
                 Call(form, "miUndoItemClick", null, null);
                 form.graphPanel.Refresh();
-                Assert.Equal(end, axis.KeyFrames[1].Point);
+                Assert.Equal(endN, axis.KeyFrames[1].PointN);
                 // The curve the graph draws and scrubbing follows is rebuilt from the restored keys.
                 Assert.Equal(axis.KeyFrames[1].Position, axis.CurvePoints.Last().Position, 3);
                 Assert.True(Field<DevExpress.XtraBars.BarItem>(form, "miRedo").Enabled);

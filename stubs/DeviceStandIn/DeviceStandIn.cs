@@ -874,6 +874,7 @@ namespace StandIns
       }
       if (!Step(g, () => SendStatus(4))) return;
       if (post > 0 && !(TakePhotos(g, post, interval) && Step(g, () => SendStatus(12)))) return;
+      if (!Wait(g, 0.5)) return; // the motors settle; the program's own run clock, started when it handled StartForward, reaches the end
       Step(g, () => SendStatus(5));
     }
   }
