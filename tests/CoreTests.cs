@@ -93,6 +93,7 @@ namespace daldaDex.Tests
         [Fact]
         public void LogFileReceivesWhatLogHelperSendsWhileActive()
         {
+            Settings.Initialize();
             LogHelper.Initialize(Platform.AppDataPath, AppGlobal.LogFileName, AppGlobal.ProgramName, Global.ProgramVersion());
             var id = Guid.NewGuid().ToString();
             LogHelper.SendError("{0} sent", id);

@@ -1,3 +1,4 @@
+using System.Reflection;
 using daldaDex.Shared;
 using StandIns;
 using Xunit;
@@ -23,6 +24,9 @@ namespace daldaDex.Tests
         public static void Disconnect()
         {
             if (StandIn == null) return;
+            // The program checks the password 1 s into a connection: let that run against the device it belongs to.
+            var initializing = typeof(Brain).GetField("initializingDevice", BindingFlags.NonPublic | BindingFlags.Static);
+            Ui.WaitFor(() => !(bool)initializing.GetValue(null), 10);
             StandIn.Stop();
             StandIn = null;
             Ui.WaitFor(() => !Brain.Online, 40);

@@ -12,6 +12,7 @@ namespace daldaDex.Tests
     static class Ui
     {
         private static Control marshal;
+        private static IAsyncResult late;
 
         public static void Run(Action action)
         {
@@ -33,8 +34,14 @@ namespace daldaDex.Tests
                     ready.WaitOne();
                 }
             }
+            if (late != null && !late.IsCompleted) throw new TimeoutException("the UI thread is still busy with an earlier test");
             Exception error = null;
-            marshal.Invoke((MethodInvoker)(() => { try { action(); } catch (Exception e) { error = e; } }));
+            var call = marshal.BeginInvoke((MethodInvoker)(() => { try { action(); } catch (Exception e) { error = e; } }));
+            if (!call.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2)))
+            {
+                late = call;
+                throw new TimeoutException("the UI thread was busy for 2 minutes");
+            }
             if (error != null) throw new Exception(error.Message, error);
         }
 

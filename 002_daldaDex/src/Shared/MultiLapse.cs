@@ -40,7 +40,9 @@ namespace daldaDex.Shared
 
             public bool Enabled { get; set; }
             public string MoveName { get; set; }
-            public KCMove Move { get; private set; }
+            private KCMove move;
+            // Read on first use: the slots start enabled, and a fresh start (no settings file) reads none of them.
+            public KCMove Move { get { if (move == null) ReadMove(); return move; } private set { move = value; } }
 
             /// <summary>
             /// Lists the motor addresses of the axes in this move that are online, enabled,
