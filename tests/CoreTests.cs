@@ -82,7 +82,7 @@ namespace daldaDex.Tests
                 });
                 // A calibrated report of the same motor (online again after an offline one) marks it calibrated.
                 device = Device.Connect(axes: 2, calibrated: true);
-                Ui.Run(() => Assert.True(MotorList.Inst.MotorWithAddress(device.Axes[1].Address).Calibrated));
+                Assert.True(Ui.WaitFor(() => MotorList.Inst.MotorWithAddress(device.Axes[1].Address).Calibrated));
             }
             finally
             {

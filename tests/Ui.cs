@@ -21,17 +21,24 @@ namespace daldaDex.Tests
                 if (marshal == null)
                 {
                     var ready = new ManualResetEvent(false);
+                    Exception failed = null;
                     var thread = new Thread(() =>
                     {
-                        marshal = new Control();
-                        marshal.CreateControl();
-                        var handle = marshal.Handle;
+                        try
+                        {
+                            var control = new Control();
+                            control.CreateControl();
+                            var handle = control.Handle;
+                            marshal = control;
+                        }
+                        catch (Exception e) { failed = e; }
                         ready.Set();
-                        Application.Run();
+                        if (failed == null) Application.Run();
                     }) { IsBackground = true };
                     thread.SetApartmentState(ApartmentState.STA);
                     thread.Start();
                     ready.WaitOne();
+                    if (failed != null) throw new Exception("no UI thread: " + failed.Message, failed);
                 }
             }
             if (late != null && !late.IsCompleted) throw new TimeoutException("the UI thread is still busy with an earlier test");

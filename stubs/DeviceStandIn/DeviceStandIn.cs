@@ -197,6 +197,7 @@ namespace StandIns
         TcpClient c;
         try { c = listener.AcceptTcpClient(); }
         catch (Exception) { return; }
+        c.SendTimeout = 5000; // a program that stops reading must not hold the stand-in's lock for good
         Console.WriteLine("TCP session from {0}", c.Client.RemoteEndPoint);
         lock (sync)
         {
