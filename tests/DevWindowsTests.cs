@@ -39,6 +39,11 @@ namespace daldaDex.Tests
                         Ui.Run(() => Field<SimpleButton>(ui, "btnTeleZoom").PerformClick());
                         camera.WaitForLine("zoom tele");
                         WaitFor(() => Field<KCTrackBarControl>(ui, "tbZoom").Value > 0);
+                        // ePTZ: UI pan 12 and tilt 3 are -205 and -91 in camera units.
+                        Ui.Run(() => Field<SpinEdit>(ui, "sePTZPanPos").Value = 12);
+                        camera.WaitForLine("pan -205 tilt 0");
+                        Ui.Run(() => Field<SpinEdit>(ui, "sePTZTiltPos").Value = 3);
+                        camera.WaitForLine("pan -205 tilt -91");
                     }
                     finally
                     {

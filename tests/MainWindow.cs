@@ -22,6 +22,7 @@ namespace daldaDex.Tests
         {
             if (form == null)
             {
+                Application.ThreadException += Program.ShowThreadException;
                 form = new MainForm();
                 SettingsStore.WriteValue("ReleaseNotesVersion", Global.ProgramVersion());
                 daldaDex.Win.Shared.NewVersionCheck.CheckLocation = new Uri(Path.Combine(TestsFolder(), "..", "stubs", "VersionCheck") + "/").AbsoluteUri;

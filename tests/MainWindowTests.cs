@@ -184,7 +184,7 @@ namespace daldaDex.Tests
         }
 
         [Fact]
-        public void DoubleClickShowsHandlesAndRightClickBumpsAndRetimesTheKey()
+        public void DoubleClickShowsHandlesAndRightClickBumpsRetimesAndMovesTheTimeLineToTheKey()
         {
             Ui.Run(() =>
             {
@@ -193,6 +193,7 @@ namespace daldaDex.Tests
                 var key = axis.KeyFrames[0];
                 Mouse(form.graphPanel, "OnMouseDoubleClick", MouseButtons.Left, key.Point, 2);
                 Assert.Equal(1, key.CurveStatus);
+                Slide(form.timePanel, 900);
 
                 Mouse(form.graphPanel, "OnMouseClick", MouseButtons.Right, key.Point);
                 var bump = Field<GraphBump>(form.graphPanel, "graphBump");
@@ -200,6 +201,8 @@ namespace daldaDex.Tests
                 var x = key.Point.X;
                 Call(bump, "btnBumpMouseDown", Field<Control>(bump, "btnKeyFrameRight"), null);
                 Assert.Equal(x + 0.5f, axis.KeyFrames[0].Point.X);
+                Call(bump, "btnMoveTimeLineClick", null, null);
+                Assert.InRange(form.graphPanel.CurrentXPos, x - 1, x + 1);
 
                 Ui.Answer<KeyFrameTimeEditor>(editor =>
                 {
@@ -372,6 +375,39 @@ namespace daldaDex.Tests
                     NotificationCenterManager.Instance.PostNotification("SettingsChanged");
                 }
             });
+        }
+
+        [Fact]
+        public void AnExceptionOutOfAClickShowsTheExceptionDialogAndIgnoreGoesOn()
+        {
+            var saved = DeveloperHelper.DeveloperMode;
+            ThreadExceptionDialog shown = null;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    DeveloperHelper.DeveloperMode = true;
+                    NotificationCenterManager.Instance.PostNotification("SettingsChanged");
+                    Show("dockPanelDeveloper");
+                    var task = GridEditor(Field<DeveloperPanel>(form, "developerPanel"), "gcDeveloper", "grGenerateException");
+                    Call(task, "OnEnter", EventArgs.Empty);
+                    Ui.Answer<ThreadExceptionDialog>(dialog => { shown = dialog; dialog.DialogResult = DialogResult.Ignore; });
+                    // The task's button, clicked as a user does: the message loop dispatches the mouse messages.
+                    var button = task.Controls.OfType<SimpleButton>().Single();
+                    Ui.Post(button, 0x201, 1, 5 << 16 | 5);
+                    Ui.Post(button, 0x202, 0, 5 << 16 | 5);
+                });
+                Assert.True(Ui.WaitFor(() => shown != null && !shown.Visible, 10), "no exception dialog");
+                Ui.Run(() => Assert.True(form.Visible && !form.IsDisposed));
+            }
+            finally
+            {
+                Ui.Run(() =>
+                {
+                    DeveloperHelper.DeveloperMode = saved;
+                    NotificationCenterManager.Instance.PostNotification("SettingsChanged");
+                });
+            }
         }
 
         [Fact]

@@ -116,6 +116,23 @@ namespace daldaDex.Tests
         }
 
         [Fact]
+        public void SpaceStopsTheMoveAndTheFocusedLoadButtonDoesNotLoadAgain()
+        {
+            var form = Recorded(seconds: 6);
+            var dev = Device.StandIn;
+            Play(form);
+            Assert.True(Ui.WaitFor(() => dev.PlaybackElapsed > 0.2, 10), "not playing");
+            // Space pressed and let go on the play button, as the message loop delivers the keys.
+            Ui.Run(() =>
+            {
+                Ui.Post(form.timePanel.btnPlay, 0x100, (int)Keys.Space, 1);
+                Ui.Post(form.timePanel.btnPlay, 0x101, (int)Keys.Space, 1);
+            });
+            Assert.True(Stopped(5), "did not stop");
+            Assert.False(Ui.WaitFor(() => !Brain.PlaybackIsStopped, 3), "the move was loaded again");
+        }
+
+        [Fact]
         public void AfterAReconnectTheProgramRejoinsTheRunningMove()
         {
             var form = Recorded(seconds: 8);

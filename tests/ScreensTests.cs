@@ -32,31 +32,68 @@ namespace daldaDex.Tests
         }
 
         [Fact]
-        public void GigaPixelShowsItsSetupThenShootsEveryPictureOnTheDevice()
+        public void GigaPixelSetupTakesEachStepOnceThenTheShootStartsPausesAndStops()
         {
             MainForm form = null;
+            PanSetupPanel setup = null;
             var device = Device.Connect();
-            Ui.Run(() =>
+            var axes = MoveManager.CurrentMove.AxisList;
+            Func<int> step = () => Field<int>(setup, "currentStep");
+            Action<string, SimpleButton> click = (name, button) => Ui.Run(() => (button ?? Field<SimpleButton>(setup, name)).PerformClick());
+            // A large bump of the position panel's forward button on the axis, as the user moves it between the steps.
+            Action<Axis> bump = axis =>
             {
-                form = MainWindow.Open();
-                Panorama.Instance.ResetPanoramaSetup();
-                ChooseMode(form, "GigaPixel");
-                var setup = form.Controls.OfType<PanSetupPanel>().Single();
-                Assert.True(setup.Visible);
-                Field<SimpleButton>(setup, "btnCancel").PerformClick();
-                Assert.Empty(form.Controls.OfType<PanSetupPanel>());
-
-                // One row of two columns: the field of view is 20000 counts high, 30000 wide at 3x2.
-                Panorama.Instance.FromJson(JObject.Parse("{LeftPosition:10000,RightPosition:40000,TopPosition:10000,BottomPosition:20000,FOVTopPosition:0,FOVBottomPosition:20000}"));
-                var panel = Field<PanoramaPanel>(form.timePanel, "panoramaPanel");
-                panel.UpdateControls();
-                Field<SimpleButton>(panel, "btnStart").PerformClick();
-                Assert.Single(form.Controls.OfType<PanProgressPanel>());
-            });
+                Ui.Run(() =>
+                {
+                    axes.SelectedAxis = axis;
+                    form.positionPanel.UpdateControls();
+                    var button = Field<Control>(form.positionPanel, "btnBumpForwardLarge");
+                    foreach (var on in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                });
+                WaitFor(() => device.Axes.Single(a => a.Address == axis.MotorAddr).Position > 0 && !device.Axes.Any(a => a.Moving) && !axis.InMotion, 20);
+            };
             try
             {
-                WaitFor(() => device.PicturesTaken == 2 && Panorama.Instance.PanPlaybackState == PanPlaybackState.Stopped, 60);
-                Ui.Run(() => Assert.Empty(form.Controls.OfType<PanProgressPanel>()));
+                Ui.Run(() =>
+                {
+                    form = MainWindow.Open();
+                    Panorama.Instance.ResetPanoramaSetup();
+                    ChooseMode(form, "GigaPixel");
+                    setup = form.Controls.OfType<PanSetupPanel>().Single();
+                });
+                click("btnNext", null); // 1: reset pan and tilt
+                WaitFor(() => step() == 1, 20);
+                click("btnNext", null); // 2: top of the field of view
+                bump(axes.TiltAxis);
+                click("btnNext", null); // 3: its bottom
+                WaitFor(() => step() == 3, 5);
+                click("btnNext", null); // 4: top left, a mark begin of pan and tilt
+                WaitFor(() => step() == 4, 20);
+                bump(axes.PanAxis);
+                bump(axes.PanAxis);
+                bump(axes.TiltAxis);
+                Assert.False(Ui.WaitFor(() => step() != 4, 4), "the top left step completed twice");
+                click("btnNext", null); // 5: bottom right, a mark end of pan and tilt
+                WaitFor(() => step() == 5, 20);
+                Ui.Run(() => Assert.Equal("Done", Field<SimpleButton>(setup, "btnNext").Text));
+                click("btnNext", null);
+                Ui.Run(() => Assert.Empty(form.Controls.OfType<PanSetupPanel>()));
+
+                PanProgressPanel progress = null;
+                Ui.Run(() =>
+                {
+                    Field<SimpleButton>(Field<PanoramaPanel>(form.timePanel, "panoramaPanel"), "btnStart").PerformClick();
+                    progress = form.Controls.OfType<PanProgressPanel>().Single();
+                });
+                WaitFor(() => device.PicturesTaken == 1, 30);
+                click(null, Field<SimpleButton>(progress, "btnPause"));
+                WaitFor(() => Panorama.Instance.PanPlaybackState == PanPlaybackState.Paused, 10);
+                var taken = device.PicturesTaken;
+                click(null, Field<SimpleButton>(progress, "btnPause"));
+                WaitFor(() => device.PicturesTaken > taken, 30);
+                click(null, Field<SimpleButton>(progress, "btnStop"));
+                WaitFor(() => Panorama.Instance.PanPlaybackState == PanPlaybackState.Stopped && !form.Controls.OfType<PanProgressPanel>().Any(), 10);
             }
             finally
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -64,6 +65,19 @@ namespace daldaDex.Tests
                 if (DateTime.Now > end) return false;
                 Thread.Sleep(100);
             }
+        }
+
+        /// <summary>
+        /// Posts a window message (a click, a key) to the control; the message loop dispatches it as it does a user's input,
+        /// through Mono's XplatUI (the tests run under Mono).
+        /// </summary>
+        public static void Post(Control control, int message, int wParam, int lParam)
+        {
+            var forms = typeof(Control).Assembly;
+            var msg = forms.GetType("System.Windows.Forms.Msg");
+            forms.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public,
+                null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                .Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, message), (IntPtr)wParam, (IntPtr)lParam });
         }
 
         /// <summary>When a form of type T shows, hands it to answer (on the UI thread).</summary>

@@ -239,7 +239,7 @@ namespace daldaDex
         private bool ZoomWideInProgress;
         private bool ZoomTeleInProgress;
         /// <summary>
-        /// Last pan/tilt pair sent or read, packed as (pan &lt;&lt; 16) + tilt. SetPTZUIPos uses it
+        /// Last pan/tilt pair sent or read, packed as (pan &lt;&lt; 16) | (tilt &amp; 0xFFFF). SetPTZUIPos uses it
         /// to skip sending a position that has not changed.
         /// </summary>
         private int lastPTZPanTilt;
@@ -850,7 +850,7 @@ namespace daldaDex
                     // position command also sends.
                     EPTZPanPos = (short)VISCAHelper.FourBytesToInt(response.ToArray(), 4);
                     EPTZTiltPos = (short)VISCAHelper.FourBytesToInt(response.ToArray(), 8);
-                    lastPTZPanTilt = (EPTZPanPos << 16) + EPTZTiltPos;
+                    lastPTZPanTilt = (EPTZPanPos << 16) | (EPTZTiltPos & 0xFFFF);
                     break;
                 case VISCACommand.NoiseReductionQuery:
                     NoiseReductionLevelStd = response[2];
@@ -1074,7 +1074,7 @@ namespace daldaDex
                     break;
                 case VISCACommand.EPTZPosCmd:
                     {
-                        // Unpacks the pan/tilt pair that SetPTZUIPos packed as (pan << 16) + tilt.
+                        // Unpacks the pan/tilt pair that SetPTZUIPos packed as (pan << 16) | (tilt & 0xFFFF).
                         short xpos = (short)((data & 0xFFFF0000) >> 16);
                         short ypos = (short)(data & 0x0000FFFF);
                         LogHelper.SendMsg(string.Format("Send: {0} {1}", xpos, ypos));
@@ -1389,7 +1389,7 @@ namespace daldaDex
             PTZPanPosUI = xPos;
             PTZTiltPosUI = yPos;
 
-            var newpos = (EPTZPanPos << 16) + EPTZTiltPos;
+            var newpos = (EPTZPanPos << 16) | (EPTZTiltPos & 0xFFFF);
             if (newpos != lastPTZPanTilt)
             {
                 LogHelper.SendMsg(string.Format("Queue: {0} {1}", EPTZPanPos, EPTZTiltPos));

@@ -33,6 +33,9 @@ namespace daldaDex
             trackBarTime.TrackBarMouseUp = new Action(trackBarTimeMouseUp);
             trackBarTime.TrackBarValueChanged = new Action(trackBarTimeValueChanged);
             trackBarTime.DelayUpdates = true;
+            // The graph's popup moves the time line to a key frame (GraphPanel.MoveTimeLineToKeyFramePosition).
+            NotificationCenterManager.Instance.AddObserver(notification =>
+                UpdateTimeSliderGraphAndProgress((float)notification.Message), Global.kUpdateTimeLinePosition);
         }
 
         /// <summary>

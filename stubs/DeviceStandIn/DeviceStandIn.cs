@@ -426,7 +426,7 @@ namespace StandIns
           a.Moving = false;
           a.Pos = a.Target = 0; // the begin mark becomes the origin
           a.EndPosition = 0;
-          Send(Note(0x11).U8(addr).I32(int.MinValue));
+          Send(Note(0x11).U8(addr).I32(0)); // as for a reset: the program posts the mark begin itself
           break;
         case 0x04:
           r.I32(); // backlash compensation
