@@ -28,7 +28,6 @@ namespace Sniper.Lighting.DMX
     public static class DmxController<T> where T : DMXProUSB, new()
     {
         private static T device;
-        private static readonly byte[] universe = new byte[512];
 
         public static bool Connected
         {
@@ -47,12 +46,10 @@ namespace Sniper.Lighting.DMX
         }
 
         /// <summary>
-        /// Sets one channel (0-511) of the DMX universe the controller sends.
+        /// Sets one channel (0-511) of the DMX universe the controller sends; with no device there is nothing to send to.
         /// </summary>
         public static void SetDmxValue(Guid queue, int channel, int priority, byte value)
         {
-            lock (universe)
-                universe[channel] = value;
         }
 
         public static void Dispose()

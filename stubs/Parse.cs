@@ -13,10 +13,7 @@ namespace Parse
     {
         public ParseClassNameAttribute(string className)
         {
-            ClassName = className;
         }
-
-        public string ClassName { get; }
     }
 
     [AttributeUsage(AttributeTargets.Property)]
@@ -24,10 +21,7 @@ namespace Parse
     {
         public ParseFieldNameAttribute(string fieldName)
         {
-            FieldName = fieldName;
         }
-
-        public string FieldName { get; }
     }
 
     public class ParseException : Exception

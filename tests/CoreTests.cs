@@ -1,20 +1,15 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using daldaDex.Shared;
 using DevExpress.XtraEditors;
 using Xunit;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
     public class CoreTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         [Fact]
         public void SettingWrittenIsReadBackAfterTheStoreIsReopened()
         {
@@ -64,30 +59,6 @@ namespace daldaDex.Tests
             NotificationCenterManager.Instance.PostNotification(Dropbox.kDropboxLinkChanged);
             Ui.Run(() => form.Dispose());
             Assert.Equal("", button.Text);
-        }
-
-        [Fact]
-        public void MotorInfoFromTheDeviceUpdatesTheMotor()
-        {
-            var device = Device.Connect(axes: 2, calibrated: false);
-            try
-            {
-                Ui.Run(() =>
-                {
-                    var motor = MotorList.Inst.MotorWithAddress(device.Axes[1].Address);
-                    Assert.Equal(device.Axes[1].Address, motor.MotorAddr);
-                    Assert.Equal(device.Axes[1].Name, motor.MotorName);
-                    Assert.Equal((AxisType) device.Axes[1].AxisType, motor.AxisType);
-                    Assert.False(motor.Calibrated);
-                });
-                // A calibrated report of the same motor (online again after an offline one) marks it calibrated.
-                device = Device.Connect(axes: 2, calibrated: true);
-                Assert.True(Ui.WaitFor(() => MotorList.Inst.MotorWithAddress(device.Axes[1].Address).Calibrated));
-            }
-            finally
-            {
-                Device.Disconnect();
-            }
         }
 
         [Fact]

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using daldaDex.Shared;
 using DevExpress.XtraEditors;
 using Xunit;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
@@ -137,11 +138,6 @@ namespace daldaDex.Tests
             var main = MainWindow.Open();
             main.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { null, null });
             return Application.OpenForms.OfType<T>().Single();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
         private static void WaitFor(Func<bool> condition)

@@ -7,6 +7,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Xunit;
 using static daldaDex.Tests.MainMenuTests;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
@@ -15,18 +16,6 @@ namespace daldaDex.Tests
     {
         // The program shows its release notes when it first finishes a device initialization; they count as read here.
         static DeviceTests() { Ui.Run(() => { MainWindow.Open(); SettingsStore.WriteValue("ReleaseNotesVersion", Global.ProgramVersion()); }); }
-
-        private static object Get(object owner, string name)
-        {
-            for (var t = owner is Type ? (Type)owner : owner.GetType(); t != null; t = t.BaseType)
-            {
-                var f = t.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return f.GetValue(owner is Type ? null : owner);
-            }
-            throw new MissingFieldException(name);
-        }
-
-        private static T F<T>(object owner, string name) { return (T)Get(owner, name); }
 
         private static object Call(object owner, string method, params object[] args)
         {
@@ -44,7 +33,7 @@ namespace daldaDex.Tests
 
         private static AxisList Axes { get { return MoveManager.CurrentMove.AxisList; } }
         private static Axis AxisAt(int address) { return Axes.AxisWithMotorAddress((byte)address); }
-        private static string Status(MainForm form, string item) { return F<BarItem>(form, item).Caption; }
+        private static string Status(MainForm form, string item) { return Field<BarItem>(form, item).Caption; }
         private static IDisposable Yes() { return Answering("MessageBoxForm", f => f.DialogResult = DialogResult.Yes); }
 
         /// <summary>
@@ -95,14 +84,14 @@ namespace daldaDex.Tests
                 var form = MainWindow.Open();
                 Assert.Equal("Online", Status(form, "bbNetworkStatus"));
                 Assert.Equal("Firmware Version: 4.9.2.8", Status(form, "bsFirmwareVersion"));
-                var names = Enumerable.Range(1, 3).Select(a => F<SimpleButton>(form.axisPanel, "btnAxis" + (Axes.List.IndexOf(AxisAt(a)) + 1)));
+                var names = Enumerable.Range(1, 3).Select(a => Field<SimpleButton>(form.axisPanel, "btnAxis" + (Axes.List.IndexOf(AxisAt(a)) + 1)));
                 Assert.Equal(new[] { "Slider", "Pan", "Tilt" }, names.Where(b => b.Visible).Select(b => b.Text));
                 // 11 s since the last send and 29 s since the last answer: a keep-alive goes out and its answer keeps the link.
                 typeof(Network).GetField("lastKeepAliveSent", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, DateTime.Now.AddSeconds(-11));
                 typeof(Network).GetField("lastKeepAliveReceived", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, DateTime.Now.AddSeconds(-29));
             });
             System.Threading.Thread.Sleep(2500);
-            Ui.Run(() => Assert.True(Brain.Online && device.Connected && DateTime.Now - F<DateTime>(typeof(Network), "lastKeepAliveReceived") < TimeSpan.FromSeconds(3)));
+            Ui.Run(() => Assert.True(Brain.Online && device.Connected && DateTime.Now - Field<DateTime>(typeof(Network), "lastKeepAliveReceived") < TimeSpan.FromSeconds(3)));
         }
 
         [Fact]
@@ -121,7 +110,7 @@ namespace daldaDex.Tests
         {
             var device = Connect();
             var panel = Panel(1);
-            var bump = F<Control>(panel, "btnBumpForwardSmall");
+            var bump = Field<Control>(panel, "btnBumpForwardSmall");
             Ui.Run(() =>
             {
                 AxisAt(1).RangeMax = 100; // Current Pos is the position within the user's range (0..0 until set)
@@ -135,7 +124,7 @@ namespace daldaDex.Tests
                 Ui.Run(() =>
                 {
                     Assert.Equal(device.Axes[0].Position, AxisAt(1).CurrentPos);
-                    Assert.Equal((device.Axes[0].Position / 4000f).ToString("F1"), F<LabelControl>(panel, "lblCurrentPos2").Text);
+                    Assert.Equal((device.Axes[0].Position / 4000f).ToString("F1"), Field<LabelControl>(panel, "lblCurrentPos2").Text);
                 });
             }
             finally
@@ -151,15 +140,15 @@ namespace daldaDex.Tests
             var panel = Panel(2);
             Ui.Run(() =>
             {
-                F<TextEdit>(panel, "teRangeMax").Text = "360";
+                Field<TextEdit>(panel, "teRangeMax").Text = "360";
                 Call(panel, "teRangeMaxValidated", null, null);
-                F<TextEdit>(panel, "teGoTo").Text = "90";
+                Field<TextEdit>(panel, "teGoTo").Text = "90";
                 Call(panel, "teGoToKeyPress", null, new KeyPressEventArgs('\r'));
             });
             try
             {
                 Wait(() => device.Axes[1].Position == 100000 && !AxisAt(2).InMotion);
-                Ui.Run(() => Assert.Equal("90.0", F<LabelControl>(panel, "lblCurrentPos2").Text));
+                Ui.Run(() => Assert.Equal("90.0", Field<LabelControl>(panel, "lblCurrentPos2").Text));
             }
             finally
             {
@@ -172,7 +161,7 @@ namespace daldaDex.Tests
         {
             var device = Connect(calibrated: false);
             var panel = Panel(1);
-            var bump = F<Control>(panel, "btnBumpForwardLarge");
+            var bump = Field<Control>(panel, "btnBumpForwardLarge");
             Ui.Run(() => Call(panel, "btnMarkBeginClick", null, null));
             Wait(() => AxisAt(1).BeginMarked);
             var step = (int)(AxisAt(1).AdjustCoarse * Motor.CountPerRevolution);
@@ -192,7 +181,7 @@ namespace daldaDex.Tests
             {
                 var form = MainWindow.Open();
                 RecordMove(form);
-                F<SimpleButton>(form.axisPanel, "btnEnabled" + (Axes.List.IndexOf(AxisAt(2)) + 1)).PerformClick();
+                Field<SimpleButton>(form.axisPanel, "btnEnabled" + (Axes.List.IndexOf(AxisAt(2)) + 1)).PerformClick();
                 Assert.False(AxisAt(2).Enabled);
                 MoveManager.CurrentMove.SendTrajectoryData();
             });
@@ -211,9 +200,9 @@ namespace daldaDex.Tests
         {
             foreach (var a in Axes.List) a.KeyFrames.Clear();
             form.graphPanel.SetTimeLinePos(0);
-            F<SimpleButton>(form.axisPanel, "btnRecordKeyFrame").PerformClick();
+            Field<SimpleButton>(form.axisPanel, "btnRecordKeyFrame").PerformClick();
             form.graphPanel.SetTimeLinePos(1);
-            F<SimpleButton>(form.axisPanel, "btnRecordKeyFrame").PerformClick();
+            Field<SimpleButton>(form.axisPanel, "btnRecordKeyFrame").PerformClick();
         }
 
         [Fact]
@@ -242,24 +231,24 @@ namespace daldaDex.Tests
             {
                 Ui.Answer<MotorConfiguration>(f =>
                 {
-                    F<ListBoxControl>(f, "listBoxControl").SelectedIndex = Axes.List.IndexOf(AxisAt(2));
+                    Field<ListBoxControl>(f, "listBoxControl").SelectedIndex = Axes.List.IndexOf(AxisAt(2));
                     Ui.Answer<MotorChangeName>(c =>
                     {
-                        F<TextEdit>(c, "teAxisName").Text = "Boom";
-                        F<SimpleButton>(c, "btnChange").PerformClick();
+                        Field<TextEdit>(c, "teAxisName").Text = "Boom";
+                        Field<SimpleButton>(c, "btnChange").PerformClick();
                         Until(() => c.Enabled);
                         c.Close();
                     });
-                    F<SimpleButton>(f, "btnChangeAxisName").PerformClick();
+                    Field<SimpleButton>(f, "btnChangeAxisName").PerformClick();
                     Ui.Answer<MotorChangeName>(c =>
                     {
-                        F<ComboBoxEdit>(c, "cbAxisType").SelectedIndex = (int)AxisType.Turntable;
-                        F<SimpleButton>(c, "btnChange").PerformClick();
+                        Field<ComboBoxEdit>(c, "cbAxisType").SelectedIndex = (int)AxisType.Turntable;
+                        Field<SimpleButton>(c, "btnChange").PerformClick();
                         Until(() => c.Enabled);
                         c.Close();
                     });
-                    F<SimpleButton>(f, "btnChangeAxisType").PerformClick();
-                    F<SimpleButton>(f, "btnClose").PerformClick();
+                    Field<SimpleButton>(f, "btnChangeAxisType").PerformClick();
+                    Field<SimpleButton>(f, "btnClose").PerformClick();
                 });
                 Menu(MainWindow.Open(), "Tools", "Motor Configuration...");
                 Assert.True(AxisAt(2).AxisName == "Boom" && AxisAt(2).AxisType == AxisType.Turntable);
@@ -278,15 +267,15 @@ namespace daldaDex.Tests
                 var pan = AxisAt(2);
                 Ui.Answer<MotorAdvConfiguration>(f =>
                 {
-                    F<ListBoxControl>(f, "listBoxControl").SelectedIndex = Axes.List.IndexOf(pan);
+                    Field<ListBoxControl>(f, "listBoxControl").SelectedIndex = Axes.List.IndexOf(pan);
                     foreach (var address in new[] { 5, 2 }) // and back
                     {
-                        F<SpinEdit>(f, "seNewAddress").EditValue = address;
-                        F<SimpleButton>(f, "btnChangeAddress").PerformClick();
+                        Field<SpinEdit>(f, "seNewAddress").EditValue = address;
+                        Field<SimpleButton>(f, "btnChangeAddress").PerformClick();
                         Until(() => f.Enabled);
-                        changed += string.Format("{0}/{1} {2}\n", pan.MotorAddr, device.Axes[1].Address, F<LabelControl>(f, "lblMessage1").Text);
+                        changed += string.Format("{0}/{1} {2}\n", pan.MotorAddr, device.Axes[1].Address, Field<LabelControl>(f, "lblMessage1").Text);
                     }
-                    F<SimpleButton>(f, "btnCloseCD").PerformClick();
+                    Field<SimpleButton>(f, "btnCloseCD").PerformClick();
                 });
                 using (Yes()) Menu(MainWindow.Open(), "Help", "Support", "Advanced Motor Configuration...");
             });
@@ -347,7 +336,7 @@ namespace daldaDex.Tests
             Ui.Run(() => Menu(MainWindow.Open(), "Help", "Support", "Display DorvaNia Motor Current"));
             try
             {
-                Wait(() => device.MotorCurrentUpdates && F<LabelControl>(panel, "lblMotorCurrentValue").Visible && F<LabelControl>(panel, "lblMotorCurrentValue").Text == "5", 5);
+                Wait(() => device.MotorCurrentUpdates && Field<LabelControl>(panel, "lblMotorCurrentValue").Visible && Field<LabelControl>(panel, "lblMotorCurrentValue").Text == "5", 5);
             }
             finally
             {
@@ -362,10 +351,10 @@ namespace daldaDex.Tests
             string said = null;
             Ui.Run(() => Ui.Answer<PasswordEditor>(p =>
             {
-                F<TextBox>(p, "txtPassword").Text = "guess";
-                F<SimpleButton>(p, "btnOK").PerformClick();
+                Field<TextBox>(p, "txtPassword").Text = "guess";
+                Field<SimpleButton>(p, "btnOK").PerformClick();
             }));
-            using (Answering("MessageBoxForm", f => { said = F<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; }))
+            using (Answering("MessageBoxForm", f => { said = Field<string>(f, "msgbox_text"); f.DialogResult = DialogResult.OK; }))
             {
                 var device = Device.Connect(password: "the device's own");
                 Wait(() => said != null && Brain.DeviceIsLocked && Status(MainWindow.Open(), "bbNetworkStatus") == "Locked");
@@ -380,9 +369,9 @@ namespace daldaDex.Tests
             string caption = null;
             Ui.Run(() => Ui.Answer<UpdateAxisTypeForm>(f =>
             {
-                caption = F<LabelControl>(f, "lblCaption").Text;
-                F<RadioGroup>(f, "rgAxisType").SelectedIndex = (int)AxisType.Turntable;
-                F<SimpleButton>(f, "btnOK").PerformClick();
+                caption = Field<LabelControl>(f, "lblCaption").Text;
+                Field<RadioGroup>(f, "rgAxisType").SelectedIndex = (int)AxisType.Turntable;
+                Field<SimpleButton>(f, "btnOK").PerformClick();
             }));
             Device.Connect(untypedMotor: true);
             Wait(() => AxisAt(3).AxisType == AxisType.Turntable);

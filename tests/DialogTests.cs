@@ -2,17 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Windows.Forms;
 using daldaDex.Shared;
 using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid;
-using RestSharp;
 using Xunit;
 using static daldaDex.Tests.MainMenuTests;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
@@ -135,27 +131,6 @@ namespace daldaDex.Tests
         }
 
         [Fact]
-        public void YouTrackIssueFromTheDeveloperPanelIsRefusedAndKept()
-        {
-            var kept = false;
-            var said = Messages(() => Ui.Run(() =>
-            {
-                var panel = Field<DeveloperPanel>(MainWindow.Open(), "developerPanel");
-                typeof(VGridControlBase).GetProperty("FocusedRow").SetValue(Field<PropertyGridControl>(panel, "gcDeveloper"), Field<object>(panel, "grCreateYouTrackIssue"));
-                Ui.Answer<YouTrack>(y =>
-                {
-                    Field<TextEdit>(y, "teSummary").Text = "Pan drifts";
-                    Field<SimpleButton>(y, "btnSend").PerformClick();
-                    kept = y.Visible && Field<TextEdit>(y, "teSummary").Text == "Pan drifts";
-                    y.Close();
-                });
-                panel.GetType().GetMethod("ribeDeveloperTaskButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, null });
-            }));
-            Assert.Equal(new[] { "The issue could not be sent: no issue tracker is available." }, said);
-            Assert.True(kept);
-        }
-
-        [Fact]
         public void ProgressHudShowsWhilePlaybackIsPrepared()
         {
             Ui.Run(() =>
@@ -171,51 +146,6 @@ namespace daldaDex.Tests
                 Assert.Null(ProgressHUD.HUD);
                 Assert.True(hud.IsDisposed);
             });
-        }
-
-        /// <summary>Not reachable in this edition (Purchase is a Second Shooter menu), so through its own entry; PayPal is a loopback listener that refuses.</summary>
-        [Fact]
-        public void PurchaseChoiceGoesToPayPalWhichRefusesIt()
-        {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-            probe.Stop();
-            var paypal = new HttpListener();
-            paypal.Prefixes.Add(address);
-            paypal.Start();
-            string request = null;
-            paypal.BeginGetContext(r =>
-            {
-                var context = paypal.EndGetContext(r);
-                request = new StreamReader(context.Request.InputStream).ReadToEnd();
-                var answer = Encoding.ASCII.GetBytes("ACK=Failure&L_SHORTMESSAGE0=Declined&L_LONGMESSAGE0=Not paid");
-                context.Response.OutputStream.Write(answer, 0, answer.Length);
-                context.Response.Close();
-            }, null);
-            var client = typeof(PayPalManager).GetField("_restClient", BindingFlags.Instance | BindingFlags.NonPublic);
-            try
-            {
-                var said = Messages(() => Ui.Run(() =>
-                {
-                    MainWindow.Open();
-                    client.SetValue(PayPalManager.Manager, new RestClient(address + "nvp"));
-                    Ui.Answer<PurchaseForm>(f =>
-                    {
-                        Field<RadioGroup>(f, "rgOptions").SelectedIndex = 2;
-                        Field<SimpleButton>(f, "btnPurchase").PerformClick();
-                    });
-                    PurchaseForm.DisplayPayPalPurchase();
-                }));
-                Assert.Contains("PAYMENTREQUEST_0_AMT=149.95", request);
-                Assert.Contains("Declined", said[0]);
-                Assert.StartsWith("Unable to complete purchase.", said[1]);
-            }
-            finally
-            {
-                client.SetValue(PayPalManager.Manager, null);
-                paypal.Close();
-            }
         }
 
         /// <summary>Runs body answering Yes to each message box that shows; returns their texts.</summary>

@@ -4,6 +4,7 @@ using DevExpress.XtraEditors;
 using daldaDex.Shared;
 using Xunit;
 using static daldaDex.Tests.MainMenuTests;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {

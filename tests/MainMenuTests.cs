@@ -10,19 +10,13 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using daldaDex.Shared;
 using Xunit;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
     /// <summary>MainForm's menu jobs, driven through its menus, tab strip, keys and dialogs as a user does.</summary>
     public class MainMenuTests
     {
-        internal static T Field<T>(object o, string name)
-        {
-            var t = o.GetType();
-            while (t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance) == null) t = t.BaseType;
-            return (T)t.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
         static IEnumerable<Control> All(Control c) { return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x))); }
 
         static ToolStripMenuItem Item(ToolStripItemCollection items, string caption)
@@ -30,14 +24,16 @@ namespace daldaDex.Tests
             return items.OfType<ToolStripMenuItem>().First(i => i.Text.Replace("&", "") == caption);
         }
 
-        /// <summary>Clicks a main-menu entry by its captions, opening each menu on the way so its Popup runs.</summary>
+        /// <summary>
+        /// Clicks a main-menu entry by its captions, opening each menu on the way so its Popup runs; the click closes
+        /// them, as the user's does (a menu left open keeps the keyboard).
+        /// </summary>
         internal static void Menu(Form form, params string[] path)
         {
             var item = Item(form.MainMenuStrip.Items, path[0]);
             foreach (var caption in path.Skip(1))
             {
                 item.ShowDropDown();
-                item.HideDropDown();
                 item = Item(item.DropDownItems, caption);
             }
             item.PerformClick();

@@ -8,6 +8,7 @@ using daldaDex.Shared;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
 using Xunit;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
@@ -73,16 +74,6 @@ namespace daldaDex.Tests
                 if (Brain.PlaybackMode != mode) Brain.PlaybackMode = mode;
                 Call(form, "UpdateAllControls");
             });
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
         }
 
         private static void Call(object owner, string method, params object[] args)

@@ -5,6 +5,7 @@ using Xunit;
 using Xunit.Abstractions;
 using Xunit.Sdk;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 [assembly: TestCollectionOrderer("daldaDex.Tests.ByName", "daldaDex.Tests")]
 [assembly: TestCaseOrderer("daldaDex.Tests.ByName", "daldaDex.Tests")]
 

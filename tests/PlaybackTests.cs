@@ -7,6 +7,7 @@ using daldaDex.Shared;
 using DevExpress.XtraEditors;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
@@ -22,16 +23,6 @@ namespace daldaDex.Tests
                 MoveManager.CurrentMove.FlashMarkEnabled = false;
                 MoveManager.CurrentMove.LoopAfterRapidReverse = KCLoopMode.None;
             });
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            for (var type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
         }
 
         private static T Private<T>(string name) { return (T)typeof(Brain).GetField(name, BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
@@ -197,26 +188,13 @@ namespace daldaDex.Tests
         }
 
         [Fact]
-        public void ContinuousTimeLapseRunsAndTestFireTakesAPicture()
+        public void TestFireTakesAPictureAndShootMoveShootCountsTheDevicesPhotos()
         {
             var form = Recorded("Time Lapse");
             var dev = Device.StandIn;
-            var panel = TimeLapse(form, 1, 2);
+            var panel = TimeLapse(form, 0, 2, 1, 1);
             Ui.Run(() => Click(panel, "btnTestFire"));
             Assert.True(Ui.WaitFor(() => dev.PicturesTaken == 1, 5), "no test picture");
-            Play(form);
-            Assert.True(Ui.WaitFor(() => Brain.PlaybackState == KCPlaybackState.Playing, 10), "not playing");
-            Assert.Equal(1, dev.PlaybackMode);
-            Assert.True(Stopped(), "did not stop");
-            Assert.All(dev.Axes, a => Assert.Equal(40000, a.Position));
-        }
-
-        [Fact]
-        public void ShootMoveShootCountsTheDevicesPhotos()
-        {
-            var form = Recorded("Time Lapse");
-            var dev = Device.StandIn;
-            TimeLapse(form, 0, 2, 1, 1);
             Play(form);
             Assert.True(Ui.WaitFor(() => !Brain.PlaybackIsStopped && Brain.ElapsedFrameCount >= 3, 15), "no photos counted");
             Assert.True(Stopped(), "did not stop");

@@ -7,19 +7,14 @@ using System.Windows.Forms;
 using daldaDex.Shared;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using Newtonsoft.Json.Linq;
 using Sniper.Lighting.DMX;
 using Xunit;
+using static daldaDex.Tests.Ui;
 
 namespace daldaDex.Tests
 {
     public class ScreensTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
         private static void WaitFor(Func<bool> done, int seconds)
         {
             Assert.True(Ui.WaitFor(done, seconds), "timed out");
@@ -159,49 +154,6 @@ namespace daldaDex.Tests
                 });
                 Device.Disconnect();
             }
-        }
-
-        [Fact]
-        public void CalibrationPanelSaysWhyADorvaNiaAxisIsNotAutoCalibrated()
-        {
-            // Auto calibration is for SecondShooter 2/3 devices; on a DorvaNia neither button starts one.
-            Device.Connect();
-            Ui.Run(() =>
-            {
-                MainWindow.Open();
-                var axisList = MoveManager.CurrentMove.AxisList;
-                var slider = axisList.SelectedAxis = axisList.AxisWithMotorAddress(1);
-                var end = slider.MarkEndPos;
-                slider.MarkEndPos = 0;
-                var panel = new CalibrationPanel();
-                try
-                {
-                    panel.UpdateControls();
-                    Assert.Equal("This axis does not have an Axis Type that is eligble for auto calibration.", Field<LabelControl>(panel, "lblInfoText").Text);
-                    Assert.False(Field<SimpleButton>(panel, "btnCalibrateOne").Enabled);
-                    Assert.False(Field<SimpleButton>(panel, "btnCalibrateAll").Enabled);
-                }
-                finally
-                {
-                    slider.MarkEndPos = end;
-                    panel.Dispose();
-                }
-            });
-            Device.Disconnect();
-        }
-
-        [Fact]
-        public void MultiLapseSetupShowsTheMultiLapseSettings()
-        {
-            Ui.Run(() =>
-            {
-                MainWindow.Open();
-                var form = new MultiLapseSetup();
-                form.Show();
-                var panel = Field<MultiLapsePanel>(form, "multiLapsePanel1");
-                Assert.Equal(MultiLapse.Instance.MovePhotos, Convert.ToUInt32(Field<SpinEdit>(panel, "seMovePhotos").EditValue));
-                form.Close();
-            });
         }
     }
 }

@@ -67,6 +67,17 @@ namespace daldaDex.Tests
             }
         }
 
+        /// <summary>A field of the owner's (of the class, where owner is a Type), public or not, on its type or a base type.</summary>
+        public static T Field<T>(object owner, string name)
+        {
+            for (var type = owner as Type ?? owner.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(owner is Type ? null : owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
         /// <summary>
         /// Posts a window message (a click, a key) to the control; the message loop dispatches it as it does a user's input,
         /// through Mono's XplatUI (the tests run under Mono).

@@ -1,5 +1,7 @@
 using DevExpress.XtraEditors;
 using daldaDex.Model;
+using Aldeno.Cloud;
+using Aldeno.Licensing;
 using System;
 using System.Linq;
 using System.Windows.Forms;

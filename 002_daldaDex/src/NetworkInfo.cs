@@ -13,8 +13,8 @@ namespace daldaDex
 	/// </summary>
 	public class NetworkInfo
 	{
-		public string AdapterName { [UsedImplicitly] get; set; }
-		public string Description { [UsedImplicitly] get; set; }
+		public string AdapterName { [UsedImplicitly] get; private set; }
+		public string Description { [UsedImplicitly] private get; set; }
 		public bool DHCPEnabled { get; set; }
 		public string MacAddress { get; set; }
 		public string IPAddress { get; set; }

@@ -194,8 +194,6 @@ namespace DevExpress.XtraEditors.Repository
         public override string EditorTypeName { get { return "TimeSpanEdit"; } }
         public bool AllowEditDays { get; set; }
         public bool AllowEditMilliseconds { get; set; }
-        public DateTime TouchUIMaxValue { get; set; }
-        public DateTime TouchUIMinValue { get; set; }
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem

@@ -426,7 +426,8 @@ namespace StandIns
           a.Moving = false;
           a.Pos = a.Target = 0; // the begin mark becomes the origin
           a.EndPosition = 0;
-          Send(Note(0x11).U8(addr).I32(0)); // as for a reset: the program posts the mark begin itself
+          // No MotorCalibrated: the program posts the mark begin itself. A 0 would reset the axis (its begin mark
+          // too), and a non-zero position would make Brain post the mark begin a second time.
           break;
         case 0x04:
           r.I32(); // backlash compensation
