@@ -310,6 +310,26 @@ namespace daldaDex.Tests
         }
 
         [Fact]
+        public void DelayPanelGroupsStayApartAfterAMultiLapseMoveHidesThem()
+        {
+            Ui.Run(() =>
+            {
+                Show("dockPanelDelay");
+                var tabs = Field<DevExpress.XtraTab.XtraTabControl>(form, "tabControl");
+                var include = Field<DevExpress.XtraBars.BarEditItem>(form, "beIncludeInMultiLapse");
+                Brain.PlaybackMode = KCPlaybackMode.MultiLapse;
+                var included = MultiLapse.Instance.MultiLapseMoves[0].Enabled;
+                include.EditValue = true;
+                tabs.SelectedTabPageIndex = 1;
+                tabs.SelectedTabPageIndex = 0;
+                include.EditValue = included;
+                var boxes = new[] { "ceDelayByTime", "ceDelayToDate", "ceCameraRollEnabled", "ceFlashMarkEnabled" }
+                    .Select(name => Field<CheckEdit>(Field<Control>(form, "delayPanel"), name)).Select(c => c.RectangleToScreen(c.ClientRectangle)).ToList();
+                Assert.All(boxes, a => Assert.Single(boxes, b => a.IntersectsWith(b)));
+            });
+        }
+
+        [Fact]
         public void AudioSyncTakesAWaveFileChosenInItsPanel()
         {
             Ui.Run(() =>

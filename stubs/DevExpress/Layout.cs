@@ -1,8 +1,9 @@
 // Stand-in for DevExpress.XtraLayout (+ .Utils) and DevExpress.XtraDataLayout, written from the program's calls.
-// The hosted controls stay where the designer placed them. The layout paints, at the items' designer locations,
-// each item's caption, a frame with a caption for bordered groups and the tab headers of tabbed groups, and hides
-// or disables an item's control when its Visibility/Enabled (or that of a group holding it) changes. Hiding an item
-// that fills its group's height (width) moves the items to its right (below) into the freed space.
+// The hosted controls start where the designer placed them. The layout paints, at the items' locations, each item's
+// caption, a frame with a caption for bordered groups and the tab headers of tabbed groups, and hides or disables an
+// item's control when its Visibility/Enabled (or that of a group holding it) changes. Items are laid out from their
+// designer places, one under another (or beside): the rows and columns that hidden items leave empty close up, and
+// a group shrinks by what closes up inside it.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -65,6 +66,7 @@ namespace DevExpress.XtraLayout
         private LayoutVisibility visibility;
         internal BaseLayoutItem Parent;
         internal LayoutControl Owner;
+        internal Rectangle Designed;
 
         public bool AllowHide { get; set; }
         public bool AllowHotTrack { get; set; }
@@ -124,14 +126,14 @@ namespace DevExpress.XtraLayout
             {
                 if (visibility == value) return;
                 visibility = value;
-                bool shown = value == LayoutVisibility.Always;
-                Layout?.ShiftNeighbours(this, shown ? Size.Width : -Size.Width, shown ? Size.Height : -Size.Height, true);
+                Layout?.Arrange();
                 Layout?.Apply(this, true);
             }
         }
 
         internal LayoutControl Layout => Parent != null ? Parent.Layout : Owner;
         internal virtual IEnumerable<BaseLayoutItem> Children => Enumerable.Empty<BaseLayoutItem>();
+        internal bool IsShown => visibility == LayoutVisibility.Always;
         internal bool IsVisible => visibility == LayoutVisibility.Always && (Parent == null || Parent.IsVisible && Parent.Shows(this));
         internal bool IsEnabled => enabled && (Parent == null || Parent.IsEnabled);
         internal virtual bool Shows(BaseLayoutItem child) => true;
@@ -241,8 +243,10 @@ namespace DevExpress.XtraLayout
         private void Initialize()
         {
             if (initialized || root == null) return;
-            Apply(root, false);
+            foreach (var item in Tree(root)) item.Designed = new Rectangle(item.Location, item.Size);
             initialized = true;
+            Arrange();
+            Apply(root, false);
         }
 
         private static IEnumerable<BaseLayoutItem> Tree(BaseLayoutItem item) => new[] { item }.Concat(item.Children.SelectMany(Tree));
@@ -262,37 +266,75 @@ namespace DevExpress.XtraLayout
         /// <summary>Widens an item's control (and moves the items to its right) when code sets the item's Width.</summary>
         internal void ResizeItem(BaseLayoutItem item, int delta)
         {
-            if (!initialized || delta == 0) return;
-            ShiftNeighbours(item, delta, 0);
+            if (!initialized || delta == 0 || item.Parent == null) return;
+            var r = item.Designed;
+            foreach (var s in item.Parent.Children.Where(s => s.Designed.Left >= r.Right && s.Designed.Top < r.Bottom && s.Designed.Bottom > r.Top))
+                s.Designed.Offset(delta, 0);
+            item.Designed.Width += delta;
             var control = (item as LayoutControlItem)?.Control;
             if (control != null) control.Width += delta;
+            Arrange();
         }
 
-        /// <summary>
-        /// Moves the siblings beside an item that spans its group's height (or below one that spans its width) by the
-        /// given amount, as when the item is resized, hidden or shown at run time.
-        /// </summary>
-        internal void ShiftNeighbours(BaseLayoutItem item, int dx, int dy, bool spanOnly = false)
+        /// <summary>Lays the items out from their designer places and moves their controls along.</summary>
+        internal void Arrange()
         {
-            var siblings = item.Parent?.Children.Where(s => s != item).ToList();
-            if (!initialized || siblings == null || siblings.Count == 0) return;
-            var r = new Rectangle(item.Location, item.Size);
-            int bottom = siblings.Max(s => s.Location.Y + s.Size.Height), right = siblings.Max(s => s.Location.X + s.Size.Width);
-            bool column = r.Top == 0 && r.Bottom >= bottom, row = r.Left == 0 && r.Right >= right;
-            foreach (var s in siblings)
-            {
-                var sr = new Rectangle(s.Location, s.Size);
-                if (sr.Left >= r.Right && (column || !spanOnly && sr.Top < r.Bottom && sr.Bottom > r.Top)) MoveItem(s, dx, 0);
-                else if (spanOnly && row && !column && sr.Top >= r.Bottom) MoveItem(s, 0, dy);
-            }
+            if (!initialized) return;
+            var leaves = Tree(root).OfType<LayoutControlItem>().Where(i => i.Control != null).ToList();
+            var before = leaves.Select(Absolute).ToList();
+            if (root.Items.Count > 0) Arrange(root.Items, true, Size.Empty);
+            for (int i = 0; i < leaves.Count; i++) leaves[i].Control.Location += (Size)Absolute(leaves[i]) - (Size)before[i];
             Invalidate();
         }
 
-        private static void MoveItem(BaseLayoutItem item, int dx, int dy)
+        private static Point Absolute(BaseLayoutItem item) => item.Parent == null ? item.Location : Absolute(item.Parent) + (Size)item.Location;
+
+        private static Rectangle Bounds(IEnumerable<BaseLayoutItem> items) => items.Select(i => i.Designed).Aggregate(Rectangle.Union);
+
+        /// <summary>
+        /// Places items at their designer places moved by offset: split into rows (or columns) that no item crosses, each
+        /// row moves up (left) by what the rows before it closed up; a row of hidden items closes up whole, and a row is
+        /// split the other way in turn. Returns how much the items' bounds closed up.
+        /// </summary>
+        private static Size Arrange(IList<BaseLayoutItem> items, bool rows, Size offset, bool turned = false)
         {
-            item.Location = new Point(item.Location.X + dx, item.Location.Y + dy);
-            foreach (var control in Tree(item).OfType<LayoutControlItem>().Select(i => i.Control).Where(c => c != null))
-                control.Location += new Size(dx, dy);
+            var bounds = Bounds(items);
+            if (!items.Any(i => i.IsShown)) return bounds.Size;
+            if (items.Count == 1) return Place(items[0], offset);
+            var bands = new List<List<BaseLayoutItem>>();
+            int bandEnd = int.MinValue;
+            foreach (var item in items.OrderBy(i => rows ? i.Designed.Top : i.Designed.Left))
+            {
+                if ((rows ? item.Designed.Top : item.Designed.Left) >= bandEnd) bands.Add(new List<BaseLayoutItem>());
+                bands[bands.Count - 1].Add(item);
+                bandEnd = Math.Max(bandEnd, rows ? item.Designed.Bottom : item.Designed.Right);
+            }
+            if (bands.Count == 1)
+            {
+                if (!turned) return Arrange(items, !rows, offset, true);
+                foreach (var item in items.Where(i => i.IsShown)) Place(item, offset);
+                return Size.Empty;
+            }
+            int closed = 0, end = int.MinValue;
+            foreach (var band in bands)
+            {
+                var shrink = Arrange(band, !rows, offset - (rows ? new Size(0, closed) : new Size(closed, 0)));
+                var r = Bounds(band);
+                if (band.Any(i => i.IsShown)) end = Math.Max(end, rows ? r.Right - shrink.Width : r.Bottom - shrink.Height);
+                closed += rows ? shrink.Height : shrink.Width;
+            }
+            return rows ? new Size(bounds.Right - end, closed) : new Size(closed, bounds.Bottom - end);
+        }
+
+        /// <summary>Places a shown item and lays out its items; a group shrinks by what closes up inside it.</summary>
+        private static Size Place(BaseLayoutItem item, Size offset)
+        {
+            item.Location = item.Designed.Location + offset;
+            var children = item.Children.ToList();
+            var shrink = item is LayoutGroup && children.Count > 0 ? Arrange(children, true, Size.Empty) : Size.Empty;
+            if (item is TabbedGroup) foreach (var page in children) Arrange(new[] { page }, true, Size.Empty);
+            item.Size = item.Designed.Size - shrink;
+            return shrink;
         }
 
         /// <summary>Scales the items' designer geometry with the form's automatic scaling, as it scales the controls.</summary>
@@ -306,6 +348,7 @@ namespace DevExpress.XtraLayout
                 {
                     item.Location = (Point)by((Size)item.Location);
                     item.Size = by(item.Size);
+                    item.Designed = new Rectangle((Point)by((Size)item.Designed.Location), by(item.Designed.Size));
                     item.TextSize = by(item.TextSize);
                 }
             }
