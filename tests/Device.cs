@@ -11,11 +11,11 @@ namespace daldaDex.Tests
         public static DeviceStandIn StandIn { get; private set; }
 
         /// <summary>Starts a new stand-in on the program's port and waits until the program is online with its axes.</summary>
-        public static DeviceStandIn Connect(int axes = 3, bool calibrated = true, string password = "", bool untypedMotor = false)
+        public static DeviceStandIn Connect(int axes = 3, bool calibrated = true, string password = "", bool untypedMotor = false, string firmware = "4.9.2.8")
         {
             Disconnect();
             Ui.Run(() => MainWindow.Open());
-            StandIn = new DeviceStandIn(Network.kDorvaNiaPort, axes, calibrated, "4.9.2.8", password, untypedMotor);
+            StandIn = new DeviceStandIn(Network.kDorvaNiaPort, axes, calibrated, firmware, password, untypedMotor);
             StandIn.Start();
             Assert.True(Ui.WaitFor(() => Brain.Online && MoveManager.CurrentMove.AxisList.List.FindAll(a => a.Online).Count == axes, 30), "the program did not come online");
             return StandIn;

@@ -4,8 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using daldaDex.Shared;
+using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace daldaDex.Tests
@@ -312,41 +312,32 @@ namespace daldaDex.Tests
         }
 
         [Fact]
-        public void FirmwareUpdateSendsTheRequiredFirmwareAndTheDeviceFlashesIt()
+        public void FirmwareUpdateOfferedForOldFirmwareFlashesTheRequiredImageAndTheDeviceRestartsOnIt()
         {
-            var dev = Device.Connect(0); // the update waits until no motor is connected
-            var name = "DorvaNia_" + Brain.RequiredFirmwareVersion.ToString().Replace('.', '_');
-            var image = Enumerable.Range(0, 2500).Select(i => (byte)i).ToArray();
-            Directory.CreateDirectory(Platform.FirmwareFolder);
-            using (var zip = new ZipOutputStream(File.Create(Path.Combine(Platform.FirmwareFolder, name + ".zip"))))
-            {
-                zip.PutNextEntry(new ZipEntry("ReadMe.txt"));
-                zip.PutNextEntry(new ZipEntry(name + ".bin"));
-                zip.Write(image, 0, image.Length);
-            }
+            // The program offers the update itself on connect; it can start as no motor is connected.
+            var offers = 0;
             UpdateFirmware dialog = null;
-            Ui.Run(() => Ui.Answer<UpdateFirmware>(f => { dialog = f; Click(f, "btnUpdate"); }));
-            Tools("Update DorvaNia Firmware...");
+            IDisposable offered = null;
+            Ui.Run(() => offered = MainMenuTests.Answering("UpdateFirmware", f => { offers++; dialog = (UpdateFirmware)f; Click(f, "btnUpdate"); }));
+            var dev = Device.Connect(0, firmware: "4.9.2.0");
             Assert.True(Ui.WaitFor(() => dialog != null && Field<LabelControl>(dialog, "lblProgress").Text == "The firmware update was successful!", 30), "no success");
-            Assert.Equal(100, Field<ProgressBarControl>(dialog, "progressBar").Position);
             var file = dev.Files.Single();
             Assert.True(file.IsFirmware && file.Completed);
-            Assert.Equal(name + ".bin", file.Name);
-            Assert.Equal(image.Length, file.Received);
+            Assert.Equal("DorvaNia_4_9_2_8.bin", file.Name); // the image inside Firmware/DorvaNia_4_9_2_8.zip
             Ui.Run(() => Click(dialog, "btnClose"));
             Assert.Equal(DialogResult.OK, dialog.DialogResult);
             Assert.True(Ui.WaitFor(() => !dev.Connected, 5), "the device was not reset");
-            Assert.True(Ui.WaitFor(() => Brain.Online, 20), "the program did not reconnect after the reset");
-            File.Delete(Path.Combine(Platform.FirmwareFolder, name + ".zip"));
+            var initializing = typeof(Brain).GetField("initializingDevice", BindingFlags.NonPublic | BindingFlags.Static);
+            Assert.True(Ui.WaitFor(() => dev.Connected && Brain.Online && !(bool)initializing.GetValue(null), 30), "the program did not reconnect and finish its checks after the reset");
+            Ui.Run(() => offered.Dispose());
+            Assert.Equal(1, offers);
+            Assert.Equal("Firmware Version: 4.9.2.8", Field<BarItem>(MainWindow.Open(), "bsFirmwareVersion").Caption);
         }
 
         [Fact]
         public void MotorProfileUploadSendsTheProfileFilesAndRefreshesThem()
         {
             var dev = Device.Connect(1);
-            var names = new[] { "IPOS3606M32PEN512POS_v5.sw", "IPOS3606FAULHABEREN512POS_v5.sw" };
-            Directory.CreateDirectory(Platform.FirmwareFolder);
-            foreach (var name in names) File.WriteAllText(Path.Combine(Platform.FirmwareFolder, name), "profile " + name);
             MotorProfileUploadForm dialog = null;
             IDisposable confirm = null;
             Ui.Run(() =>
@@ -357,8 +348,10 @@ namespace daldaDex.Tests
             Tools("Upload DorvaNia Motor Profiles...");
             Assert.True(Ui.WaitFor(() => dialog != null && dialog.DialogResult == DialogResult.OK, 20), "the upload did not finish");
             Ui.Run(() => confirm.Dispose());
+            Assert.StartsWith("The motor profile files were successfully uploaded.", Field<BarItem>(MainWindow.Open(), "bsStatusMessage").Caption);
+            // The profiles in Firmware/ that are sent by default: PIM _v3 and IPOS _v5.
+            var names = new[] { "PIM2401M32PEN512POS_v3.sw", "PIM2401FAULHABEREN512POS_v3.sw", "IPOS3606M32PEN512POS_v5.sw", "IPOS3606FAULHABEREN512POS_v5.sw" };
             Assert.Equal(names, dev.Files.Where(f => f.Completed && !f.IsFirmware).Select(f => f.Name).ToArray());
-            foreach (var name in names) File.Delete(Path.Combine(Platform.FirmwareFolder, name));
         }
     }
 }

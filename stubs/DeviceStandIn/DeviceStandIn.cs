@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace StandIns
@@ -74,6 +75,7 @@ namespace StandIns
     private UploadedFile upload;
     private int nextBlock;
     private byte[] pbBlock, tlBlock, flashImage;
+    private Version flashVersion; // the version the written image carries in its name, run from the next restart
     private long clockOffset;
 
     private class Track { public DeviceAxis Axis; public int Begin, End, Move; public double Rpm; public float[] Seg; }
@@ -564,6 +566,8 @@ namespace StandIns
             var data = f.Data.ToArray();
             var same = flashImage != null && flashImage.SequenceEqual(data);
             flashImage = data;
+            var v = Regex.Match(f.Name, @"\d+(_\d+){3}").Value.Replace('_', '.'); // DorvaNia_4_9_2_8.bin
+            if (v != "") flashVersion = new Version(v);
             Send(Note(0x05).U8(same ? 1 : 0));
           }
         });
@@ -591,7 +595,8 @@ namespace StandIns
     {
       lock (sync)
       {
-        Console.WriteLine("DeviceStandIn: rebooting");
+        if (flashVersion != null) Firmware = flashVersion;
+        Console.WriteLine("DeviceStandIn: rebooting, firmware {0}", Firmware);
         runGen++;
         prepared = false;
         PlaybackStatus = 0;
