@@ -32,6 +32,7 @@ namespace daldaDex.Tests
             MainForm form = null;
             PanSetupPanel setup = null;
             var device = Device.Connect();
+            WaitFor(() => !Field<bool>(typeof(Brain), "initializingDevice"), 10); // this device's motors are read
             var axes = MoveManager.CurrentMove.AxisList;
             Func<int> step = () => Field<int>(setup, "currentStep");
             Action<string, SimpleButton> click = (name, button) => Ui.Run(() => (button ?? Field<SimpleButton>(setup, name)).PerformClick());
