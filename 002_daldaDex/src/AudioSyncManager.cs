@@ -307,6 +307,7 @@ namespace daldaDex
                             PostError("The audio file selected for this move does not exist.");
                         LogHelper.SendError("Audio: source file does not exist: {0}", sourceName);
                     }
+                    DisposeWaveStream();
                     Enabled = false;
                     return;
                 }
@@ -438,7 +439,7 @@ namespace daldaDex
 
         public void PauseAudioSync()
         {
-            if (!Enabled)
+            if (!Enabled || waveOut == null)
                 return;
 
             LogHelper.SendMsg("Audio: pausing audio sync...");
