@@ -223,6 +223,10 @@ namespace daldaDex
         private readonly Queue<VISCACommand> commandQueue = new Queue<VISCACommand>();
         private readonly Queue<int> dataQueue = new Queue<int>();
         /// <summary>
+        /// Guards both queues, cmdInProgress and currentCommand across the timer and serial threads.
+        /// </summary>
+        private readonly object queueLock = new object();
+        /// <summary>
         /// True from a successful write until the reply (error, completion or data) is handled.
         /// While it is set, SendNextCommand holds the queue.
         /// </summary>
@@ -463,7 +467,10 @@ namespace daldaDex
                     if (b == CAM_FRAME_LAST)
                     {
                         LogHelper.SendMsg(string.Format("CAMERA({0}) recv: {1}", CameraNum, VISCAHelper.ByteStr(responseBuffer.ToArray())));
-                        HandleCameraResponse(responseBuffer);
+                        lock (queueLock)
+                        {
+                            HandleCameraResponse(responseBuffer);
+                        }
                         // Cleared only after handling, so HandleCameraResponse sees the complete
                         // frame, including its terminator.
                         responseBuffer.Clear();
@@ -926,10 +933,13 @@ namespace daldaDex
         /// </summary>
         private void QueueCommand(VISCACommand cmd, int data = 0)
         {
-            LogHelper.SendMsg(string.Format("CAMERA(1) queue: {0}", cmd));
-            commandQueue.Enqueue(cmd);
-            dataQueue.Enqueue(data);
-            SendNextCommand();
+            lock (queueLock)
+            {
+                LogHelper.SendMsg(string.Format("CAMERA(1) queue: {0}", cmd));
+                commandQueue.Enqueue(cmd);
+                dataQueue.Enqueue(data);
+                SendNextCommand();
+            }
         }
 
         private void SendCommand(VISCACommand cmd)
@@ -944,8 +954,9 @@ namespace daldaDex
                 case VISCACommand.InitCompleted:
                     LogHelper.Send("Camera(1)", this);
                     if (InitializationCompleted != null) InitializationCompleted(this);                            
+                    currentCommand = cmd;
                     SendNextCommand();
-                    break;
+                    return;
                 case VISCACommand.SetAddressCmd:
                     // Address-set is broadcast with 0x88 0x30 and the number to assign, so its
                     // reply begins with 0x88.
@@ -1295,9 +1306,12 @@ namespace daldaDex
                 ZoomWideInProgress = false;
                 ZoomTeleInProgress = false;
 
-                commandQueue.Clear();
-                dataQueue.Clear();
-                QueueCommand(VISCACommand.ZoomCmd, kZoomStopValue);
+                lock (queueLock)
+                {
+                    commandQueue.Clear();
+                    dataQueue.Clear();
+                    QueueCommand(VISCACommand.ZoomCmd, kZoomStopValue);
+                }
             }
 
             ZoomPos = pos;
@@ -1319,9 +1333,12 @@ namespace daldaDex
             {
                 ZoomWideInProgress = false;
 
-                commandQueue.Clear();
-                dataQueue.Clear();
-                QueueCommand(VISCACommand.ZoomCmd, kZoomStopValue);
+                lock (queueLock)
+                {
+                    commandQueue.Clear();
+                    dataQueue.Clear();
+                    QueueCommand(VISCACommand.ZoomCmd, kZoomStopValue);
+                }
             }
             else
             {
@@ -1350,9 +1367,12 @@ namespace daldaDex
             {
                 ZoomTeleInProgress = false;
 
-                commandQueue.Clear();
-                dataQueue.Clear();
-                QueueCommand(VISCACommand.ZoomCmd, kZoomStopValue);
+                lock (queueLock)
+                {
+                    commandQueue.Clear();
+                    dataQueue.Clear();
+                    QueueCommand(VISCACommand.ZoomCmd, kZoomStopValue);
+                }
             }
             else
             {

@@ -190,16 +190,16 @@ namespace daldaDex
             {
                 camera.InitializationCompleted += camera1 =>
                 {
-                    // Invoke runs the refresh on the thread that owns the controls, so these
+                    // BeginInvoke queues the refresh on the thread that owns the controls, so these
                     // camera events may be raised from any thread. A completed initialisation
                     // refreshes every page. The position events below refresh only the sliders and
                     // the shutter box.
-                    this.Invoke(new Action(this.UpdateControls));
+                    this.BeginInvoke(new Action(this.UpdateControls));
                 };
 
-                camera.IrisPosUpdateNeeded += camera1 => Invoke(new Action(() => UpdateCameraSliders()));
-                camera.FocusPosUpdateNeeded += (camera1) => Invoke(new Action(() => UpdateCameraSliders()));
-                camera.ZoomPosUpdateNeeded += (camera1) => Invoke(new Action(() => UpdateCameraSliders()));
+                camera.IrisPosUpdateNeeded += camera1 => BeginInvoke(new Action(() => UpdateCameraSliders()));
+                camera.FocusPosUpdateNeeded += (camera1) => BeginInvoke(new Action(() => UpdateCameraSliders()));
+                camera.ZoomPosUpdateNeeded += (camera1) => BeginInvoke(new Action(() => UpdateCameraSliders()));
 
                 camera.InitializeCamera();
             };
