@@ -221,7 +221,19 @@ namespace daldaDex
             {
                 // After udp is disposed this will throw. No bother.
                 if (!(e is ObjectDisposedException) && udpClient != null)
+                {
                     LogHelper.SendException("DHCP: UdpClientCallback", e);
+                    try
+                    {
+                        UdpClient client = udpClient;
+                        if (client != null)
+                            client.BeginReceive(new AsyncCallback(UdpClientCallback), client);
+                    }
+                    catch (Exception ex)
+                    {
+                        LogHelper.SendException("DHCP: UdpClientCallback", ex);
+                    }
+                }
             }
         }
 
@@ -323,7 +335,7 @@ namespace daldaDex
                 // Only the requested codes that have a case below get a value. Other codes are
                 // skipped, and a second 54 adds the server identifier again after the one added
                 // above.
-                foreach (byte param in PRL)
+                foreach (byte param in PRL ?? new byte[0])
                 {
                     byte[] dataToAdd = null;
 
