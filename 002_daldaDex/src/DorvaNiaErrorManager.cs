@@ -273,7 +273,7 @@ namespace daldaDex
 					if (item.Trim().Length == 0) continue;		// skip empty lines
 					// Fields follow the order WriteErrorList uses: time, type, code, address,
 					// text. The text is the last field.
-					var arrayStr = item.Split(new[] { ',' });
+					var arrayStr = item.Split(new[] { ',' }, 5);
 					// The timestamp is parsed with the current culture, the same one string.Format
 					// used when writing it.
 					var timeStamp = Convert.ToDateTime(arrayStr[0]);
