@@ -259,10 +259,12 @@ namespace daldaDex
 			try
 			{
 				// FileShare.ReadWrite allows reading files another writer still holds open.
-				var file = new FileStream(localName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-				var result = await client.Files.UploadAsync(dropboxName, WriteMode.Overwrite.Instance, body: file);
-				LogHelper.SendMsg(string.Format("Dropbox: file saved: {0}", result.PathDisplay));
-				AddMetadataToCache(result);
+				using (var file = new FileStream(localName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+				{
+					var result = await client.Files.UploadAsync(dropboxName, WriteMode.Overwrite.Instance, body: file);
+					LogHelper.SendMsg(string.Format("Dropbox: file saved: {0}", result.PathDisplay));
+					AddMetadataToCache(result);
+				}
 				FilesToSend--;
 				Retries = 0;
 			}
@@ -337,10 +339,10 @@ namespace daldaDex
 				SendFileToDropbox(filename, null);
 			foreach (var filename in Directory.GetFiles(Platform.AppDataPath, "*.kmov"))
 				SendFileToDropbox(filename, null);
-			// Leftover .csv files and .xml files not named Trajectory found during linking are
-			// deleted.
+			// Leftover .csv files not named Axis and .xml files not named Trajectory found during
+			// linking are deleted.
 			foreach (var metadata in metadataCache)
-				if (metadata.Name.EndsWith(".csv")) // files belonging to older versions
+				if (metadata.Name.EndsWith(".csv") && !metadata.Name.StartsWith("Axis", StringComparison.OrdinalIgnoreCase)) // files belonging to older versions
 					DeleteFileOnDropbox(metadata.PathDisplay);
 				else if (metadata.Name.EndsWith(".xml") && !metadata.Name.Contains("Trajectory")) // files belonging to older versions
 					DeleteFileOnDropbox(metadata.PathDisplay);
