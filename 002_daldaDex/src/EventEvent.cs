@@ -175,9 +175,9 @@ namespace daldaDex
             set
             {
                 // Example: 0.5 over 0..30 gives 15 seconds. Moving axes update the selected tile,
-                // which throws if no tile is selected.
+                // if one is selected.
                 TransitionTime = minTransitionTime + (maxTransitionTime - minTransitionTime) * value;
-                if (AxisList.AxesInMotion) SelectedTile.UpdatePosition(TransitionTime, eventMode.DampingSeconds, eventMode.MaxSpeed);
+                if (AxisList.AxesInMotion) SelectedTile?.UpdatePosition(TransitionTime, eventMode.DampingSeconds, eventMode.MaxSpeed);
             }
         }
 
@@ -474,11 +474,11 @@ namespace daldaDex
         }
 
         /// <summary>
-        /// The extension replaces any text after the last dot in the name.
+        /// The extension is appended to the whole name.
         /// </summary>
         private string FileNameFromEventName(string eventName)
         {
-            var fileName = Path.ChangeExtension(eventName, kEventFileExtension);
+            var fileName = eventName + kEventFileExtension;
             return Path.Combine(Global.AppDataPath, fileName);
         }
 
