@@ -68,7 +68,13 @@ namespace daldaDex
             else if (e.Button.ButtonType == DevExpress.XtraEditors.NavigatorButtonType.Remove)
             {
                 // Removal always takes the last row, whatever row has focus, so each tile can drop
-                // its last value and stay aligned with the channel list.
+                // its last value and stay aligned with the channel list. With no rows left there is
+                // nothing to remove.
+                if (eventMode.EventModeEvent.DMXChannelNames.Count == 0)
+                {
+                    e.Handled = true;
+                    return;
+                }
                 gvDMXChannelNames.MoveLast();
                 gvDMXChannelNames.DeleteRow(gvDMXChannelNames.FocusedRowHandle);
 
@@ -90,7 +96,7 @@ namespace daldaDex
             // For example, with channels 1–4 plus the new row, Count is 5, the index is 3, and the
             // new channel is 5.
             var index = eventMode.EventModeEvent.DMXChannelNames.Count - 2;
-            var newDMXChannel = eventMode.EventModeEvent.DMXChannelNames[index].DMXChannel + 1;
+            var newDMXChannel = index < 0 ? 1 : eventMode.EventModeEvent.DMXChannelNames[index].DMXChannel + 1;
             gvDMXChannelNames.SetRowCellValue(e.RowHandle, gcDMXChannel, newDMXChannel);
             gvDMXChannelNames.SetRowCellValue(e.RowHandle, gcChannelName, string.Format("Channel {0}", newDMXChannel));
 
