@@ -212,6 +212,12 @@ namespace daldaDex
 			{
 				// Remove always drops the last channel, whichever row is focused. The last value
 				// of each tile is then trimmed to match, and Handled stops the grid's own delete.
+				// With no rows left there is nothing to remove.
+				if (eventEvent.DMXChannelNames.Count == 0)
+				{
+					e.Handled = true;
+					return;
+				}
 				gvDMXChannelNames.MoveLast();
 				gvDMXChannelNames.DeleteRow(gvDMXChannelNames.FocusedRowHandle);
 
@@ -229,9 +235,9 @@ namespace daldaDex
 		{
 			// The new row already counts in the list, so the last existing entry sits at Count -
 			// 2. For example, with channels 1 to 3 plus the new row, Count is 4, index 2 holds
-			// channel 3, and the new row gets 4. At least one existing row is required.
+			// channel 3, and the new row gets 4. With no existing rows, the new row gets channel 1.
 			var prevEntryIndex = eventEvent.DMXChannelNames.Count - 2;
-			var newChannelNumber = eventEvent.DMXChannelNames[prevEntryIndex].DMXChannel + 1;
+			var newChannelNumber = prevEntryIndex < 0 ? 1 : eventEvent.DMXChannelNames[prevEntryIndex].DMXChannel + 1;
 			gvDMXChannelNames.SetRowCellValue(e.RowHandle, gcDMXChannel, newChannelNumber);
 			gvDMXChannelNames.SetRowCellValue(e.RowHandle, gcChannelName, string.Format("Channel {0}", newChannelNumber));
 
