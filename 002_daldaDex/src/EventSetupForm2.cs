@@ -272,7 +272,12 @@ namespace daldaDex
 			{
 				// Remove always deletes the last row, not the focused one. Each tile then drops
 				// its last channel value, so tile values stay aligned by position with the channel
-				// names.
+				// names. With no rows left there is nothing to remove.
+				if ( eventEvent.DMXChannelNames.Count == 0 )
+				{
+					e.Handled = true;
+					return;
+				}
 				gvDMXChannelNames.MoveLast( );
 				gvDMXChannelNames.DeleteRow( gvDMXChannelNames.FocusedRowHandle );
 
@@ -290,9 +295,9 @@ namespace daldaDex
 		{
 			// The new row is already in the list when InitNewRow fires, so Count - 2 is the
 			// previous last row. For example, with channels 1-3 the new row is at index 3, index
-			// is 2, and the new channel is 4. This needs at least one existing row.
+			// is 2, and the new channel is 4. With no existing row, the new channel is 1.
 			int index = eventEvent.DMXChannelNames.Count - 2;
-			int dmxChannel = eventEvent.DMXChannelNames[ index ].DMXChannel + 1;
+			int dmxChannel = index >= 0 ? eventEvent.DMXChannelNames[ index ].DMXChannel + 1 : 1;
 
 			gvDMXChannelNames.SetRowCellValue( e.RowHandle, gcDMXChannel, dmxChannel );
 			gvDMXChannelNames.SetRowCellValue( e.RowHandle, gcChannelName, string.Format( "Channel {0}", dmxChannel ) );
