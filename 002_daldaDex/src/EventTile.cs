@@ -160,7 +160,7 @@ namespace daldaDex
             foreach (var axisPos in Positions)
             {
                 var axis = AxisList.AxisWithMotorAddress(axisPos.MotorAddr);
-                if (axis.OnlineEnabledCalibrated)
+                if (axis != null && axis.OnlineEnabledCalibrated)
                 {
                     axisPos.NewPosition = axisPos.Position * axis.CalibratedLength;
 
@@ -197,7 +197,7 @@ namespace daldaDex
             foreach (var axisPos in Positions)
             {
                 var axis = AxisList.AxisWithMotorAddress(axisPos.MotorAddr);
-                if (axis.OnlineEnabledCalibrated && !Global.FEqualZero(axisPos.MoveLength))
+                if (axis != null && axis.OnlineEnabledCalibrated && !Global.FEqualZero(axisPos.MoveLength))
                 {
                     LogHelper.SendVerbose($@"EventManager: Move: addr={axisPos.MotorAddr} pos={axis.CurrentPos} newPos={axisPos.NewPosition} len={axisPos.MoveLength}");
 
