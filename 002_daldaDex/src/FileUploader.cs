@@ -266,6 +266,12 @@ namespace daldaDex
             };
             worker.RunWorkerCompleted += (sender, args) =>
             {
+                if (args.Error != null)
+                {
+                    HandleError(args.Error.Message);
+                    return;
+                }
+
                 if (uploadErrorCode >= 0)
                 {
                     HandleuploadErrorCode();
@@ -301,8 +307,11 @@ namespace daldaDex
                         FileUploadReady();
                         break;
                     case UploadFileStatus.Abort:
-                        // This only stores the code; the running worker loop stops and reports it.
+                        // While sending, the running worker loop stops and reports the code; before
+                        // sending starts it is reported here.
                         uploadErrorCode = (int)errorCode;
+                        if (UploaderState == FileUploaderState.Connecting)
+                            HandleuploadErrorCode();
                         break;
                     case UploadFileStatus.Received:
                         FileUploadReceived();
