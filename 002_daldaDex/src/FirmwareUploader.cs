@@ -157,7 +157,7 @@ namespace daldaDex
         {
             LogHelper.SendMsg($"FirmwareUpload: Extracting from {fileName}...");
 
-            var zipFile = new ZipFile(fileName);
+            using (var zipFile = new ZipFile(fileName))
 
             foreach (ZipEntry unzippedFile in zipFile)
             {
