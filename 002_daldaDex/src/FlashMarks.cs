@@ -128,6 +128,7 @@ namespace daldaDex
 				if (Brain.IsDorvaNia & deviceLed1)
 				{
 					// cannot do two flash mark types
+					Perform(FlashMarksPostDelayCompleted, MoveManager.CurrentMove.FlashMarkPostDelay);
 					return;
 				}
 
