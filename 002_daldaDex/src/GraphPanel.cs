@@ -72,6 +72,7 @@ namespace daldaDex
 
             this.lockTimer = new System.Timers.Timer();
             this.lockTimer.Interval = 1000; // 1000 ms = 1 second
+            this.lockTimer.SynchronizingObject = this;
 
             this.lockTimer.Elapsed += new ElapsedEventHandler(LockTimerTick);
 
@@ -160,7 +161,7 @@ namespace daldaDex
         }
 
         /// <summary>
-        /// Runs on a System.Timers.Timer thread-pool thread once a second, not on the UI thread;
+        /// Runs once a second on the UI thread, marshalled there through the timer's SynchronizingObject;
         /// the lock fires only after more than ten seconds without a touch, with auto-lock on and
         /// the graph not already locked.
         /// </summary>
