@@ -807,9 +807,12 @@ namespace daldaDex
 		public void CalculateTimeLapseDelay()
 		{
 			uint moveTimePhotos = timeLapseMovePhotos;
-			// Solves the run-time formula for delay; with one photo the divisor is zero, and the
-			// result skips the TimeLapseDelay clamp.
-			timeLapseDelay = TimeSpan.FromSeconds((timeLapseRunTime.TotalSeconds - (moveTimePhotos * timeLapseExposure.TotalSeconds)) / (moveTimePhotos - 1));
+			// Solves the run-time formula for delay; with one photo there is no gap, so the delay
+			// is kept, and the result goes through the TimeLapseDelay clamp.
+			if (moveTimePhotos > 1)
+			{
+				TimeLapseDelay = TimeSpan.FromSeconds((timeLapseRunTime.TotalSeconds - (moveTimePhotos * timeLapseExposure.TotalSeconds)) / (moveTimePhotos - 1));
+			}
 			CalculateTimeLapseRunTimeRounded();
 		}
 
@@ -981,6 +984,7 @@ namespace daldaDex
 
 				TimeLapsePreMovePhotos = XMLHelper.ReadXMLUInt32(timeLapseNode, "PreMovePhotos", TimeLapsePreMovePhotos);
 				TimeLapsePostMovePhotos = XMLHelper.ReadXMLUInt32(timeLapseNode, "PostMovePhotos", TimeLapsePostMovePhotos);
+				TimeLapseMode = (KCTimeLapseMode)XMLHelper.ReadXMLInt(timeLapseNode, "TimeLapseMode", (int)TimeLapseMode);
 
 				// Keep 2.x compatibility:
 				timeLapseExternalIntervalometer = XMLHelper.ReadXMLBool(timeLapseNode, "TimeLapseExternalIntervalometer", timeLapseExternalIntervalometer);
