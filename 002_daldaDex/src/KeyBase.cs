@@ -137,6 +137,8 @@ namespace daldaDex
 		{
 			P1PointN = Global.CopyPointF(keyFrame.P1PointN);
 			P2PointN = Global.CopyPointF(keyFrame.P2PointN);
+			p1Point = Global.CopyPointF(keyFrame.p1Point);
+			p2Point = Global.CopyPointF(keyFrame.p2Point);
 			P1Handle = Global.CopyPointF(keyFrame.P1Handle);
 			P2Handle = Global.CopyPointF(keyFrame.P2Handle);
 			savedP1Time = keyFrame.savedP1Time;
