@@ -217,7 +217,7 @@ namespace daldaDex
                     // axis takes that entry's list position and its own old entry is dropped, so
                     // no two axes share an address. The selection then follows it to the new
                     // index.
-                    Axis axis = axisList.AxisWithMotorAddress(currentAxis.MotorAddr);
+                    Axis axis = axisList.AxisWithMotorAddress(newAddress);
                     if (axis != null && !axis.Online)
                     {
                         // Nothing in the list is replaced or removed until the controller reports
@@ -231,7 +231,7 @@ namespace daldaDex
                         axisList.List.RemoveAt(index);
                         motorList.List[i] = motor;
                         motorList.List.RemoveAt(index);
-                        index = i;
+                        index = i > index ? i - 1 : i;
                     }
 
                     currentAxis.MotorAddr = newAddress;
