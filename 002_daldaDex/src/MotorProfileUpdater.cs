@@ -139,6 +139,12 @@ namespace daldaDex
                 Network.IgnoreKeepAliveExpired = true;
             }
             BuildSendList();
+            // Nothing to upload: stop before the device's profiles are deleted.
+            if (sendList.Count == 0 && !DeleteMode)
+            {
+                HandleError("No motor profile files were found.");
+                return;
+            }
             // A single file goes straight to FTP. Otherwise the existing profiles are removed
             // first, and DeleteMode then decides between uploading and only refreshing.
             if (sendList.Count == 1)
@@ -154,7 +160,7 @@ namespace daldaDex
             {
                 Brain.PerformingFTPUpdate = false;
                 Network.IgnoreKeepAliveExpired = false;
-                ftpClient.Close();
+                if (ftpClient != null) ftpClient.Close();
             }
         }
 
@@ -163,7 +169,7 @@ namespace daldaDex
         static void StartFTPUpdate()
         {
             sendIndex = 0;
-            folderIndex = 0;
+            folderIndex = sendList.Count == 1 && sendList[0].Contains("FAULHABER") ? 1 : 0;
             ftpClient = new DorvaNiaFTPClient(Network.LocalIpAddress)
                         {
                             OnConnect = FTPClientConnected,
@@ -262,7 +268,7 @@ namespace daldaDex
                 sendIndex += 2;
                 nextFileTimer.Start();
             }
-            else if (folderIndex < (folderList.Count - 1))
+            else if ((folderIndex < (folderList.Count - 1)) && (sendList.Count > 1))
             {
                 folderIndex++;
                 sendIndex = 1;
@@ -328,6 +334,7 @@ namespace daldaDex
             Network.DeleteBrainFilesHandler = DeleteBrainFilesHandler;
             Network.SendDeleteBrainFiles(KCBrainFileType.MP32Profiles, 0);
             Network.SendDeleteBrainFiles(KCBrainFileType.FaulhaberProfiles, 0);
+            networkTimer.Start();
         }
 
         static void DeleteBrainFilesHandler(byte statusCode)
