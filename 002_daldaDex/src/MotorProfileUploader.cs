@@ -100,7 +100,7 @@ namespace daldaDex
             sendIndex = 0;
             if (UseFTP)
             {
-                folderIndex = 0;
+                folderIndex = sendList.Count == 1 && sendList[0].Contains("FAULHABER") ? 1 : 0;
                 StartFTPUpload();
             }
             else
@@ -115,6 +115,12 @@ namespace daldaDex
         public void StartProfileTasks()
         {
             BuildSendList();
+            // Nothing to upload: stop before the device's profiles are deleted.
+            if (sendList.Count == 0 && !DeleteMode)
+            {
+                HandleError("No motor profile files were found.");
+                return;
+            }
             // A single file is uploaded without deleting anything first. Any other count,
             // including zero, deletes both profile types first.
             if (sendList.Count == 1)
@@ -200,7 +206,7 @@ namespace daldaDex
                 sendIndex += 2;
                 FTPNextProfileFile();
             }
-            else if (folderIndex < folderList.Count - 1)
+            else if (sendList.Count > 1 && folderIndex < folderList.Count - 1)
             {
                 folderIndex++;
                 sendIndex = 1;
