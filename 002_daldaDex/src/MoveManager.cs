@@ -78,9 +78,9 @@ namespace daldaDex
 
 		public static string FileNameFromMoveName(string moveName)
 		{
-			// ChangeExtension replaces any existing extension, e.g. "Default" gives
-			// AppDataPath\Default.kmov and "Shot.1" gives AppDataPath\Shot.kmov.
-			return System.IO.Path.ChangeExtension(System.IO.Path.Combine(Global.AppDataPath, moveName), kMoveExtension);
+			// The extension is appended to the whole name, e.g. "Default" gives
+			// AppDataPath\Default.kmov and "Shot.1" gives AppDataPath\Shot.1.kmov.
+			return System.IO.Path.Combine(Global.AppDataPath, moveName + kMoveExtension);
 		}
 
 		/// <summary>
@@ -191,6 +191,8 @@ namespace daldaDex
 			previousMoveName = CurrentMove.MoveName;
 			TabList.Add(kExecutingMoveName);
 
+			// Save changes made to current move
+			CurrentMove.WriteToMoveXML();
 			CurrentMove.SetToDefault();
 			CurrentMove.MoveName = kExecutingMoveName;
 			currentTabIndex = TabList.Count - 1;
@@ -208,7 +210,7 @@ namespace daldaDex
 			TabList.RemoveAt(currentTabIndex);
 
 			// Go to the tab that we were on before executing
-			CurrentTabIndex = TabList.IndexOf(previousMoveName);
+			currentTabIndex = TabList.IndexOf(previousMoveName);
 			if (CurrentTabIndex >= 0)
 			{
 				CurrentMove.ReadFromMoveXML(previousMoveName);
