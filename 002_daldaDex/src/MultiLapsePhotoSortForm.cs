@@ -24,6 +24,7 @@ namespace daldaDex
                 // Position.
                 progressBar.Properties.Maximum = i;
                 lciTotalPhotos.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
+                lciProgressBar.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 lblTotalPhotos.Text = $"{i} Total Photos";
             };
             photoSorter.OnProgress = (i, s) =>
