@@ -1687,6 +1687,8 @@ namespace daldaDex
                 // exceptions. That is the normal shutdown path, not an error.
                 if ((e is ObjectDisposedException) || (e is NullReferenceException)) return;   // NOTE: ignore "socket is not open"
                 HandleSocketException("UDP recv error", e);
+                try { udpClient?.BeginReceive(UdpClientCallback, udpClient); }
+                catch (Exception ex) { HandleSocketException("UDP recv error", ex); }
             }
         }
         #endregion
@@ -2395,7 +2397,7 @@ namespace daldaDex
                 i = AddBoolToBuffer(false, SendBuffer, i);  // NOTE: delete (despite in API)
             // The exposure is a float under the Universal protocol and on non-DorvaNia devices,
             // and a uint only on older DorvaNia protocols.
-            i = (IsProtocol4 || !IsDorvaNia) ? AddFloatToBuffer((uint)exposure, SendBuffer, i) :
+            i = (IsProtocol4 || !IsDorvaNia) ? AddFloatToBuffer(exposure, SendBuffer, i) :
                 AddUInt32ToBuffer((uint)exposure, SendBuffer, i);
             SendData(i);
         }
@@ -2692,6 +2694,11 @@ namespace daldaDex
 
         private static void KeepAliveTimerTick(object sender, EventArgs e)
         {
+            if (SyncObject?.InvokeRequired == true)
+            {
+                SyncObject.Invoke(new Action<object, EventArgs>(KeepAliveTimerTick), new object[] { sender, e });
+                return;
+            }
             // A probe is sent every 10 seconds while online and every 5 seconds otherwise.
             var ok4ToSend = Online ? kKeepAliveSendInterval : 5;
             if (lastKeepAliveSent.AddSeconds(ok4ToSend) < DateTime.Now)
@@ -3011,10 +3018,9 @@ namespace daldaDex
 
                 EnumerateAddresses(false);
                 var addrStr = adapters.Aggregate("", (current, adapter) => current + adapter + " ");
-                // The joined string ends with a space, so it matches LocalIpAddress only if that
-                // string matches exactly.
-                var sameAddr = addrStr.Equals(LocalIpAddress);
-                var oldSameAddr = lastIPAddrStr.Equals(LocalIpAddress);
+                // The address in use is looked up in the current and the previous adapter lists.
+                var sameAddr = adapters.Contains(LocalIpAddress);
+                var oldSameAddr = lastIPAddrStr.Split(' ').Contains(LocalIpAddress);
                 var isAutoIP = addrStr.Contains(kAutoIPAddr);
                 if (!addrStr.Equals(lastIPAddrStr))
                 {
