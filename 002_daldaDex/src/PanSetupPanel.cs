@@ -207,10 +207,10 @@ namespace daldaDex
 				var stepDictionary = JsonConvert.DeserializeObject<Dictionary<string, string>>(Panorama.Instance.SetupInstructions[currentStep].ToString());
 				stepTitle = String.Format("Step {0}: {1}", currentStep + 1, stepDictionary["header"]);
 				// The instruction text is written for touch devices, so literal "\n" sequences
-				// become line-break markup and touch wording becomes mouse wording. "Tap" and
+				// become line breaks and touch wording becomes mouse wording. "Tap" and
 				// "tapping" are replaced before "tap", so their lowercase forms are not rewritten
 				// piecemeal.
-				stepInstructions = stepDictionary["text"].Replace("\\n", "<br>").Replace("Tap", "Click").Replace("tapping", "clicking").Replace("tap", "click");
+				stepInstructions = stepDictionary["text"].Replace("\\n", Environment.NewLine).Replace("Tap", "Click").Replace("tapping", "clicking").Replace("tap", "click");
 
 				Invalidate();
 			}
