@@ -497,9 +497,14 @@ namespace daldaDex
                 LogHelper.SendError("Panorama: attempt to start move timer when it is already running");
                 moveTimer.Stop();
             }
-            // If the axes are already at the target, no position change will arrive and the timer
-            // is not started.
-            if (axisList.AxesInMotion)
+            // If the axes are already at the target, no position change will arrive, so the
+            // picture is taken right away instead of starting the timer.
+            if (!axisList.AxesInMotion)
+            {
+                LogHelper.SendMsg("Panorama: axes already at target");
+                TakePicture();
+            }
+            else
             {
                 LogHelper.SendMsg("Panorama: starting move timer");
                 // Online the timer waits up to 30 s for the motors. Offline it uses 250 ms so the
