@@ -379,9 +379,14 @@ namespace daldaDex
             {
                 return;
             }
-            // Convert.ToSingle throws on text that is not a number. Empty text keeps the current
+            // Text that is not a number keeps the current limit. Empty text keeps the current
             // limit.
-            axisList.SelectedAxis.RangeMin = Convert.ToSingle(teRangeMin.Text);
+            float rangeMin;
+            if (!float.TryParse(teRangeMin.Text, out rangeMin))
+            {
+                return;
+            }
+            axisList.SelectedAxis.RangeMin = rangeMin;
             UpdateControls();
         }
         private void teRangeMaxValidated(object sender, EventArgs e)
@@ -390,7 +395,12 @@ namespace daldaDex
             {
                 return;
             }
-            axisList.SelectedAxis.RangeMax = Convert.ToSingle(teRangeMax.Text);
+            float rangeMax;
+            if (!float.TryParse(teRangeMax.Text, out rangeMax))
+            {
+                return;
+            }
+            axisList.SelectedAxis.RangeMax = rangeMax;
             UpdateControls();
         }
         #endregion
@@ -401,7 +411,11 @@ namespace daldaDex
             {
                 return;
             }
-            float goTo = Convert.ToSingle(teGoTo.Text);
+            float goTo;
+            if (!float.TryParse(teGoTo.Text, out goTo))
+            {
+                return;
+            }
             // The entered value is clamped to the range in whichever order the ends were given, so
             // a range with RangeMax below RangeMin, such as 90 to 0, still clamps to 0..90.
             goTo = axisList.SelectedAxis.RangeMax < axisList.SelectedAxis.RangeMin ? 
