@@ -247,12 +247,12 @@ namespace daldaDex.Shared
             {
                 // The transfer command is sent only after the server accepts PORT, and only the
                 // file name part is sent, so the remote side uses its current directory.
-                SendCommand(string.Format("{0} {1}", currentCommand, Path.GetFileName(localFileName)));
                 // Listens on the same local address and port that the preceding PORT announced;
                 // both come from localIPAddress and dataPort.
                 tcpListener = new TcpListener(IPAddress.Parse(localIPAddress), DorvaNiaFTPClient.dataPort);
                 tcpListener.Start();
                 tcpListener.BeginAcceptTcpClient(AcceptCallback, tcpListener);
+                SendCommand(string.Format("{0} {1}", currentCommand, Path.GetFileName(localFileName)));
             }
             else if (s.StartsWith("220"))
             {
@@ -366,16 +366,16 @@ namespace daldaDex.Shared
             {
                 var numBytes = ftpDataClient.GetStream().EndRead(ar);
                 dataReceiveIndex += numBytes;
-                // A read shorter than 512 bytes is taken as the end of the file, and then the data
+                // A read of zero bytes is taken as the end of the file, and then the data
                 // connection is closed.
-                if (numBytes < 512)
+                if (numBytes == 0)
                 {
                     LogHelper.SendMsg("FTP closing data connection");
                     ftpDataClient.Close();
                     InvokeDelegate(OnDataConnectionClosed);
                 }
                 else
-                    ftpDataClient.GetStream().BeginRead(dataReceiveBuffer, dataReceiveIndex, 512, new AsyncCallback(DataReadCallback), ftpDataClient);
+                    ftpDataClient.GetStream().BeginRead(dataReceiveBuffer, dataReceiveIndex, Math.Min(512, dataReceiveBuffer.Length - dataReceiveIndex), new AsyncCallback(DataReadCallback), ftpDataClient);
             }
             catch (Exception ex)
             {
@@ -387,6 +387,7 @@ namespace daldaDex.Shared
         {
             try
             {
+                ftpDataClient.GetStream().EndWrite(ar);
                 // Advances by a full chunk even for the last partial one; the >= test below
                 // therefore still ends the loop. Example: 1300 bytes goes 512, 1024, 1536, ending
                 // after three writes.
