@@ -189,12 +189,11 @@ public class EventEvent
             // Example: min 0, max 30 and pct 0.5 give a TransitionTime of 15 seconds.
             TransitionTime = minTransitionTime + (maxTransitionTime - minTransitionTime) * value;
 
-            // During motion this uses SelectedTile without a null check, so a tile must be
-            // selected while the axes are moving.
+            // During motion this updates the selected tile, if there is one.
             if (axisList.AxesInMotion)
             {
                 /* Changed speed during move. Set the new speed. */
-                SelectedTile.UpdatePosition(TransitionTime, eventMode.DampingSeconds, eventMode.MaxSpeed);
+                SelectedTile?.UpdatePosition(TransitionTime, eventMode.DampingSeconds, eventMode.MaxSpeed);
             }
         }
     }
@@ -617,9 +616,8 @@ public class EventEvent
     [NotNull]
     private string FileNameFromEventName(string eventName)
     {
-        // Any extension already on the name is replaced with .keve, and the file goes in the app
-        // data folder.
-        string eventFileName = Path.ChangeExtension(eventName, kEventFileExtension);
+        // .keve is appended to the whole name, and the file goes in the app data folder.
+        string eventFileName = eventName + kEventFileExtension;
         return Path.Combine(Platform.AppDataPath, eventFileName);
     }
     /// <summary>
