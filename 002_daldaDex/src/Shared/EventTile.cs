@@ -92,7 +92,7 @@ namespace daldaDex.Shared
             foreach (var position in Positions)
             {
                 var axis = axisList.AxisWithMotorAddress(position.MotorAddr);
-                if (!axis.OnlineEnabledCalibrated)
+                if (null == axis || !axis.OnlineEnabledCalibrated)
                     continue;
                 // Stored positions are normalised, so multiplying by the calibrated length turns
                 // them into the same units as CurrentPos; PerformMove and UpdatePosition reuse
@@ -129,7 +129,7 @@ namespace daldaDex.Shared
                 var axis = axisList.AxisWithMotorAddress(position.MotorAddr);
                 // Axes with no distance to travel are skipped, which also keeps the ratio above
                 // from being computed for them.
-                if (!axis.OnlineEnabledCalibrated || Global.FEqualZero(position.MoveLength))
+                if (null == axis || !axis.OnlineEnabledCalibrated || Global.FEqualZero(position.MoveLength))
                     continue;
                 LogHelper.SendVerbose(
                     $"EventManager: Move: addr={position.MotorAddr} pos={axis.CurrentPos} newPos={position.NewPosition} len={position.MoveLength}");
