@@ -245,6 +245,10 @@ namespace daldaDex.Shared
                 OnFileUploaderProgress(progress);
             };
             worker.RunWorkerCompleted += (sender, args) => {
+                if (args.Error != null) {
+                    HandleError(args.Error.Message);
+                    return;
+                }
                 // Abort codes are acted on only after the loop stops, so the error is raised once
                 // and on the UI thread.
                 if (uploadErrorCode >= 0) {
@@ -255,6 +259,10 @@ namespace daldaDex.Shared
                 // Waits one more block interval before telling the device the transfer is
                 // complete, giving the last block the same spacing as the others.
                 Global.Perform(uploadBlockInterval, (b) => {
+                    if (uploadErrorCode >= 0) {
+                        HandleUploadErrorCode();
+                        return;
+                    }
                     Brain.SendUploadFileState(UploadFileState.Completed, "", 0);
                     UploaderState = FileUploaderState.Completed;
                 });
@@ -278,6 +286,10 @@ namespace daldaDex.Shared
                         break;
                     case UploadFileStatus.Abort:
                         uploadErrorCode = (Int32)errorCode;
+                        // While Sending, the send loop (or the Completed step after it) reports the
+                        // abort; after a user abort (None) it was reported already.
+                        if (UploaderState != FileUploaderState.Sending && UploaderState != FileUploaderState.None)
+                            HandleUploadErrorCode();
                         break;
                     case UploadFileStatus.Received:
                         FileUploadReceived();
