@@ -66,7 +66,10 @@ namespace daldaDex.Shared
             if (FlashMarkTypeIsSet(KCFlashMarkType.DeviceLed2)) {
                 // On a DorvaNia, a mark with both device LEDs set is not started at all, so the
                 // screen and sound marks do not run either.
-                if (Brain.IsDorvaNia && doLight1) return;
+                if (Brain.IsDorvaNia && doLight1) {
+                    Perform(FlashMarksPostDelayCompleted, Brain.pbFlashMarkPostDelay);
+                    return;
+                }
                 doLight2 = true;
                 light2Option = KCLedOption.Flashlight;
             }
