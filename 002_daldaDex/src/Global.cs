@@ -73,7 +73,7 @@ namespace daldaDex
 
 		public static readonly List<float> kFrameRates = new List<float>
 		{
-			23.976F, 24.0F, 25.0F, 29.98F, 30.0F, 48.0F, 50.0F, 59.94F, 60.0F, 72.0F,
+			23.976F, 24.0F, 25.0F, 29.97F, 30.0F, 48.0F, 50.0F, 59.94F, 60.0F, 72.0F,
 			120.0F, 240.0F, 300.0F
 		};
 
@@ -449,6 +449,7 @@ namespace daldaDex
 				RelativeTime = ConstrainValue(RelativeTime, 0, D_DAY);
 				Notes = XMLHelper.ReadXMLString(guiNode, "Notes", Notes);
 				FrameRate = XMLHelper.ReadXMLFloat(guiNode, "FrameRate", FrameRate);
+				if (FEqual(FrameRate, 29.98F)) FrameRate = 29.97F; // written while the table held 29.98
 				// The ShowFrames setter switches relative time off, so after loading, ShowFrames
 				// wins over InitTimeOn.
 				ShowFrames = XMLHelper.ReadXMLBool(guiNode, "ShowFrames", showFrames);

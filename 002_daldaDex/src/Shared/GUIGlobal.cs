@@ -60,7 +60,7 @@ namespace daldaDex.Shared {
 		public static bool DisplayEncoderCounts { get; set; }
 		public const int kTrackbarUpdateInterval = 100;
 		public const int kSSTrackbarUpdateInterval = 50;
-		public static readonly List<float> kFrameRates = new List<float> {23.976f, 24.0f, 25.0f, 29.98f, 30.0f, 48.0f, 50.0f, 59.94f, 60.0f, 72.0f, 120.0f, 240.0f, 300.0f};
+		public static readonly List<float> kFrameRates = new List<float> {23.976f, 24.0f, 25.0f, 29.97f, 30.0f, 48.0f, 50.0f, 59.94f, 60.0f, 72.0f, 120.0f, 240.0f, 300.0f};
 		public static string Notes { get; set; }
 		public static int RelativeTime { get; set; }
 		public static bool RelativeTimeEnabled { get; set; }
@@ -115,6 +115,7 @@ namespace daldaDex.Shared {
 				RelativeTime = Global.ConstrainValue(RelativeTime, 0, 24*60*60);
 				Notes = XMLHelper.ReadXMLString(gui, kNotes, Notes);
 				FrameRate = XMLHelper.ReadXMLFloat(gui, kFrameRate, FrameRate);
+				if (Global.FEqual(FrameRate, 29.98f)) FrameRate = 29.97f; // written while the table held 29.98
 				ShowFrames = XMLHelper.ReadXMLBool(gui, kShowFrames, ShowFrames);
 				Brain.RapidReverseSpeed = (byte) XMLHelper.ReadXMLInt(gui, kRapidReverseSpeed, Brain.RapidReverseSpeed);
 				Brain.UserPassword = XMLHelper.ReadXMLString(gui, kUserPassword, Brain.UserPassword);
@@ -143,6 +144,7 @@ namespace daldaDex.Shared {
 			RelativeTime = Global.DecodeJson(obj, kInitTime, RelativeTime);
 			ShowFrames = Global.DecodeJson(obj, kShowFrames, ShowFrames);
 			FrameRate = Global.DecodeJson(obj, kFrameRate, FrameRate);
+			if (Global.FEqual(FrameRate, 29.98f)) FrameRate = 29.97f; // written while the table held 29.98
 			Notes = Global.DecodeJson(obj, kNotes, Notes.Trim());
 			Brain.RapidReverseSpeed = Global.DecodeJson(obj, kRapidReverseSpeed, Brain.RapidReverseSpeed);
 			Brain.UserPassword = Global.DecodeJson(obj, kUserPassword, Brain.UserPassword);
