@@ -107,6 +107,11 @@ namespace daldaDex.Shared {
 				WaveHeight = XMLHelper.ReadXMLInt(graphGlobal, "WaveHeight", WaveHeight);
 				WaveOpacity = XMLHelper.ReadXMLInt(graphGlobal, "WaveOpacity", WaveOpacity);
 			}
+			graphGlobal = rootNode.SelectSingleNode("GraphGlobal");
+			if (graphGlobal != null) {
+				WaveHeight = XMLHelper.ReadXMLInt(graphGlobal, "WaveHeight", WaveHeight);
+				WaveOpacity = XMLHelper.ReadXMLInt(graphGlobal, "WaveOpacity", WaveOpacity);
+			}
 		}
 
 		public void ToXML(XmlNode rootNode) {
