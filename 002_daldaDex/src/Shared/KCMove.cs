@@ -646,11 +646,12 @@ namespace daldaDex.Shared
         public void CalculateTimeLapseDelay()
         {
             var photos = timeLapseMovePhotos;
-            // This solves the run-time formula for the delay. With one photo the divisor is zero,
-            // giving an infinite or undefined delay. The field is set directly, so the minimum and
-            // maximum delay limits are skipped.
-            timeLapseDelay = TimeSpan.FromSeconds(
-                (timeLapseRunTime.TotalSeconds - photos * timeLapseExposure.TotalSeconds) / (photos - 1));
+            // This solves the run-time formula for the delay. With one photo there is no gap, so
+            // the delay is kept. The field is set directly, so the minimum and maximum delay
+            // limits are skipped.
+            if (photos > 1)
+                timeLapseDelay = TimeSpan.FromSeconds(
+                    (timeLapseRunTime.TotalSeconds - photos * timeLapseExposure.TotalSeconds) / (photos - 1));
             CalculateTimeLapseRunTimeRounded();
         }
 
@@ -788,6 +789,7 @@ namespace daldaDex.Shared
                 TimeLapseMovePhotos = XMLHelper.ReadXMLUInt32(node, "MovePhotos", timeLapseMovePhotos);
                 TimeLapsePreMovePhotos = XMLHelper.ReadXMLUInt32(node, "PreMovePhotos", timeLapsePreMovePhotos);
                 TimeLapsePostMovePhotos = XMLHelper.ReadXMLUInt32(node, "PostMovePhotos", timeLapsePostMovePhotos);
+                TimeLapseMode = (KCTimeLapseMode)XMLHelper.ReadXMLInt(node, "TimeLapseMode", (int)TimeLapseMode);
                 // The backing field is written directly, so a loaded file does not clear the
                 // pre-move and post-move counts or post a SettingsChanged notification.
                 timeLapseExternalIntervalometer = XMLHelper.ReadXMLBool(node,
