@@ -116,9 +116,8 @@ namespace daldaDex.Shared
 
         public static string FileNameFromMoveName(string moveName)
         {
-            // ChangeExtension replaces anything after a final dot in the name, so "Take 1.5" maps
-            // to "Take 1.kmov".
-            return System.IO.Path.ChangeExtension(System.IO.Path.Combine(Platform.AppDataPath, moveName), kMoveExtension);
+            // The extension is appended to the whole name, so "Take 1.5" maps to "Take 1.5.kmov".
+            return System.IO.Path.Combine(Platform.AppDataPath, moveName + kMoveExtension);
         }
 
         // Create a unique name from an existing one...add a number greater than 1..
@@ -374,11 +373,12 @@ namespace daldaDex.Shared
         {
             // Stored so RemoveExecutingMove can return to this tab.
             previousMoveName = CurrentMove.MoveName;
+            CurrentMove.WriteToMoveXML();
             ActiveMoveList.Add(kExecutingMoveName);
             CurrentMove.SetToDefault();
             CurrentMove.MoveName = kExecutingMoveName;
-            // Uses the setter, so the move being left is saved and the executing move is read from
-            // its file, overwriting the SetToDefault above.
+            // Uses the setter, so the executing move is read from its file, overwriting the
+            // SetToDefault above. The move being left is saved before it is reset.
             CurrentMoveIndex = ActiveMoveList.Count - 1;
         }
 
