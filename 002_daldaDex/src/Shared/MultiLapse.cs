@@ -398,7 +398,7 @@ namespace daldaDex.Shared
                     // A count that does not match means the curve points were built for another
                     // MovePhotos. This motor is skipped from that point on, but the motors already
                     // measured are kept.
-                    if (startAxis.CurvePoints.Count != MovePhotos)
+                    if (startAxis == null || startAxis.CurvePoints.Count != MovePhotos)
                     {
                         LogHelper.SendError(string.Format("MultiLapse.CalculateShortestDelay axis1.curvePoints=0 addr={0} photo=P{1}/M{2}-P{3}/M{4}", motorAddr,
                             photoIndex, moveIndex, nextPhotoIndex, nextMoveIndex));
@@ -409,7 +409,7 @@ namespace daldaDex.Shared
                     float startPosition = startAxis.CurvePoints[photoIndex].Position*startAxis.CalibratedLength;
 
                     Axis endAxis = moves[nextMoveIndex].Move.AxisList.AxisWithMotorAddress(motorAddr);
-                    if (endAxis.CurvePoints.Count != MovePhotos)
+                    if (endAxis == null || endAxis.CurvePoints.Count != MovePhotos)
                     {
                         LogHelper.SendError(string.Format("MultiLapse.CalculateShortestDelay axis2.curvePoints=0 addr={0} photo=P{1}/M{2}-P{3}/M{4}", motorAddr,
                             photoIndex, moveIndex, nextPhotoIndex, nextMoveIndex));
