@@ -214,7 +214,10 @@ namespace daldaDex.Shared
                     // Files are copied, not moved, and a file of the same name in the target
                     // folder is overwritten.
                     File.Copy(sourcePath, destPath, true);
-                    OnProgress(index, fileName);
+                    if (OnProgress != null)
+                    {
+                        OnProgress(index, fileName);
+                    }
                     index++;
                 }
                 catch (Exception e)
