@@ -1494,6 +1494,10 @@ namespace daldaDex.Shared
         if (ex is ObjectDisposedException || ex is NullReferenceException)
           return;
         HandleSocketException("UDP recv error", ex);
+        var client = ar.AsyncState as UdpClient;
+        if (client != null && client == udpClient)
+          try { client.BeginReceive(UdpClientCallback, client); }
+          catch (Exception ex2) { HandleSocketException("UDP recv error", ex2); }
       }
     }
 
@@ -1753,7 +1757,7 @@ namespace daldaDex.Shared
     {
       if (!clientMode && IsDorvaNia && ssid.Length > kKeepAliveSendInterval)
         ssid = ssid.Substring(0, kKeepAliveSendInterval);
-      LogHelper.SendMsg(String.Format(String.Format("Send SetWiFiConfig: client={0} chan={1} ssid=[{2}] password=[{3}]", clientMode, channel, ssid, "***")));
+      LogHelper.SendMsg(String.Format("Send SetWiFiConfig: client={0} chan={1} ssid=[{2}] password=[{3}]", clientMode, channel, ssid, "***"));
       var bufferIndex = InitializeHeader(daldaDexMessages.WiFiConfig, MessageType.Set);
       bufferIndex = AddUInt8ToBuffer(channel, SendBuffer, bufferIndex);
       bufferIndex = AddStringToBuffer(ssid, SendBuffer, bufferIndex);
@@ -1980,7 +1984,7 @@ namespace daldaDex.Shared
 
     public static void SendGetUISetting(string key)
     { 
-      LogHelper.SendMsg(String.Format(String.Format("Send GetUISetting: key=[{0}]", key)));
+      LogHelper.SendMsg(String.Format("Send GetUISetting: key=[{0}]", key));
       var bufferIndex = InitializeHeader(daldaDexMessages.UISetting, MessageType.Get);
       bufferIndex = AddStringToBuffer(key + "\0", SendBuffer, bufferIndex);
       SendData(bufferIndex);
@@ -1988,7 +1992,7 @@ namespace daldaDex.Shared
 
     public static void SendSetUISetting(string key, string value)
     {
-      LogHelper.SendMsg(String.Format(String.Format("Send SetUISetting: key=[{0}] value=[{1}]", key, value), key, value));
+      LogHelper.SendMsg(String.Format("Send SetUISetting: key=[{0}] value=[{1}]", key, value));
       var bufferIndex = InitializeHeader(daldaDexMessages.UISetting, MessageType.Set);
       bufferIndex = AddStringToBuffer(key + "\0", SendBuffer, bufferIndex);
       bufferIndex = AddBlockToBuffer(Encoding.ASCII.GetBytes(value), SendBuffer, bufferIndex);
@@ -2383,6 +2387,11 @@ namespace daldaDex.Shared
 
     private static void KeepAliveTimerTick(object sender, EventArgs e)
     {
+      if (SyncObject != null && SyncObject.InvokeRequired)
+      {
+        SyncObject.Invoke(new Action<object, EventArgs>(KeepAliveTimerTick), new object[] { sender, e });
+        return;
+      }
       var keepAliveInterval = Online ? kKeepAliveSendInterval : 5;
       if (lastKeepAliveSent.AddSeconds(keepAliveInterval) < DateTime.Now)
       {
@@ -2437,6 +2446,8 @@ namespace daldaDex.Shared
         isConnecting = false;
         Array.Resize(ref receiveBuffer, kkOSHeaderSize);
         waitingForHeader = true;
+        TCPReadIndex = 0;
+        TCPBytesExpected = kkOSHeaderSize;
         tcpClient.GetStream().BeginRead(receiveBuffer, 0, kkOSHeaderSize, TcpReadCallback, tcpClient);
         Online = true;
         if (NetworkConnected != null)
@@ -2646,8 +2657,8 @@ namespace daldaDex.Shared
         if (!NetworkEnabled) return;
         EnumerateAddresses();
         var addresses = adapters.Aggregate("", (current, adapter) => current + (adapter + " "));
-        var last = lastIPAddrStr.Equals(LocalIpAddress);
-        var running = addresses.Equals(LocalIpAddress);
+        var last = lastIPAddrStr.Split(' ').Contains(LocalIpAddress);
+        var running = adapters.Contains(LocalIpAddress);
         var auto = addresses.Contains(kAutoIPAddr);
         if (!addresses.Equals(lastIPAddrStr))
         {
