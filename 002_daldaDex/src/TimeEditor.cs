@@ -230,7 +230,8 @@ namespace daldaDex
             {
                 showDeciseconds = value;
                 ShowMillisecondEditor();
-                // MaxValue and the label text come from whichever Show property was set last.
+                // MaxValue and the label text come from whichever Show property was set last;
+                // clearing ShowMilliseconds leaves them as they are.
                 seMilliseconds.Properties.MaxValue = 9;
                 lblMilliseconds.Text = "DSec";
             }
@@ -255,8 +256,11 @@ namespace daldaDex
             {
                 showMilliseconds = value;
                 ShowMillisecondEditor();
-                seMilliseconds.Properties.MaxValue = 999;
-                lblMilliseconds.Text = "MSec";
+                if (value)
+                {
+                    seMilliseconds.Properties.MaxValue = 999;
+                    lblMilliseconds.Text = "MSec";
+                }
             }
         }
 
