@@ -660,7 +660,7 @@ namespace daldaDex
 
 		public static void SendGetMotorPosition (byte motorAddr)
 		{
-			LogHelper.SendFmtMsg ("Send GetMotorPosition addr={0} pos={1}", motorAddr);
+			LogHelper.SendFmtMsg ("Send GetMotorPosition addr={0}", motorAddr);
 			ushort bufferIndex = InitializeHeader (daldaDexMessages.MotorPosition, MessageType.Get);
 			bufferIndex = AddUInt8ToBuffer (motorAddr, sendBuffer, bufferIndex);
 			SendData (bufferIndex);
