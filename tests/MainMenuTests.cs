@@ -319,9 +319,10 @@ namespace daldaDex.Tests
                 var boxes = 0;
                 using (Answering("MessageBoxForm", f => { boxes++; Press(f, "OK"); }))
                 {
+                    var lastCheck = Global.LastNewVersionCheck;
                     Win.Shared.NewVersionCheck.CheckLocation = new Uri(Path.Combine(folder, "missing")).AbsoluteUri + "/";
                     Menu(form, "Help", "Check For New Version");
-                    Assert.True(Global.LastNewVersionCheck < DateTime.Now.AddDays(-1));
+                    Assert.Equal(lastCheck, Global.LastNewVersionCheck);
                     Win.Shared.NewVersionCheck.CheckLocation = new Uri(Path.GetFullPath(folder)).AbsoluteUri + "/";
                     Menu(form, "Help", "Check For New Version");
                     Assert.True(Global.LastNewVersionCheck > DateTime.Now.AddMinutes(-1));

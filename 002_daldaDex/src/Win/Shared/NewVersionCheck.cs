@@ -79,8 +79,6 @@ namespace daldaDex.Win.Shared
 
         public static void CheckForNewVersion(Boolean forceCheck)
         {
-            /* Start with default value for last day checked */
-            Global.LastNewVersionCheck = DateTime.Now.AddDays(-2.0);
             if (!forceCheck)
             {
                 /* Check to see if we have previously checked within the last day */
@@ -110,10 +108,12 @@ namespace daldaDex.Win.Shared
                     {
                         throw new Exception("Bad response data");
                     }
+                    webVersion = new Version(webData);
                 }
             }
             catch (Exception ex)
             {
+                webData = "";
                 LogHelper.SendError("New version check failed: {0}", ex.Message);
                 if (forceCheck)
                 {
