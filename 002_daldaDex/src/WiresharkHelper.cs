@@ -934,9 +934,8 @@ namespace daldaDex
                     lines.Add(@"     uint8 ProfileType;");
                     lines.Add(@"     uint8 ProfileVersion;");
                     lines.Add(@"     uint16 Length;");
-                    // No length argument is given here, unlike the other strings that follow a
-                    // Length field.
-                    lines.Add(@"     string MotorName;");
+                    // The length argument comes from the Length field read just before it.
+                    lines.Add(@"     string(Length) MotorName;");
                     lines.Add(@"     AxisType AxisType;");
                     break;
 
