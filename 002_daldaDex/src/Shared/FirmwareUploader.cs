@@ -146,7 +146,7 @@ namespace daldaDex.Shared
         {
             LogHelper.SendMsg(String.Format("FirmwareUpload: Extracting from {0}...", fileName));
             String path = null;
-            var zipFile = new ZipFile(fileName);
+            using (var zipFile = new ZipFile(fileName))
             foreach (ZipEntry entry in zipFile) {
                 // Takes the first entry that is not a text file as the firmware image; if none is
                 // found the zip path itself is sent.
