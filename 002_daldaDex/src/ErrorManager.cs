@@ -322,7 +322,7 @@ namespace daldaDex
 					}
 
 					// convert the line to individual error items
-					string[] statusWords = line.Split(',');
+					string[] statusWords = line.Split(new[] { ',' }, 5);
 					// A malformed line throws here and ends the whole read. Entries parsed before
 					// it stay in the list.
 					System.DateTime timestamp = System.Convert.ToDateTime(statusWords[0]);
