@@ -204,7 +204,7 @@ namespace daldaDex
 
                 // Axes that are offline, disabled or uncalibrated keep their previous NewPosition
                 // and MoveLength. They also do not count towards the longest move.
-                if (!axis.OnlineEnabledCalibrated)                
+                if (axis == null || !axis.OnlineEnabledCalibrated)
                     continue;
                 // Stored positions are normalised, so they are scaled by the calibrated length to
                 // get motor units. For example, 0.25 on an axis 8000 long gives 2000.
@@ -256,7 +256,7 @@ namespace daldaDex
 
                 // Axes with no distance to travel are skipped. This also keeps the division below
                 // from running when longestMove is 0.
-                if (!axis.OnlineEnabledCalibrated || !(position.MoveLength > 0))                
+                if (axis == null || !axis.OnlineEnabledCalibrated || !(position.MoveLength > 0))
                     continue;
                 LogHelper.SendVerbose("MovePosition({0}): addr={1} newPos={2} len={3}", index, position.MotorAddr, position.NewPosition, position.MoveLength);
                 // Speed is proportional to each axis's share of the longest move, so all axes
