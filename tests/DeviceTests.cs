@@ -140,6 +140,11 @@ namespace daldaDex.Tests
             var panel = Panel(2);
             Ui.Run(() =>
             {
+                // Text that is no number is left as it is: no limit changes and nothing moves.
+                Field<TextEdit>(panel, "teRangeMax").Text = "max";
+                Call(panel, "teRangeMaxValidated", null, null);
+                Field<TextEdit>(panel, "teGoTo").Text = "ninety";
+                Call(panel, "teGoToKeyPress", null, new KeyPressEventArgs('\r'));
                 Field<TextEdit>(panel, "teRangeMax").Text = "360";
                 Call(panel, "teRangeMaxValidated", null, null);
                 Field<TextEdit>(panel, "teGoTo").Text = "90";

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using DevExpress.XtraBars.Docking;
 using DevExpress.XtraEditors;
@@ -24,6 +25,22 @@ namespace daldaDex.Tests
                 Assert.Equal(30000u, MoveManager.CurrentMove.TimeLapsePreMovePhotos);
                 prePhotos.EditValue = -5m;
                 Assert.Equal(0u, MoveManager.CurrentMove.TimeLapsePreMovePhotos);
+                // A run time that fits one photo, then the delay calculated from it: one photo has no delay to solve.
+                var move = MoveManager.CurrentMove;
+                move.WriteToMoveXML();
+                var calculated = (RadioGroup)panel.Controls.Find("rgCalculatedValue", true)[0];
+                var was = calculated.SelectedIndex;
+                Func<string, TimeSpanEdit> time = name => (TimeSpanEdit)panel.Controls.Find(name, true)[0];
+                calculated.SelectedIndex = 1; // photos
+                time("tseExposure").EditValue = TimeSpan.FromSeconds(10);
+                time("tseDelay").EditValue = TimeSpan.FromSeconds(1);
+                time("tseMoveTime").EditValue = TimeSpan.FromSeconds(10);
+                Assert.Equal(1u, move.TimeLapseMovePhotos);
+                calculated.SelectedIndex = 2; // delay
+                time("tseExposure").EditValue = TimeSpan.FromSeconds(9);
+                Assert.Equal(TimeSpan.FromSeconds(1), move.TimeLapseDelay);
+                calculated.SelectedIndex = was;
+                move.ReadFromMoveXML(move.MoveName);
             });
         }
 

@@ -122,7 +122,7 @@ namespace daldaDex.Tests
                 var form = MainWindow.Open();
                 var tabs = Field<XtraTabControl>(form, "tabControl");
                 var count = tabs.TabPages.Count;
-                File.Delete(MoveManager.FileNameFromMoveName("Menus Test"));
+                File.Delete(MoveManager.FileNameFromMoveName("Menus Test.1"));
                 Item(RightClick(form, tabs, tabs.TabPages[0]).Items, "Duplicate Move").PerformClick();
                 Assert.Equal(count + 1, tabs.TabPages.Count);
                 All(tabs).OfType<TabControl>().First().SelectedIndex = 0;
@@ -130,9 +130,11 @@ namespace daldaDex.Tests
                 Assert.Equal(count, tabs.SelectedTabPageIndex);
                 var rename = Item(menu.Items, "Rename Move");
                 rename.ShowDropDown();
-                rename.DropDownItems[0].Text = "Menus Test";
+                rename.DropDownItems[0].Text = "Menus Test.1";
                 menu.Close();
-                Assert.Equal(new[] { "Menus Test", "Menus Test" }, new[] { Current, tabs.SelectedTabPage.Text });
+                Assert.Equal(new[] { "Menus Test.1", "Menus Test.1" }, new[] { Current, tabs.SelectedTabPage.Text });
+                MoveManager.CurrentMove.WriteToMoveXML(); // a dot in the name is kept in the file's name
+                Assert.Contains("Menus Test.1", MoveManager.FullMoveFileList);
                 MoveManager.CurrentMove.TimeLapsePreMovePhotos = 7;
                 using (Answering("MessageBoxForm", f => Press(f, "Yes")))
                 {
@@ -142,7 +144,7 @@ namespace daldaDex.Tests
                 }
                 Assert.Equal(count, tabs.TabPages.Count);
                 Assert.Equal(tabs.SelectedTabPage.Text, Current);
-                Assert.False(File.Exists(MoveManager.FileNameFromMoveName("Menus Test")));
+                Assert.False(File.Exists(MoveManager.FileNameFromMoveName("Menus Test.1")));
             });
         }
 
@@ -323,11 +325,16 @@ namespace daldaDex.Tests
                     Win.Shared.NewVersionCheck.CheckLocation = new Uri(Path.Combine(folder, "missing")).AbsoluteUri + "/";
                     Menu(form, "Help", "Check For New Version");
                     Assert.Equal(lastCheck, Global.LastNewVersionCheck);
+                    var junk = Temp("version");
+                    Directory.CreateDirectory(junk);
+                    File.WriteAllText(Path.Combine(junk, "daldaDexWinCD.txt"), "<html>moved</html>"); // no version: an error, as for a missing file
+                    Win.Shared.NewVersionCheck.CheckLocation = new Uri(junk).AbsoluteUri + "/";
+                    Menu(form, "Help", "Check For New Version");
                     Win.Shared.NewVersionCheck.CheckLocation = new Uri(Path.GetFullPath(folder)).AbsoluteUri + "/";
                     Menu(form, "Help", "Check For New Version");
                     Assert.True(Global.LastNewVersionCheck > DateTime.Now.AddMinutes(-1));
                 }
-                Assert.Equal(2, boxes);
+                Assert.Equal(3, boxes);
             });
         }
 

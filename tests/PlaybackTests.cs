@@ -327,6 +327,21 @@ namespace daldaDex.Tests
             Ui.Run(() => offered.Dispose());
             Assert.Equal(1, offers);
             Assert.Equal("Firmware Version: 4.9.2.8", Field<BarItem>(MainWindow.Open(), "bsFirmwareVersion").Caption);
+            // A file the device refuses at the start (empty: "File size error") ends the update with that error.
+            var empty = Path.Combine(Path.GetTempPath(), "daldaDex-empty.bin");
+            File.WriteAllBytes(empty, new byte[0]);
+            UpdateFirmware chosen = null;
+            Ui.Run(() => Ui.Answer<UpdateFirmware>(f => chosen = f));
+            Tools("Update DorvaNia Firmware...");
+            Assert.True(Ui.WaitFor(() => chosen != null, 10), "the update window did not open");
+            Ui.Run(() =>
+            {
+                Field<CheckEdit>(chosen, "ceUpdateUsingRequired").Checked = false;
+                Field<ButtonEdit>(chosen, "beFilename").Text = empty;
+                Click(chosen, "btnUpdate");
+            });
+            Assert.True(Ui.WaitFor(() => Field<LabelControl>(chosen, "lblResult").Text.Contains("(3)"), 10), "the device's refusal was not reported");
+            Ui.Run(() => Click(chosen, "btnClose"));
         }
 
         [Fact]
