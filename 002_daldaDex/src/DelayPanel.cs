@@ -37,13 +37,13 @@ namespace daldaDex
             Tag                                     = 1;
             // In MultiLapse only the first enabled move carries the delay settings. Other moves
             // hide these groups and show the esiBottom note in their place.
-            var notLeadMultiLapseMove               = !Brain.PlaybackIsMultiLapse || MultiLapse.Instance.FirstEnabledMLMove.Move.MoveName.Equals(currentMove.MoveName);
+            var isLeadOrSingleMove                  = !Brain.PlaybackIsMultiLapse || MultiLapse.Instance.FirstEnabledMLMove.Move.MoveName.Equals(currentMove.MoveName);
 
-            lcgDelayByTime.Visibility               = DevExpressHelper.LayoutVisible(notLeadMultiLapseMove);
-            lcgDelayToDate.Visibility               = DevExpressHelper.LayoutVisible(notLeadMultiLapseMove);
-            lcgCameraRoll.Visibility                = DevExpressHelper.LayoutVisible(notLeadMultiLapseMove);
-            lcgFlashMarks.Visibility                = DevExpressHelper.LayoutVisible(notLeadMultiLapseMove);
-            esiBottom.TextVisible                   = !notLeadMultiLapseMove;
+            lcgDelayByTime.Visibility               = DevExpressHelper.LayoutVisible(isLeadOrSingleMove);
+            lcgDelayToDate.Visibility               = DevExpressHelper.LayoutVisible(isLeadOrSingleMove);
+            lcgCameraRoll.Visibility                = DevExpressHelper.LayoutVisible(isLeadOrSingleMove);
+            lcgFlashMarks.Visibility                = DevExpressHelper.LayoutVisible(isLeadOrSingleMove);
+            esiBottom.TextVisible                   = !isLeadOrSingleMove;
 
 
             ceDelayByTime.Checked                   = MoveManager.CurrentMove.DelayByTimeEnabled;
