@@ -54,7 +54,7 @@ namespace daldaDex
         int selKeyIndex, scrubKeyIndex, selHandleIndex;
 
         Panel popupView;
-        Label popupLabel1, popupLabel2;
+        Label popupTimeLabel, popupPositionLabel;
         RectangleF popupViewBounds;
         float popupDeltaX, popupDeltaY;
         GraphBump graphBump;
@@ -549,8 +549,8 @@ namespace daldaDex
         {
             this.popupView = new Panel();
             this.popupView.Size = new Size(PopupViewWidth, PopupViewHeight);
-            this.popupLabel1 = CreatePopupLabelWithFrame(new Rectangle(0, 0, PopupViewWidth, 18));
-            this.popupLabel2 = CreatePopupLabelWithFrame(new Rectangle(0, 18, PopupViewWidth, 18));
+            this.popupTimeLabel = CreatePopupLabelWithFrame(new Rectangle(0, 0, PopupViewWidth, 18));
+            this.popupPositionLabel = CreatePopupLabelWithFrame(new Rectangle(0, 18, PopupViewWidth, 18));
 
             this.Controls.Add(popupView);
 
@@ -597,8 +597,8 @@ namespace daldaDex
                 // The popup is clamped to popupViewBounds, which is shrunk by the popup size plus
                 // 10 so the popup stays inside the form.
                 this.popupView.Location = this.PointFToPoint(this.graphGlobal.ConstrainPoint(pt, this.popupViewBounds));
-                this.popupLabel1.Text = timeText;
-                this.popupLabel2.Text = this.CurrentAxis.UseRangePosition ? this.CurrentAxis.RangeText(position) : this.CurrentAxis.EncoderText(position);
+                this.popupTimeLabel.Text = timeText;
+                this.popupPositionLabel.Text = this.CurrentAxis.UseRangePosition ? this.CurrentAxis.RangeText(position) : this.CurrentAxis.EncoderText(position);
                 this.popupView.Visible = true;
             }
             this.UpdateGraph();
