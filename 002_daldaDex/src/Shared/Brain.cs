@@ -150,7 +150,7 @@ namespace daldaDex.Shared
         private static DateTime playbackStart;
 
         private static KCReverseMode singleReverseMode;
-        private static bool tempCameraRollEnabled;
+        private static bool restoreCameraRollAfterReverse;
 
         private static TimeSpan elapsedRunTime;
         private static float PlaybackProgressElapsedPct;
@@ -2335,10 +2335,10 @@ namespace daldaDex.Shared
         {
             StopPlaybackTimers();
 
-            if (tempCameraRollEnabled)
+            if (restoreCameraRollAfterReverse)
             {
                 currentMove.CameraRollEnabled = true;
-                tempCameraRollEnabled = false;
+                restoreCameraRollAfterReverse = false;
             }
 
             axisList.ResetLastMotorValues();
@@ -2435,7 +2435,7 @@ namespace daldaDex.Shared
                 UpdatePlaybackState(KCPlaybackState.Initializing);
 
                 // disable camera roll for reverse to first key frame
-                tempCameraRollEnabled = currentMove.CameraRollEnabled;
+                restoreCameraRollAfterReverse = currentMove.CameraRollEnabled;
                 currentMove.CameraRollEnabled = false;
                 currentMove.SendTrajectoryData();
 
