@@ -1592,13 +1592,13 @@ namespace daldaDex
                 {
                     if (ZoomPos < after.Key)
                     {
-                        int posaf = after.Key-before.Key;
-                        int pospos = ZoomPos-before.Key;
-                        int scalaf = after.Value-before.Value;
+                        int positionSpan = after.Key-before.Key;
+                        int positionOffset = ZoomPos-before.Key;
+                        int magnificationSpan = after.Value-before.Value;
 
-                        float nzoom = before.Value + (scalaf * ((float)pospos / ((float)posaf)));
+                        float magnification = before.Value + (magnificationSpan * ((float)positionOffset / ((float)positionSpan)));
 
-                        return $"{nzoom:F1}x";
+                        return $"{magnification:F1}x";
                     }
                     // Each entry becomes the lower bound for the next interval.
                     before = after;
