@@ -184,11 +184,11 @@ namespace daldaDex.Shared
       {
         if (value != connectionType)
         {
-          var tmp = String.Format("Network.Connection = {0}", value);
+          var msg = String.Format("Network.Connection = {0}", value);
           if (connectionType == ConnectionType.Unknown)
-            LogHelper.SendMsg(tmp);
+            LogHelper.SendMsg(msg);
           else
-            LogHelper.SendError(tmp);
+            LogHelper.SendError(msg);
           connectionType = value;
           if (connectionType == ConnectionType.USB && ProtocolType == ProtocolType.None)
             ProtocolType = ProtocolType.Universal;
@@ -205,11 +205,11 @@ namespace daldaDex.Shared
       {
         if (value != protocolType)
         {
-          var tmp = String.Format("Network.Protocol = {0}", value);
+          var msg = String.Format("Network.Protocol = {0}", value);
           if (protocolType == ProtocolType.None)
-            LogHelper.SendMsg(tmp);
+            LogHelper.SendMsg(msg);
           else
-            LogHelper.SendError(tmp);
+            LogHelper.SendError(msg);
           protocolType = value;
         }
       }
@@ -224,11 +224,11 @@ namespace daldaDex.Shared
       {
         if (value != deviceType)
         {
-          var tmp = String.Format("Network.DeviceType = {0}", value);
+          var msg = String.Format("Network.DeviceType = {0}", value);
           if (deviceType == DeviceType.None)
-            LogHelper.SendMsg(tmp);
+            LogHelper.SendMsg(msg);
           else
-            LogHelper.SendError(tmp);
+            LogHelper.SendError(msg);
           deviceType = value;
         }
       }
@@ -341,11 +341,11 @@ namespace daldaDex.Shared
     {
       try
       {
-        var arr1 = s.Split(':');
-        var arr2 = new byte[6];
+        var parts = s.Split(':');
+        var macBytes = new byte[6];
         for (var i = 0; i < 6; i++)
-          arr2[i] = Convert.ToByte(arr1[i], 16);
-        Buffer.BlockCopy(arr2, 0, buffer, bufferIndex, 6);
+          macBytes[i] = Convert.ToByte(parts[i], 16);
+        Buffer.BlockCopy(macBytes, 0, buffer, bufferIndex, 6);
       }
       catch (Exception e)
       {
@@ -401,11 +401,11 @@ namespace daldaDex.Shared
 
     public static float FloatFromBuffer(byte[] buffer, ref ushort bufferIndex)
     {
-      var temp = new byte[4];
-      Array.Copy(buffer, bufferIndex, temp, 0, 4);
+      var bytes = new byte[4];
+      Array.Copy(buffer, bufferIndex, bytes, 0, 4);
       if (UseNetworkByteOrder)
-        Array.Reverse(temp);
-      var f = BitConverter.ToSingle(temp, 0);
+        Array.Reverse(bytes);
+      var f = BitConverter.ToSingle(bytes, 0);
       bufferIndex += 4;
       return f;
     }
@@ -2636,16 +2636,16 @@ namespace daldaDex.Shared
 
     private static void Perform(double delay, Action action)
     {
-      var myWorker = new BackgroundWorker();
-      myWorker.DoWork += delegate
+      var worker = new BackgroundWorker();
+      worker.DoWork += delegate
       {
         System.Threading.Thread.Sleep(TimeSpan.FromSeconds(delay));
       };
-      myWorker.RunWorkerCompleted += delegate
+      worker.RunWorkerCompleted += delegate
       {
         action();
       };
-      myWorker.RunWorkerAsync();
+      worker.RunWorkerAsync();
     }
 
     private static void InitializeAddressChangeTimer()
