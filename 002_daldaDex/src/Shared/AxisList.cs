@@ -208,13 +208,13 @@ namespace daldaDex.Shared {
     private void PostResetAllAxesNotification() {
       // calibrate/set zero gui changed/issue position commands
 
-      Dictionary<string, float> myDict = new Dictionary<string, float>() {
+      Dictionary<string, float> userInfo = new Dictionary<string, float>() {
         {"mAddr", 0},
         {"mPos", 0}
       };
 
       // Send browser a notification to reset the position on axes.
-      NotificationCenterManager.Instance.PostNotification("MotorCalibrated", new Notification(null, myDict));
+      NotificationCenterManager.Instance.PostNotification("MotorCalibrated", new Notification(null, userInfo));
       NotificationCenterManager.Instance.PostNotification("CalibrationCompleted");
     }
 
