@@ -318,11 +318,11 @@ namespace daldaDex.Shared
             CurrentMove.WriteToMoveXML();
 
             // Note that the moveName in the XML will be overwritten...
-            string myName = CurrentMove.MoveName;
+            string currentName = CurrentMove.MoveName;
             // Reading replaces MoveName with the source's, so it is restored below or the tab
             // would save over the source file.
             CurrentMove.ReadFromMoveXML(ActiveMoveList[moveFromIndex]);
-            CurrentMove.MoveName = myName;
+            CurrentMove.MoveName = currentName;
         }
 
         // Menu item Copy Move To
