@@ -297,20 +297,20 @@ namespace daldaDex
 		public static void ExportErrorList()
 		{
 			// output the error list
-			var strArray = GetErrorList().ToArray();
+			var errorListLines = GetErrorList().ToArray();
 			// The stamp has seconds resolution in 12 digits. Two exports within the same second
 			// overwrite each other's files.
-			var fileName = "ErrorList" + DateTime.Now.ToString("yyMMddHHmmss") + ".txt";
-			fileName = Path.Combine(Platform.DesktopFolder, fileName);
-			File.WriteAllLines(fileName, strArray);
+			var errorListFileName = "ErrorList" + DateTime.Now.ToString("yyMMddHHmmss") + ".txt";
+			errorListFileName = Path.Combine(Platform.DesktopFolder, errorListFileName);
+			File.WriteAllLines(errorListFileName, errorListLines);
 
 			// output the error counts
-			var strArray2 = GetErrorCount().ToArray();
+			var errorCountLines = GetErrorCount().ToArray();
 			// DateTime.Now is read again here, so if a second boundary passes in between, this
 			// name can differ from the error-list file's name.
-			var fileName2 = "ErrorCount" + DateTime.Now.ToString("yyMMddHHmmss") + ".txt";
-			fileName2 = Path.Combine(Platform.DesktopFolder, fileName2);
-			File.WriteAllLines(fileName2, strArray2);
+			var errorCountFileName = "ErrorCount" + DateTime.Now.ToString("yyMMddHHmmss") + ".txt";
+			errorCountFileName = Path.Combine(Platform.DesktopFolder, errorCountFileName);
+			File.WriteAllLines(errorCountFileName, errorCountLines);
 		}
 	}
 }
