@@ -375,11 +375,11 @@ namespace daldaDex.Shared
                 motorAddressNode.InnerText = position.MotorAddr.ToString();
                 positionNode.AppendChild(motorAddressNode);
 
-                var positionNode2 = xmlDoc.CreateElement("Position");
+                var positionValueNode = xmlDoc.CreateElement("Position");
                 // The position is saved with three decimals, so a reload rounds it. For example,
                 // 0.12345 comes back as 0.123.
-                positionNode2.InnerText = position.Position.ToString("F3");
-                positionNode.AppendChild(positionNode2);
+                positionValueNode.InnerText = position.Position.ToString("F3");
+                positionNode.AppendChild(positionValueNode);
             }
 
             var triggerCamNode = xmlDoc.CreateElement("TriggerCameraEnabled");
