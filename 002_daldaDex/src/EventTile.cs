@@ -418,10 +418,10 @@ namespace daldaDex
                 var motorNode = (XmlElement)posNode.AppendChild(xmlDoc.CreateElement("MotorAddress"));
                 motorNode.InnerText = axisPos.MotorAddr.ToString();
 
-                var moveNameNode = (XmlElement)posNode.AppendChild(xmlDoc.CreateElement("Position"));
+                var positionValueNode = (XmlElement)posNode.AppendChild(xmlDoc.CreateElement("Position"));
                 // Positions are written with three decimals, so a reload can differ from the
                 // in-memory value by up to 0.0005.
-                moveNameNode.InnerText = axisPos.Position.ToString("F3");
+                positionValueNode.InnerText = axisPos.Position.ToString("F3");
             }
 
             var triggerCameraEnabledNode = (XmlElement)tileNode.AppendChild(xmlDoc.CreateElement("TriggerCameraEnabled"));
