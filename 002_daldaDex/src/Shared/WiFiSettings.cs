@@ -13,7 +13,7 @@ namespace daldaDex.Shared
 	    public const int kMaxSSIDLen_CD = 11;
 	    public const int kMaxSSIDLen_SS = 31;
 
-	    public static string DefaultSDID => LicenseManager.Manager.IsDorvaNia ? "DorvaNia" : "2ndShooter+";
+	    public static string DefaultSSID => LicenseManager.Manager.IsDorvaNia ? "DorvaNia" : "2ndShooter+";
 	    /// <summary>
 	    /// Default channel depends on the license: 3 for DorvaNia, 11 otherwise.
 	    /// </summary>
@@ -30,7 +30,7 @@ namespace daldaDex.Shared
 			// their current values when their nodes are missing. The byte cast truncates, so 256
 			// becomes 0.
 			Channel = (byte)XMLHelper.ReadXMLInt(platformNode, "WiFiChannel", DefaultChannel);
-            SSID = XMLHelper.ReadXMLString(platformNode, "WiFiSSID", DefaultSDID);
+            SSID = XMLHelper.ReadXMLString(platformNode, "WiFiSSID", DefaultSSID);
 			ClientMode = XMLHelper.ReadXMLBool(platformNode, "WiFiClientMode", ClientMode);
 			Password = XMLHelper.ReadXMLString(platformNode, "WiFiPassword", Password);
         }
