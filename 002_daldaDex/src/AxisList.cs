@@ -286,7 +286,7 @@ namespace daldaDex {
 			}
 		}
 
-		public static void UpdateAuxInputByMotorAddess(byte motorAddr) {
+		public static void UpdateAuxInputByMotorAddress(byte motorAddr) {
 			foreach (var axis in AxisList.List) {
 				// An address matching no axis makes every IPos axis an Output.
 				if (axis.IsIPos) axis.IPosAuxState = (motorAddr == axis.MotorAddress) ? IPosAuxState.Input : IPosAuxState.Output;

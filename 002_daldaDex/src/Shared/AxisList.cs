@@ -394,7 +394,7 @@ namespace daldaDex.Shared {
       }
     }
 
-    public void UpdateAuxInputByMotorAddess(byte motorAddr) {
+    public void UpdateAuxInputByMotorAddress(byte motorAddr) {
       foreach (var axis in List) {
         if (axis.IsIPos) {
           // Setting the address makes exactly that axis the input; an address matching no axis

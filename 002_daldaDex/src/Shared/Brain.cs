@@ -2103,7 +2103,7 @@ namespace daldaDex.Shared
                 var addr = currentMove.TimeLapseExtIntInputAddr;
                 if (addr != 0)
                 {
-                    axisList.UpdateAuxInputByMotorAddess(addr);
+                    axisList.UpdateAuxInputByMotorAddress(addr);
                 }
             }
             else if (pbUseExternalTrigger != 0)

@@ -454,7 +454,7 @@ namespace daldaDex.Shared
 
         // Update Input state on all iPos motors by address
         // First matched motorAddr is set to input, others are set to output
-        public void UpdateAuxInputByMotorAddess(byte motorAddr)
+        public void UpdateAuxInputByMotorAddress(byte motorAddr)
         {
             // Address 0 or an unknown address sets every iPos motor to Output.
             foreach (var motor in List.Where(motor => motor.IsIPos))
