@@ -185,9 +185,9 @@ namespace daldaDex.Shared
             Network.MotorInfoHandler = MotorInfoReceived;
             Network.DeviceInfoHandler = DeviceInfoReceived;
             Network.TrajectoryDataHandler = TrajectoryDataReceived;
-            Network.ErrorInterfaceStatusHandler = ErrorInterfaceStatusRecieved;
+            Network.ErrorInterfaceStatusHandler = ErrorInterfaceStatusReceived;
             Network.EncLossStateHandler = EncLossProtectionReceived;
-            Network.DeviceGUIDHandler = DeviceGUIDRecieved;
+            Network.DeviceGUIDHandler = DeviceGUIDReceived;
             Network.UISettingHandler = UISettingReceived;
             Network.SlaveInfoHandler = SlaveInfoReceived;
             Network.MotorStatusNoteHandler = MotorStatusNotificationReceived;
@@ -3149,7 +3149,7 @@ namespace daldaDex.Shared
         /// Only the low three bits are kept. Outside developer mode, any nonzero status is cleared
         /// on the device, but the raw value is still passed to listeners.
         /// </summary>
-        private static void ErrorInterfaceStatusRecieved(byte status)
+        private static void ErrorInterfaceStatusReceived(byte status)
         {
             ErrorInterfaceStatus = (byte) (status & 0x07);
             if (!DeveloperHelper.DeveloperMode && status != 0)
@@ -3165,7 +3165,7 @@ namespace daldaDex.Shared
             axisList.EncLossProtectionReceived(motorAddress, status);
         }
 
-        private static void DeviceGUIDRecieved(string guid)
+        private static void DeviceGUIDReceived(string guid)
         {
             LicenseManager.Manager.SecondShooterGUID = guid;
             if (!AppGlobal.IsAutoCam360)
