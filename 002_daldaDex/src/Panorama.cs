@@ -514,7 +514,7 @@ namespace daldaDex
             }
         }
 
-        void StoptMoveTimer()
+        void StopMoveTimer()
         {
             LogHelper.SendMsg("Panorama: stopping move timer");
             moveTimer.Stop();
@@ -533,7 +533,7 @@ namespace daldaDex
             // timeout path does not fire a second picture.
             if (!axisList.AxesInMotion)
             {
-                StoptMoveTimer();
+                StopMoveTimer();
                 TakePicture();
             }
         }
@@ -671,7 +671,7 @@ namespace daldaDex
             LogHelper.SendFmtMsg(LogMsgType.Violet, "Panorama: pausing panorama");
             delayBeforePictureWorker?.CancelAsync();
             delayBeforeRepeatWorker?.CancelAsync();
-            StoptMoveTimer();
+            StopMoveTimer();
             PanPlaybackState = PanPlaybackState.Paused;
             PanoramaPaused?.Invoke(); // the gui will stop any other commands, save any settings that it might change, and reset them when resuming
             Platform.IdleTimerDisabled = false;
@@ -715,7 +715,7 @@ namespace daldaDex
             LogHelper.SendFmtMsg(LogMsgType.Violet, "Panorama: stopping panorama");
             delayBeforePictureWorker?.CancelAsync();
             delayBeforeRepeatWorker?.CancelAsync();
-            StoptMoveTimer();
+            StopMoveTimer();
             takingPicture = false;
             PanPlaybackState = PanPlaybackState.Stopped;
             // The observer is removed here, matching the add in StartPanorama. This keeps each run
