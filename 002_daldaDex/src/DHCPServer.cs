@@ -135,7 +135,7 @@ namespace daldaDex
             {
                 ClientAddr = GetNextIPAddr(requestAddr),
                 SubnetMask = NetworkAddr,
-                LeaseTime = (uint)LeaseTime,
+                LeaseTime = LeaseTime,
                 ServerName = "daldaDex",
                 ServerAddr = HostIPAddr,
                 RouterAddr = "0.0.0.0",
@@ -152,7 +152,7 @@ namespace daldaDex
             {
                 ClientAddr = GetNextIPAddr(requestAddr),
                 SubnetMask = NetworkAddr,
-                LeaseTime = (uint)LeaseTime,
+                LeaseTime = LeaseTime,
                 ServerName = "daldaDex",
                 ServerAddr = HostIPAddr,
                 RouterAddr = "0.0.0.0",
