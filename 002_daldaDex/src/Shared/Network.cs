@@ -1552,7 +1552,7 @@ namespace daldaDex.Shared
     private static void PrepareSendData(ushort msgSize)
     {
       AddUInt16ToBuffer(msgSize, SendBuffer, 1);
-      Array.Resize(ref SendBuffer, (int) msgSize);
+      Array.Resize(ref SendBuffer, msgSize);
       if (MessageSentHandler != null)
         MessageSentHandler(SendBuffer);
       LogSendReceive(TCPClientIsConnected ? "TCP Send" : "UDP Send", SendBuffer);
