@@ -375,7 +375,7 @@ namespace daldaDex
         {
             // The slider value is used as an index into Camera.IrisPositions, so the slider range
             // must not exceed that table.
-            e.ShowArgs.ToolTip = Camera.IrisPositions[(int)tbAperturePos.Value].Item2;
+            e.ShowArgs.ToolTip = Camera.IrisPositions[tbAperturePos.Value].Item2;
         }
 
         private void tsAutoFocusToggled(object sender, EventArgs e)
@@ -532,9 +532,9 @@ namespace daldaDex
                 if (name.Contains("Down")) y -= 4;
                 if (name.Contains("Left")) x -= 6;
                 if (name.Contains("Right")) x += 6;
-                x = RestrainValue((int)x,
+                x = RestrainValue(x,
                     (int)sePTZPanPos.Properties.MinValue, (int)sePTZPanPos.Properties.MaxValue);
-                y = RestrainValue((int)y,
+                y = RestrainValue(y,
                     (int)sePTZTiltPos.Properties.MinValue, (int)sePTZTiltPos.Properties.MaxValue);
                 sePTZPanPos.Value = x;
                 sePTZTiltPos.Value = y;
