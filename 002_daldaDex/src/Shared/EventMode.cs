@@ -1427,8 +1427,8 @@ namespace daldaDex.Shared
 			TurntableMotorType = (TurntableMotorType)Global.DecodeJson(obj, "TurntableMotorType", (int)TurntableMotorType);
 			TurntableRotationDistance = (float)Global.DecodeJson(obj, "TurntableRotationDistance", TurntableRotationDistance);
 
-			NewTileDefaultTriggerCameraEnabled = (bool)Global.DecodeJson(obj, "TriggerCameraEnabled", NewTileDefaultTriggerCameraEnabled);
-			NewTileDefaultDMXControlEnabled = (bool)Global.DecodeJson(obj, "DMXControlEnabled", NewTileDefaultDMXControlEnabled);
+			NewTileDefaultTriggerCameraEnabled = Global.DecodeJson(obj, "TriggerCameraEnabled", NewTileDefaultTriggerCameraEnabled);
+			NewTileDefaultDMXControlEnabled = Global.DecodeJson(obj, "DMXControlEnabled", NewTileDefaultDMXControlEnabled);
 
 			var evtsArray = obj["Events"] as JArray;
 			if (evtsArray != null)
