@@ -1421,11 +1421,11 @@ namespace daldaDex.Shared
 
 		public void FromJson(JObject obj)
 		{
-			MaxSpeed = (float)Global.DecodeJson(obj, "MaxSpeed", MaxSpeed);
-			DampingSeconds = (float)Global.DecodeJson(obj, "DampingSeconds", DampingSeconds);
+			MaxSpeed = Global.DecodeJson(obj, "MaxSpeed", MaxSpeed);
+			DampingSeconds = Global.DecodeJson(obj, "DampingSeconds", DampingSeconds);
 
 			TurntableMotorType = (TurntableMotorType)Global.DecodeJson(obj, "TurntableMotorType", (int)TurntableMotorType);
-			TurntableRotationDistance = (float)Global.DecodeJson(obj, "TurntableRotationDistance", TurntableRotationDistance);
+			TurntableRotationDistance = Global.DecodeJson(obj, "TurntableRotationDistance", TurntableRotationDistance);
 
 			NewTileDefaultTriggerCameraEnabled = Global.DecodeJson(obj, "TriggerCameraEnabled", NewTileDefaultTriggerCameraEnabled);
 			NewTileDefaultDMXControlEnabled = Global.DecodeJson(obj, "DMXControlEnabled", NewTileDefaultDMXControlEnabled);
