@@ -84,7 +84,7 @@ namespace daldaDex.Shared
                     ftpCompletionTimer = new Timer {
                         Enabled = false,
                         Interval = 500,
-                        SynchronizingObject = (ISynchronizeInvoke)SyncObject
+                        SynchronizingObject = SyncObject
                     };
                     ftpCompletionTimer.Elapsed += FtpCompletionTimerTick;
                 }
@@ -92,7 +92,7 @@ namespace daldaDex.Shared
             postUpdateTimer = new Timer {
                 Enabled = false,
                 Interval = 500,
-                SynchronizingObject = (ISynchronizeInvoke)SyncObject
+                SynchronizingObject = SyncObject
             };
             postUpdateTimer.Elapsed += PostUpdateTimerTick;
         }
