@@ -64,7 +64,7 @@ namespace daldaDex.Shared {
         if (value != selectedAxis) {
           // The previous axis is dereferenced here, so selectedAxis must already be set
           // (InitializeList does this) before the setter is used.
-          selectedAxis.ContinuousSpeed = (float)0; // Stop speed motion so the
+          selectedAxis.ContinuousSpeed = 0f; // Stop speed motion so the
 
           // user doesn't think the motor will run
           // forever when they come back.
