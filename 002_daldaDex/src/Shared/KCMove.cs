@@ -687,7 +687,7 @@ namespace daldaDex.Shared
 
         public TimeSpan ClipLengthFromPhotos()
         {
-            return TimeSpan.FromSeconds((float)TimeLapseMovePhotos / GUIGlobal.FrameRate);
+            return TimeSpan.FromSeconds(TimeLapseMovePhotos / GUIGlobal.FrameRate);
         }
 
         public uint PhotosFromClipLength()
