@@ -1530,16 +1530,12 @@ namespace daldaDex.Shared
 
 		public static string ImportExportText()
 		{
-			var message = Strings.kEventImportText;
-
-			return message;
+			return Strings.kEventImportText;
 		}
 
 		public static string EventExportText(string eventName)
 		{
-			var message = Strings.kEventExportText.Replace("{filename}", UniqueEventName(eventName));
-
-			return message;
+			return Strings.kEventExportText.Replace("{filename}", UniqueEventName(eventName));
 		}
 
 		/// <summary>

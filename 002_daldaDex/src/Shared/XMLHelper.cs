@@ -113,8 +113,7 @@ namespace daldaDex.Shared
 
 		public static XmlNode AppendNode(this XmlNode node, string nodeName)
 		{
-			var newNode = node.AppendChild(node.OwnerDocument.CreateElement(nodeName));
-			return newNode;
+			return node.AppendChild(node.OwnerDocument.CreateElement(nodeName));
 		}
 
 		public static void AppendAttribute(this XmlNode node, string attribName, string value)
