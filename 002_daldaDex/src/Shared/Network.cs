@@ -643,7 +643,7 @@ namespace daldaDex.Shared
 
     private static void HandleMotorInfo(byte[] buffer, bool isLast)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var motorCount = UInt8FromBuffer(buffer, ref bufferIndex);
       if (motorCount == 0)
         LogHelper.SendMsg(LogMsgType.Blue, "Recv MotorInfo with no motors");
@@ -666,7 +666,7 @@ namespace daldaDex.Shared
 
     private static void HandleWiFiConfig(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var channel = UInt8FromBuffer(buffer, ref bufferIndex);
       var ssid = StringFromBuffer(buffer, ref bufferIndex);
       var password = WiFiClientModeSupported ? StringFromBuffer(buffer, ref bufferIndex) : String.Empty;
@@ -684,7 +684,7 @@ namespace daldaDex.Shared
 
     private static void HandleFirmwareVersion(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var major = UInt8FromBuffer(buffer, ref bufferIndex);
       var minor = UInt8FromBuffer(buffer, ref bufferIndex);
       var micro = UInt8FromBuffer(buffer, ref bufferIndex);
@@ -695,7 +695,7 @@ namespace daldaDex.Shared
 
     private static void HandleDeviceInfo(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       if (IsProtocol4)
       {
         DeviceType = (DeviceType)UInt8FromBuffer(buffer, ref bufferIndex);
@@ -778,7 +778,7 @@ namespace daldaDex.Shared
 
     private static void HandleTrajectoryData(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var totalBlocks = UInt8FromBuffer(buffer, ref bufferIndex);
       LogHelper.SendMsg(String.Format("Recv TrajectoryData: totalBlocks={0}", totalBlocks));
       if (totalBlocks == 0)
@@ -821,7 +821,7 @@ namespace daldaDex.Shared
 
     private static void HandleMotorCurrentUpdates(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       bool requestUpdates = BoolFromBuffer(buffer, ref bufferIndex);
       LogHelper.SendMsg(String.Format("Recv MotorCurrentUpdates: requestUpdates={0}", requestUpdates));
       if (MotorCurrentUpdatesHandler != null)
@@ -830,7 +830,7 @@ namespace daldaDex.Shared
 
     private static void HandleErrorInterfaceStatus(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var status = UInt8FromBuffer(buffer, ref bufferIndex);
       LogHelper.SendMsg(String.Format("Recv ErrorInterfaceStatus: status={0}", status));
       if (ErrorInterfaceStatusHandler != null)
@@ -839,7 +839,7 @@ namespace daldaDex.Shared
 
     private static void HandleTMLEnabled(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var enabled = BoolFromBuffer(buffer, ref bufferIndex);
       LogHelper.SendMsg(String.Format("Recv TMLEnabled: enabled={0}", enabled));
       if (TMLEnabledHandler != null)
@@ -848,7 +848,7 @@ namespace daldaDex.Shared
 
     private static void HandleMotorControlMode(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var mode = (MotorControlMode)UInt8FromBuffer(buffer, ref bufferIndex);
       LogHelper.SendMsg(String.Format("Recv MotorControlMode: mode={0}", mode));
       if (MotorControlModeHandler != null)
@@ -857,7 +857,7 @@ namespace daldaDex.Shared
 
     private static void HandleEncLossState(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var addr = UInt8FromBuffer(buffer, ref bufferIndex);
       var state = (EncLossState)UInt8FromBuffer(buffer, ref bufferIndex);
       LogHelper.SendError(String.Format("Recv EncLossProtection: addr={0} state={1}", addr, state));
@@ -867,7 +867,7 @@ namespace daldaDex.Shared
 
     private static void HandleAccessoryInfo(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var count = UInt8FromBuffer(buffer, ref bufferIndex);
       if (count == 0)
         LogHelper.SendMsg(String.Format("Recv AccessoryInfo: count={0}", count));
@@ -881,7 +881,7 @@ namespace daldaDex.Shared
 
     private static void HandleDeviceGUID(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var guid = GUIDFromBuffer(buffer, ref bufferIndex);
       LogHelper.SendMsg(String.Format("Recv DeviceGUID: {0}", guid));
       if (DeviceGUIDHandler != null)
@@ -890,7 +890,7 @@ namespace daldaDex.Shared
 
     private static void HandleUISetting(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var key = StringFromBuffer(buffer, ref bufferIndex);
       var valueArr = BlockFromBuffer(buffer, ref bufferIndex);
       var value = Encoding.ASCII.GetString(valueArr);
@@ -901,7 +901,7 @@ namespace daldaDex.Shared
 
     private static void HandleAutoCalibration(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var addr = UInt8FromBuffer(buffer, ref bufferIndex);
       var speed = FloatFromBuffer(buffer, ref bufferIndex);
       var accel = FloatFromBuffer(buffer, ref bufferIndex);
@@ -912,7 +912,7 @@ namespace daldaDex.Shared
 
     private static void HandleLimitSwitchConfig(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var addr = UInt8FromBuffer(buffer, ref bufferIndex);
       var input = (LimitSwitchInput)UInt8FromBuffer(buffer, ref bufferIndex);
       var pol = (LimitSwitchPolarity)UInt8FromBuffer(buffer, ref bufferIndex);
@@ -922,7 +922,7 @@ namespace daldaDex.Shared
 
     private static void HandleSlaveInfo(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var major = UInt8FromBuffer(buffer, ref bufferIndex);
       var minor = UInt8FromBuffer(buffer, ref bufferIndex);
       var micro = UInt8FromBuffer(buffer, ref bufferIndex);
@@ -935,7 +935,7 @@ namespace daldaDex.Shared
 
     private static void HandleNotification(byte[] buffer)
     {
-      ushort bufferIndex = 6;
+      ushort bufferIndex = kkOSHeaderSize;
       var daldaDexNote = (daldaDexNotifications)UInt8FromBuffer(buffer, ref bufferIndex);
       switch (daldaDexNote)
       {
