@@ -64,15 +64,15 @@ namespace daldaDex.Shared
             LoopsAfterRapidReverse = kDefaultLoops;
 
             DelayByTimeEnabled = true;
-            DelayByTime = TimeSpan.FromSeconds(2);
+            DelayByTime = TimeSpan.FromSeconds(kDefaultMoveDelayTime);
 
             DelayToDateEnabled = false;
-            DelayToDate = DateTime.Now.AddMinutes(5);
+            DelayToDate = DateTime.Now.AddMinutes(kDefaultMoveDelayMin);
 
             CameraRollEnabled = false;
 
             FlashMarkEnabled = false;
-            FlashMarkPostDelay = TimeSpan.FromSeconds(5);
+            FlashMarkPostDelay = TimeSpan.FromSeconds(kDefaultFlashMarkPostDelay);
 
             TimeLapseExposure = TimeSpan.FromSeconds(2);
             TimeLapseDelay = TimeSpan.FromSeconds(1);
