@@ -6,8 +6,8 @@ using Newtonsoft.Json.Linq;
 namespace daldaDex.Shared {
 	public class GraphGlobal {
 		public GraphGlobal() {
-			KeyFrameWidth = 16.0f;
-			ControlHandleWidth = 12.0f;
+			KeyFrameWidth = kKeyFrameWidth;
+			ControlHandleWidth = kControlHandleWidth;
 			KeyFrameTouchWidth = KeyFrameWidth*1.25f;
 			ControlHandleTouchWidth = ControlHandleWidth*1.25f;
 		}
