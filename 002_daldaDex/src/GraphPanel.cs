@@ -142,8 +142,8 @@ namespace daldaDex
             {
                 this.popupViewBounds = this.ParentForm.ClientRectangle;
                 popupViewBounds.Width = Parent.Width;
-                popupViewBounds.Width -= PopupViewWidth + 10; // popupView width plus offset
-                popupViewBounds.Height -= PopupViewHeight + 10; // popupView height plus offset
+                popupViewBounds.Width -= PopupViewWidth + PopupViewOffset; // popupView width plus offset
+                popupViewBounds.Height -= PopupViewHeight + PopupViewOffset; // popupView height plus offset
             }
         }
 
@@ -555,8 +555,8 @@ namespace daldaDex
             this.Controls.Add(popupView);
 
             // The popup sits up and to the left of the key, offset by its own size plus 10.
-            this.popupDeltaX = -(this.popupView.Width + 10);
-            this.popupDeltaY = -(this.popupView.Height + 10);
+            this.popupDeltaX = -(this.popupView.Width + PopupViewOffset);
+            this.popupDeltaY = -(this.popupView.Height + PopupViewOffset);
         }
 
         string PopupViewTimeString(float timePosition)
