@@ -524,7 +524,7 @@ namespace daldaDex
             // WaveHeight is a percentage of graph height split above and below the midline. With a
             // height of 100 and a WaveHeight of 50, the value is 25 pixels each way.
             var wavePixelHeight = (int)(graphHeight * (GraphGlobal.Instance.WaveHeight / 100f) / 2f);
-            var waveBounds = new Rectangle(12, TopMargin + ((int)graphHeight / 2) - wavePixelHeight, (int)graphWidth, (wavePixelHeight * 2));
+            var waveBounds = new Rectangle(LeftMargin, TopMargin + ((int)graphHeight / 2) - wavePixelHeight, (int)graphWidth, (wavePixelHeight * 2));
             AudioWavePainter.Instance.PaintWaveForm(e.Graphics, waveBounds);
             DrawCurrentTimeLine(e.Graphics);
             DrawAxes(e.Graphics);
