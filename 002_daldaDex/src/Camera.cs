@@ -364,7 +364,7 @@ namespace daldaDex
         {
             get
             {
-                if (NoiseReductionLevelStd != 0x7F) return NoiseReductionMode.NRStandard;
+                if (NoiseReductionLevelStd != kNoiseReduction2D3DValue) return NoiseReductionMode.NRStandard;
                 return NoiseReductionMode.NR2D3D;
             }
         }
@@ -1424,7 +1424,7 @@ namespace daldaDex
         /// </summary>
         public void SetNoiseReduction(NoiseReductionMode mode, byte level)
         {
-            NoiseReductionLevelStd = (mode == NoiseReductionMode.NRStandard) ? level : (byte)0x7F;
+            NoiseReductionLevelStd = (mode == NoiseReductionMode.NRStandard) ? level : kNoiseReduction2D3DValue;
             QueueCommand(VISCACommand.NoiseReductionCmd, NoiseReductionLevelStd);
 
             if (mode == NoiseReductionMode.NR2D3D)
