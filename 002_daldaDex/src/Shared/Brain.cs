@@ -2992,10 +2992,10 @@ namespace daldaDex.Shared
             // Check availability of profiles files that require updates:
             // If any profile requires update, return false, so that
             // the app will require all other profiles to be updated.
-            int pimProfileBit = (int)Math.Pow(2, 3); // bit3 for PIM
+            int pimProfileBit = (int)Math.Pow(2, kPIMProfileVersionRequired); // bit3 for PIM
             bool XMProfileIsFine = (MPProfileVersions[0] & pimProfileBit) == pimProfileBit;
             bool FHProfileIsFine = (FHProfileVersions[0] & pimProfileBit) == pimProfileBit;
-            int ipProfileBit = (int)Math.Pow(2, 5); // bit5 for IPOS
+            int ipProfileBit = (int)Math.Pow(2, kIPOSProfileVersionRequired); // bit5 for IPOS
             bool XMIPProfileIsFine = (MPProfileVersions[1] & ipProfileBit) == ipProfileBit;
             bool FHIPProfileIsFine = (FHProfileVersions[1] & ipProfileBit) == ipProfileBit;
 
