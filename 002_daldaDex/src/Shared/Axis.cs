@@ -1444,7 +1444,7 @@ namespace daldaDex.Shared
 
                     // Drives 25000 counts toward the switch (negative for vertical sliders). The
                     // move is expected to be stopped by the limit switch.
-                    var pos = AxisTypeIsVSlider ? -25000 : 25000;
+                    var pos = AxisTypeIsVSlider ? -kSSLargePosition : kSSLargePosition;
                     SetPosSpeedAccel(pos, kLimitSwitchSpeed, kLimitSwitchAccel);
                 });
         }
