@@ -73,7 +73,7 @@ namespace daldaDex.Shared
         /// MultiLapse allows 3 moves, plus 1 while the executing tab is open, e.g. 4 during
         /// execution.
         /// </summary>
-        public static int MaxMoves { get { return Brain.PlaybackIsMultiLapse ? 3 + (CurrentMoveIsExecuting ? 1 : 0) : kMaxMoves; } }
+        public static int MaxMoves { get { return Brain.PlaybackIsMultiLapse ? MultiLapse.kMaxMultiLapseMoves + (CurrentMoveIsExecuting ? 1 : 0) : kMaxMoves; } }
 
         // List of all moves being displayed on app tabs...
         public static List<string> LiveMoveList { get; }
