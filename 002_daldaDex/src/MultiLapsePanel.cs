@@ -52,12 +52,12 @@ namespace daldaDex
       // raise EditValueChanged before any binding exists.
       Tag = 1;
       sePreMovePhotos.Properties.MinValue = 0;
-      sePreMovePhotos.Properties.MaxValue = 30000;
+      sePreMovePhotos.Properties.MaxValue = KCMove.kMaxPhotos;
       sePostMovePhotos.Properties.MinValue = 0;
-      sePostMovePhotos.Properties.MaxValue = 30000;
+      sePostMovePhotos.Properties.MaxValue = KCMove.kMaxPhotos;
       // Move photos cannot go below two, while pre- and post-move counts may be zero.
-      seMovePhotos.Properties.MinValue = 2;
-      seMovePhotos.Properties.MaxValue = 30000;
+      seMovePhotos.Properties.MinValue = KCMove.kMinPhotos;
+      seMovePhotos.Properties.MaxValue = KCMove.kMaxPhotos;
     }
 
     protected override void OnLoad(EventArgs e)

@@ -47,7 +47,7 @@ namespace daldaDex
         /// </summary>
         void ConfigureMoveEdit(SpinEdit se)
         {
-            se.Properties.MaxValue = 30000;
+            se.Properties.MaxValue = KCMove.kMaxPhotos;
             se.Properties.EditMask = "N00";
             se.Properties.IsFloatValue = false;
             se.Properties.EditValueChangedFiringMode = EditValueChangedFiringMode.Buffered;
