@@ -30,6 +30,9 @@ namespace daldaDex.Tests
                 Network.kDorvaNiaPort = ((IPEndPoint) probe.Client.LocalEndPoint).Port;
                 probe.Close();
                 Network.DeviceLocalAddress = "127.0.0.1/255.0.0.0";
+                // Settings.ReadSettings reads both again: a port or address stored by a hand run must not take over.
+                SettingsStore.DeleteValue("DevicePort");
+                SettingsStore.WriteValue("DeviceLocalAddress", Network.DeviceLocalAddress);
                 form.Show();
                 Application.DoEvents();
             }
