@@ -17,18 +17,28 @@ namespace daldaDex.Tests
             {
                 MainWindow.Open();
                 var smooth = GraphOptions.Instance.SmoothCurve;
+                var password = Brain.UserPassword;
                 try
                 {
                     GraphOptions.Instance.SmoothCurve = smooth + 7;
+                    Brain.UserPassword = "pw-in-file";
                     Settings.WriteSettings();
+                    var file = Path.Combine(Platform.AppDataPath, AppGlobal.AppDataName);
+                    var saved = File.ReadAllText(file);
+                    Assert.DoesNotContain("pw-in-file", saved);
+                    Settings.WriteSettings();
+                    Assert.Equal(saved, File.ReadAllText(file)); // unchanged settings are not written again
                     GraphOptions.Instance.SmoothCurve = smooth;
+                    Brain.UserPassword = "";
                     Settings.Initialize();
                     Settings.ReadSettings();
                     Assert.Equal(smooth + 7, GraphOptions.Instance.SmoothCurve);
+                    Assert.Equal("pw-in-file", Brain.UserPassword);
                 }
                 finally
                 {
                     GraphOptions.Instance.SmoothCurve = smooth;
+                    Brain.UserPassword = password;
                     Settings.WriteSettings();
                 }
             });

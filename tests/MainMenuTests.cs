@@ -210,14 +210,26 @@ namespace daldaDex.Tests
             {
                 var form = MainWindow.Open();
                 var speed = Brain.RapidReverseSpeed;
+                var password = Brain.UserPassword;
                 var file = Temp("import.json");
                 Brain.RapidReverseSpeed = 33;
+                Brain.UserPassword = "pw-in-export";
                 Settings.ExportSettings(file);
+                Assert.DoesNotContain("pw-in-export", File.ReadAllText(file));
                 Brain.RapidReverseSpeed = 66;
+                Brain.UserPassword = "";
                 using (Choosing(file))
                     Menu(form, "File", "Import Global Settings...");
                 Assert.Equal(33, Brain.RapidReverseSpeed);
+                Assert.Equal("pw-in-export", Brain.UserPassword);
+
+                // A file written before the password was encrypted holds it in clear text.
+                File.WriteAllText(file, "{\"GUI\": {\"UserPassword\": \"pw-in-clear\"}}");
+                using (Choosing(file))
+                    Menu(form, "File", "Import Global Settings...");
+                Assert.Equal("pw-in-clear", Brain.UserPassword);
                 Brain.RapidReverseSpeed = speed;
+                Brain.UserPassword = password;
                 File.Delete(file);
             });
         }

@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 using daldaDex.Resources;
 using Newtonsoft.Json.Linq;
@@ -55,6 +58,7 @@ namespace daldaDex.Shared {
 		private const string kShowKSLXFileInfo = "ShowKSLXFileInfo";
 		private const string kRapidReverseSpeed = "RapidReverseSpeed";
 		private const string kUserPassword = "UserPassword";
+		private const string kProtectedUserPassword = "ProtectedUserPassword";
 
 		public static int CalibrationPIN { get; set; }
 		public static bool DisplayEncoderCounts { get; set; }
@@ -118,7 +122,8 @@ namespace daldaDex.Shared {
 				if (Global.FEqual(FrameRate, 29.98f)) FrameRate = 29.97f; // written while the table held 29.98
 				ShowFrames = XMLHelper.ReadXMLBool(gui, kShowFrames, ShowFrames);
 				Brain.RapidReverseSpeed = (byte) XMLHelper.ReadXMLInt(gui, kRapidReverseSpeed, Brain.RapidReverseSpeed);
-				Brain.UserPassword = XMLHelper.ReadXMLString(gui, kUserPassword, Brain.UserPassword);
+				Brain.UserPassword = XMLHelper.ReadXMLString(gui, kUserPassword, Brain.UserPassword); // written in clear text before
+				Brain.UserPassword = UnprotectPassword(XMLHelper.ReadXMLString(gui, kProtectedUserPassword, null), Brain.UserPassword);
 			}
 		}
 
@@ -135,7 +140,7 @@ namespace daldaDex.Shared {
 			XMLHelper.AppendFloatUS(gui, kFrameRate, FrameRate, "F3");
 			XMLHelper.AppendString(gui, kNotes, Notes.Trim());
 			XMLHelper.AppendInt(gui, kRapidReverseSpeed, Brain.RapidReverseSpeed);
-			XMLHelper.AppendString(gui, kUserPassword, Brain.UserPassword);
+			XMLHelper.AppendString(gui, kProtectedUserPassword, ProtectPassword(Brain.UserPassword));
 		}
 
 		public static void FromJson(JObject obj) {
@@ -147,7 +152,8 @@ namespace daldaDex.Shared {
 			if (Global.FEqual(FrameRate, 29.98f)) FrameRate = 29.97f; // written while the table held 29.98
 			Notes = Global.DecodeJson(obj, kNotes, Notes.Trim());
 			Brain.RapidReverseSpeed = Global.DecodeJson(obj, kRapidReverseSpeed, Brain.RapidReverseSpeed);
-			Brain.UserPassword = Global.DecodeJson(obj, kUserPassword, Brain.UserPassword);
+			Brain.UserPassword = Global.DecodeJson(obj, kUserPassword, Brain.UserPassword); // written in clear text before
+			Brain.UserPassword = UnprotectPassword(Global.DecodeJson(obj, kProtectedUserPassword, (string) null), Brain.UserPassword);
 		}
 
 		public static JObject ToJson() {
@@ -159,8 +165,44 @@ namespace daldaDex.Shared {
 			obj.Add(new JProperty(kFrameRate, FrameRate));
 			obj.Add(new JProperty(kNotes, Notes.Trim()));
 			obj.Add(new JProperty(kRapidReverseSpeed, Brain.RapidReverseSpeed));
-			obj.Add(new JProperty(kUserPassword, Brain.UserPassword));
+			obj.Add(new JProperty(kProtectedUserPassword, ProtectPassword(Brain.UserPassword)));
 			return obj;
+		}
+
+		private static string protectedPassword;
+		private static string protectedPasswordSource;
+
+		/// <summary>
+		/// The user password is saved encrypted for the current user, so a saved or shared file
+		/// does not hold it in clear text. Each encryption differs, so the last one is reused while
+		/// the password is unchanged; otherwise every save would rewrite an unchanged settings file.
+		/// </summary>
+		private static string ProtectPassword(string password) {
+			if (protectedPassword == null || password != protectedPasswordSource) {
+				protectedPassword = Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(password), null, DataProtectionScope.CurrentUser));
+				protectedPasswordSource = password;
+			}
+			return protectedPassword;
+		}
+
+		/// <summary>
+		/// A missing value, or one that another user or machine encrypted, keeps the current password.
+		/// </summary>
+		private static string UnprotectPassword(string value, string current) {
+			if (value == null) {
+				return current;
+			}
+			try {
+				protectedPasswordSource = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+				protectedPassword = value;
+				return protectedPasswordSource;
+			}
+			catch (FormatException) {
+				return current;
+			}
+			catch (CryptographicException) {
+				return current;
+			}
 		}
 		#endregion
 	}
