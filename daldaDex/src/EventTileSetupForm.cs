@@ -205,10 +205,10 @@ namespace daldaDex {
             gvDMXControl.SetRowCellValue(rowId, colDMXValueSlider, editValue);
             // With no controller connected, only the row changes and nothing goes to the lights.
             if (DmxController<DMXProUSB>.Connected) {
-                var channel = Convert.ToByte(gvDMXControl.GetRowCellValue(rowId, colDMXChannel));
+                var channel = Convert.ToInt32(gvDMXControl.GetRowCellValue(rowId, colDMXChannel));
                 // Grid channels start at 1 and the controller index starts at 0, so channel 1 is
                 // sent as 0.
-                DmxController<DMXProUSB>.SetDmxValue(Guid.Empty, (byte)(channel - 1), 1, editValue);
+                DmxController<DMXProUSB>.SetDmxValue(Guid.Empty, channel - 1, 1, editValue);
             }
         }
 
@@ -217,8 +217,8 @@ namespace daldaDex {
             var editValue = Convert.ToByte((sender as TrackBarControl)?.EditValue);
             gvDMXControl.SetRowCellValue(rowId, colDMXValue, editValue);
             if (DmxController<DMXProUSB>.Connected) {
-                var channel = Convert.ToByte(gvDMXControl.GetRowCellValue(rowId, colDMXChannel));
-                DmxController<DMXProUSB>.SetDmxValue(Guid.Empty, (byte)(channel - 1), 1, editValue);
+                var channel = Convert.ToInt32(gvDMXControl.GetRowCellValue(rowId, colDMXChannel));
+                DmxController<DMXProUSB>.SetDmxValue(Guid.Empty, channel - 1, 1, editValue);
             }
         }
 
